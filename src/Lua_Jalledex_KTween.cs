@@ -1,0 +1,1409 @@
+using System;
+using Jalledex;
+using LuaInterface;
+using UnityEngine;
+
+/// <summary>
+/// Binds Jalledex.KTween to Lua. Every entry point checks its arguments by stack position, calls the
+/// matching KTween overload and turns any exception into a Lua error, so a script never sees a raw
+/// CLR exception.
+/// </summary>
+public class Lua_Jalledex_KTween : LuaObject
+{
+	public Lua_Jalledex_KTween()
+	{
+	}
+
+	/// <summary>
+	/// The MonoPInvokeCallback attribute is required so the function can be handed to native Lua as
+	/// a callback under AOT. Every wrapper here carries it for the same reason.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int constructor(IntPtr l)
+	{
+		try
+		{
+			// Creates a new KTween instance per call. The static methods registered in reg do not
+			// use it.
+			KTween kTween = new KTween();
+			LuaObject.pushValue(l, kTween);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			// luaL_error raises the error inside Lua. The return 0 after it only keeps the C#
+			// compiler satisfied, and the same pattern is used in every catch below.
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// Builds a GoTweenConfig from a float and three ints at positions 1 to 4. The result goes back
+	/// to Lua as a userdata.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int NewConfig_s(IntPtr l)
+	{
+		try
+		{
+			GoTweenConfig goTweenConfig;
+			// checkType reports a type mismatch by throwing, and the catch below turns that into a
+			// Lua error before KTween is called.
+			LuaObject.checkType(l, 1, out float single);
+			LuaObject.checkType(l, 2, out int num);
+			LuaObject.checkType(l, 3, out int num1);
+			LuaObject.checkType(l, 4, out int num2);
+			goTweenConfig = KTween.NewConfig(single, num, num1, num2);
+			LuaObject.pushValue(l, goTweenConfig);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// Pushes nothing and returns 0 results. Any Lua value is accepted as the target because it is
+	/// read as object.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int DestroyTweensWithTarget_s(IntPtr l)
+	{
+		try
+		{
+			// The target is read as a plain object, so numbers, strings and userdata are all
+			// passed through to KTween unchanged.
+			LuaObject.checkType<object>(l, 1, out object obj);
+			KTween.DestroyTweensWithTarget(obj);
+			return 0;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// Unlike the other Begin wrappers, this one has a single fixed signature with no arity
+	/// dispatch. Arguments 5 and 12 are turned into Action&lt;AbstractGoTween&gt; delegates rather
+	/// than kept as LuaFunction.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int Begin__s(IntPtr l)
+	{
+		try
+		{
+			GoTween goTween;
+			LuaObject.checkType<object>(l, 1, out object obj);
+			LuaObject.checkType(l, 2, out string str);
+			LuaObject.checkType(l, 3, out float single);
+			LuaObject.checkType<object>(l, 4, out object obj1);
+			// checkDelegate wraps the Lua value at position 5 as a C# delegate. It is the first of
+			// the two callbacks; the second is read from position 12.
+			LuaDelegation.checkDelegate(l, 5, out Action<AbstractGoTween> action);
+			LuaObject.checkType(l, 6, out float single1);
+			LuaObject.checkType(l, 7, out int num);
+			LuaObject.checkType(l, 8, out int num1);
+			LuaObject.checkType(l, 9, out int num2);
+			LuaObject.checkType(l, 10, out bool flag);
+			LuaObject.checkType(l, 11, out bool flag1);
+			LuaDelegation.checkDelegate(l, 12, out Action<AbstractGoTween> action1);
+			// Twelve arguments are read by position, so a script must pass them all in this exact
+			// order.
+			goTween = KTween.Begin_(obj, str, single, obj1, action, single1, num, num1, num2, flag, flag1, action1);
+			LuaObject.pushValue(l, goTween);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int Begin_s(IntPtr l)
+	{
+		try
+		{
+			GoTween goTween;
+			GoTween goTween1;
+			GoTween goTween2;
+			object obj;
+			string str;
+			float single;
+			object obj1;
+			LuaFunction luaFunction;
+			float single1;
+			int num;
+			int num1;
+			int num2;
+			bool flag;
+			// The overload is picked only by the number of Lua arguments (10, 6 or 4), never by
+			// their types. Any other count, including extra trailing nils, gets the "No matched
+			// override" error.
+			int num3 = LuaDLL.lua_gettop(l);
+			// Ten arguments is the full form: callback, a float, three ints and a bool after the
+			// four base arguments.
+			if (num3 == 10)
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType<object>(l, 4, out obj1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				LuaObject.checkType(l, 6, out single1);
+				LuaObject.checkType(l, 7, out num);
+				LuaObject.checkType(l, 8, out num1);
+				LuaObject.checkType(l, 9, out num2);
+				LuaObject.checkType(l, 10, out flag);
+				goTween2 = KTween.Begin(obj, str, single, obj1, luaFunction, single1, num, num1, num2, flag);
+				LuaObject.pushValue(l, goTween2);
+				goTween = goTween2;
+			}
+			else if (num3 != 6)
+			{
+				if (num3 != 4)
+				{
+					// An error is raised here rather than thrown, so the catch below is not
+					// involved for wrong argument counts.
+					LuaDLL.luaL_error(l, "No matched override function to call");
+					return 0;
+				}
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType<object>(l, 4, out obj1);
+				goTween1 = KTween.Begin(obj, str, single, obj1);
+				LuaObject.pushValue(l, goTween1);
+				goTween = goTween1;
+			}
+			else
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType<object>(l, 4, out obj1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				LuaObject.checkType(l, 6, out single1);
+				goTween = KTween.Begin(obj, str, single, obj1, luaFunction, single1);
+				LuaObject.pushValue(l, goTween);
+			}
+			// Every accepted arity pushes exactly one tween, so one result is returned for all
+			// three paths.
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int Begin2f_s(IntPtr l)
+	{
+		try
+		{
+			GoTween goTween;
+			GoTween goTween1;
+			GoTween goTween2;
+			object obj;
+			string str;
+			float single;
+			float single1;
+			float single2;
+			LuaFunction luaFunction;
+			float single3;
+			int num;
+			int num1;
+			int num2;
+			// Same scheme as Begin_s but with three floats in place of one value: 11 arguments for
+			// the full form, 7 with a callback and a float, 5 for the bare form.
+			int num3 = LuaDLL.lua_gettop(l);
+			if (num3 == 11)
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType(l, 4, out single1);
+				LuaObject.checkType(l, 5, out single2);
+				LuaObject.checkType(l, 6, out luaFunction);
+				LuaObject.checkType(l, 7, out single3);
+				LuaObject.checkType(l, 8, out num);
+				LuaObject.checkType(l, 9, out num1);
+				LuaObject.checkType(l, 10, out num2);
+				LuaObject.checkType(l, 11, out bool flag);
+				goTween2 = KTween.Begin2f(obj, str, single, single1, single2, luaFunction, single3, num, num1, num2, flag);
+				LuaObject.pushValue(l, goTween2);
+				goTween = goTween2;
+			}
+			else if (num3 != 7)
+			{
+				if (num3 != 5)
+				{
+					LuaDLL.luaL_error(l, "No matched override function to call");
+					return 0;
+				}
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType(l, 4, out single1);
+				LuaObject.checkType(l, 5, out single2);
+				goTween1 = KTween.Begin2f(obj, str, single, single1, single2);
+				LuaObject.pushValue(l, goTween1);
+				goTween = goTween1;
+			}
+			else
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType(l, 4, out single1);
+				LuaObject.checkType(l, 5, out single2);
+				LuaObject.checkType(l, 6, out luaFunction);
+				LuaObject.checkType(l, 7, out single3);
+				goTween = KTween.Begin2f(obj, str, single, single1, single2, luaFunction, single3);
+				LuaObject.pushValue(l, goTween);
+			}
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int Begin3f_s(IntPtr l)
+	{
+		try
+		{
+			GoTween goTween;
+			GoTween goTween1;
+			GoTween goTween2;
+			object obj;
+			string str;
+			float single;
+			float single1;
+			float single2;
+			float single3;
+			LuaFunction luaFunction;
+			float single4;
+			int num;
+			int num1;
+			int num2;
+			// Begin3f takes four floats, so each form is one argument longer than in Begin2f_s:
+			// 12, 8 or 6.
+			int num4 = LuaDLL.lua_gettop(l);
+			if (num4 == 12)
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType(l, 4, out single1);
+				LuaObject.checkType(l, 5, out single2);
+				LuaObject.checkType(l, 6, out single3);
+				LuaObject.checkType(l, 7, out luaFunction);
+				LuaObject.checkType(l, 8, out single4);
+				LuaObject.checkType(l, 9, out num);
+				LuaObject.checkType(l, 10, out num1);
+				LuaObject.checkType(l, 11, out num2);
+				LuaObject.checkType(l, 12, out bool flag);
+				goTween2 = KTween.Begin3f(obj, str, single, single1, single2, single3, luaFunction, single4, num, num1, num2, flag);
+				LuaObject.pushValue(l, goTween2);
+				goTween = goTween2;
+			}
+			else if (num4 != 8)
+			{
+				if (num4 != 6)
+				{
+					LuaDLL.luaL_error(l, "No matched override function to call");
+					return 0;
+				}
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType(l, 4, out single1);
+				LuaObject.checkType(l, 5, out single2);
+				LuaObject.checkType(l, 6, out single3);
+				goTween1 = KTween.Begin3f(obj, str, single, single1, single2, single3);
+				LuaObject.pushValue(l, goTween1);
+				goTween = goTween1;
+			}
+			else
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out single);
+				LuaObject.checkType(l, 4, out single1);
+				LuaObject.checkType(l, 5, out single2);
+				LuaObject.checkType(l, 6, out single3);
+				LuaObject.checkType(l, 7, out luaFunction);
+				LuaObject.checkType(l, 8, out single4);
+				goTween = KTween.Begin3f(obj, str, single, single1, single2, single3, luaFunction, single4);
+				LuaObject.pushValue(l, goTween);
+			}
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int Chain_s(IntPtr l)
+	{
+		try
+		{
+			GoTweenChain goTweenChain;
+			GoTweenChain goTweenChain1;
+			GoTweenChain goTweenChain2;
+			object obj;
+			string str;
+			LuaTable luaTable;
+			LuaTable luaTable1;
+			LuaFunction luaFunction;
+			float single;
+			int num;
+			int num1;
+			int num2;
+			// All three Chain wrappers accept 10, 5 or 4 arguments. Arguments 3 and 4 must be Lua
+			// tables, and the wrapper passes them through as they are.
+			int num3 = LuaDLL.lua_gettop(l);
+			if (num3 == 10)
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				LuaObject.checkType(l, 6, out single);
+				LuaObject.checkType(l, 7, out num);
+				LuaObject.checkType(l, 8, out num1);
+				LuaObject.checkType(l, 9, out num2);
+				LuaObject.checkType(l, 10, out bool flag);
+				goTweenChain2 = KTween.Chain(obj, str, luaTable, luaTable1, luaFunction, single, num, num1, num2, flag);
+				LuaObject.pushValue(l, goTweenChain2);
+				goTweenChain = goTweenChain2;
+			}
+			else if (num3 != 5)
+			{
+				if (num3 != 4)
+				{
+					LuaDLL.luaL_error(l, "No matched override function to call");
+					return 0;
+				}
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				goTweenChain1 = KTween.Chain(obj, str, luaTable, luaTable1);
+				LuaObject.pushValue(l, goTweenChain1);
+				goTweenChain = goTweenChain1;
+			}
+			else
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				goTweenChain = KTween.Chain(obj, str, luaTable, luaTable1, luaFunction);
+				LuaObject.pushValue(l, goTweenChain);
+			}
+			// One GoTweenChain is pushed on every accepted path.
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int Chain2f_s(IntPtr l)
+	{
+		try
+		{
+			GoTweenChain goTweenChain;
+			GoTweenChain goTweenChain1;
+			GoTweenChain goTweenChain2;
+			object obj;
+			string str;
+			LuaTable luaTable;
+			LuaTable luaTable1;
+			LuaFunction luaFunction;
+			float single;
+			int num;
+			int num1;
+			int num2;
+			// The arity scheme is identical to Chain_s; only the KTween method called differs.
+			int num3 = LuaDLL.lua_gettop(l);
+			if (num3 == 10)
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				LuaObject.checkType(l, 6, out single);
+				LuaObject.checkType(l, 7, out num);
+				LuaObject.checkType(l, 8, out num1);
+				LuaObject.checkType(l, 9, out num2);
+				LuaObject.checkType(l, 10, out bool flag);
+				goTweenChain2 = KTween.Chain2f(obj, str, luaTable, luaTable1, luaFunction, single, num, num1, num2, flag);
+				LuaObject.pushValue(l, goTweenChain2);
+				goTweenChain = goTweenChain2;
+			}
+			else if (num3 != 5)
+			{
+				if (num3 != 4)
+				{
+					LuaDLL.luaL_error(l, "No matched override function to call");
+					return 0;
+				}
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				goTweenChain1 = KTween.Chain2f(obj, str, luaTable, luaTable1);
+				LuaObject.pushValue(l, goTweenChain1);
+				goTweenChain = goTweenChain1;
+			}
+			else
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				goTweenChain = KTween.Chain2f(obj, str, luaTable, luaTable1, luaFunction);
+				LuaObject.pushValue(l, goTweenChain);
+			}
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int Chain3f_s(IntPtr l)
+	{
+		try
+		{
+			GoTweenChain goTweenChain;
+			GoTweenChain goTweenChain1;
+			GoTweenChain goTweenChain2;
+			object obj;
+			string str;
+			LuaTable luaTable;
+			LuaTable luaTable1;
+			LuaFunction luaFunction;
+			float single;
+			int num;
+			int num1;
+			int num2;
+			// The arity scheme is identical to Chain_s; only the KTween method called differs.
+			int num3 = LuaDLL.lua_gettop(l);
+			if (num3 == 10)
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				LuaObject.checkType(l, 6, out single);
+				LuaObject.checkType(l, 7, out num);
+				LuaObject.checkType(l, 8, out num1);
+				LuaObject.checkType(l, 9, out num2);
+				LuaObject.checkType(l, 10, out bool flag);
+				goTweenChain2 = KTween.Chain3f(obj, str, luaTable, luaTable1, luaFunction, single, num, num1, num2, flag);
+				LuaObject.pushValue(l, goTweenChain2);
+				goTweenChain = goTweenChain2;
+			}
+			else if (num3 != 5)
+			{
+				if (num3 != 4)
+				{
+					LuaDLL.luaL_error(l, "No matched override function to call");
+					return 0;
+				}
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				goTweenChain1 = KTween.Chain3f(obj, str, luaTable, luaTable1);
+				LuaObject.pushValue(l, goTweenChain1);
+				goTweenChain = goTweenChain1;
+			}
+			else
+			{
+				LuaObject.checkType<object>(l, 1, out obj);
+				LuaObject.checkType(l, 2, out str);
+				LuaObject.checkType(l, 3, out luaTable);
+				LuaObject.checkType(l, 4, out luaTable1);
+				LuaObject.checkType(l, 5, out luaFunction);
+				goTweenChain = KTween.Chain3f(obj, str, luaTable, luaTable1, luaFunction);
+				LuaObject.pushValue(l, goTweenChain);
+			}
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// Fire-and-forget: whatever KTween.BeginSpriteColor returns is not pushed, so Lua gets no
+	/// handle to cancel. Only 5 arguments (with callback) or 4 are accepted.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int BeginSpriteColor_s(IntPtr l)
+	{
+		try
+		{
+			int num = LuaDLL.lua_gettop(l);
+			if (num == 5)
+			{
+				LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject);
+				LuaObject.checkType(l, 2, out float single);
+				LuaObject.checkType(l, 3, out float single1);
+				// The colour argument is read as uint, so the Lua number must fit an unsigned
+				// 32-bit value or checkType fails.
+				LuaObject.checkType(l, 4, out uint num1);
+				LuaObject.checkType(l, 5, out LuaFunction luaFunction);
+				KTween.BeginSpriteColor(gameObject, single, single1, num1, luaFunction);
+				// Zero results: nothing was pushed.
+				return 0;
+			}
+			if (num != 4)
+			{
+				LuaDLL.luaL_error(l, "No matched override function to call");
+				return 0;
+			}
+			LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject1);
+			LuaObject.checkType(l, 2, out float single2);
+			LuaObject.checkType(l, 3, out float single3);
+			LuaObject.checkType(l, 4, out uint num2);
+			KTween.BeginSpriteColor(gameObject1, single2, single3, num2);
+			return 0;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// Also returns no results to Lua. It takes 7 arguments with the callback or 6 without; both
+	/// colours are read as uint.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int SpriteColorFromTo_s(IntPtr l)
+	{
+		try
+		{
+			int num = LuaDLL.lua_gettop(l);
+			if (num == 7)
+			{
+				LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject);
+				// Argument 2 is an int that comes before the two floats; the positions must stay
+				// in this order.
+				LuaObject.checkType(l, 2, out int num1);
+				LuaObject.checkType(l, 3, out float single);
+				LuaObject.checkType(l, 4, out float single1);
+				LuaObject.checkType(l, 5, out uint num2);
+				LuaObject.checkType(l, 6, out uint num3);
+				LuaObject.checkType(l, 7, out LuaFunction luaFunction);
+				KTween.SpriteColorFromTo(gameObject, num1, single, single1, num2, num3, luaFunction);
+				return 0;
+			}
+			if (num != 6)
+			{
+				LuaDLL.luaL_error(l, "No matched override function to call");
+				return 0;
+			}
+			LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject1);
+			LuaObject.checkType(l, 2, out int num4);
+			LuaObject.checkType(l, 3, out float single2);
+			LuaObject.checkType(l, 4, out float single3);
+			LuaObject.checkType(l, 5, out uint num5);
+			LuaObject.checkType(l, 6, out uint num6);
+			KTween.SpriteColorFromTo(gameObject1, num4, single2, single3, num5, num6);
+			return 0;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// The loop and ease constants below are pushed as integer literals rather than read from
+	/// KTween. They only work if these numbers match what the int parameters of Begin, Chain and
+	/// NewConfig expect.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_DefaultLoop(IntPtr l)
+	{
+		try
+		{
+			// DefaultLoop and LoopFromBegin both push 0, so scripts cannot tell them apart.
+			LuaObject.pushValue(l, 0);
+			// One value was pushed, so one result is returned.
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_DefaultEase(IntPtr l)
+	{
+		try
+		{
+			// DefaultEase and Linear both push 0.
+			LuaObject.pushValue(l, 0);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_LoopNone(IntPtr l)
+	{
+		try
+		{
+			// LoopNone is the only negative constant, at -1. LoopFromBegin is 0 and LoopPingPong
+			// is 1.
+			LuaObject.pushValue(l, -1);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_LoopFromBegin(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 0);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_LoopPingPong(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 1);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_Linear(IntPtr l)
+	{
+		try
+		{
+			// Ease codes run without gaps from Linear at 0 to BounceInOut at 31. Inserting a curve
+			// means renumbering every later getter.
+			LuaObject.pushValue(l, 0);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_SineIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 1);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_SineOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 2);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_SineInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 3);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuadIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 4);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuadOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 5);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuadInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 6);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_CubicIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 7);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_CubicOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 8);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_CubicInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 9);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuartIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 10);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuartOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 11);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuartInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 12);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuintIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 13);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuintOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 14);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_QuintInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 15);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_ExpoIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 16);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_ExpoOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 17);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_ExpoInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 18);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_CircIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 19);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_CircOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 20);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_CircInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 21);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_ElasticIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 22);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_ElasticOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 23);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_ElasticInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 24);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_Punch(IntPtr l)
+	{
+		try
+		{
+			// Punch sits between the Elastic and Back groups at 25, and has no In/Out variants.
+			LuaObject.pushValue(l, 25);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_BackIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 26);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_BackOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 27);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_BackInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 28);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_BounceIn(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 29);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_BounceOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 30);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_BounceInOut(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, 31);
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// The property-name getters push fixed strings. Scripts get exactly this text to pass as the
+	/// string argument of the Begin and Chain calls, so the spelling and case must match what
+	/// KTween compares against.
+	/// </summary>
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_Position(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, "Position");
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_LocalPosition(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, "LocalPosition");
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_Scale(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, "Scale");
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_Rotation(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, "Rotation");
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_LocalRotation(IntPtr l)
+	{
+		try
+		{
+			LuaObject.pushValue(l, "LocalRotation");
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_UIAlpha(IntPtr l)
+	{
+		try
+		{
+			// Pushed as the string "UIAlpha"; changing it changes what every script passes without
+			// any compile-time check.
+			LuaObject.pushValue(l, "UIAlpha");
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int get_RigidBody2DVel(IntPtr l)
+	{
+		try
+		{
+			// The capital B in RigidBody2DVel is part of the exact string scripts receive.
+			LuaObject.pushValue(l, "RigidBody2DVel");
+			return 1;
+		}
+		catch (Exception exception)
+		{
+			LuaDLL.luaL_error(l, exception.ToString());
+			return 0;
+		}
+	}
+
+	/// <summary>
+	/// Registers the bindings. getTypeTable must run first so every addMember lands in the
+	/// "Jalledex.KTween" table, and createTypeMetatable must run last because it closes that table and
+	/// attaches the constructor.
+	/// </summary>
+	public static void reg(IntPtr l)
+	{
+		LuaObject.getTypeTable(l, "Jalledex.KTween");
+		// Unnamed addMember calls register the static methods. Removing a line here removes that
+		// function from Lua even though its C# wrapper stays.
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.NewConfig_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.DestroyTweensWithTarget_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.Begin__s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.Begin_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.Begin2f_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.Begin3f_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.Chain_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.Chain2f_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.Chain3f_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.BeginSpriteColor_s));
+		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KTween.SpriteColorFromTo_s));
+		// Named members are registered with a getter and a null setter, so scripts can read these
+		// constants but cannot assign them.
+		LuaObject.addMember(l, "DefaultLoop", new LuaCSFunction(Lua_Jalledex_KTween.get_DefaultLoop), null, false);
+		LuaObject.addMember(l, "DefaultEase", new LuaCSFunction(Lua_Jalledex_KTween.get_DefaultEase), null, false);
+		LuaObject.addMember(l, "LoopNone", new LuaCSFunction(Lua_Jalledex_KTween.get_LoopNone), null, false);
+		LuaObject.addMember(l, "LoopFromBegin", new LuaCSFunction(Lua_Jalledex_KTween.get_LoopFromBegin), null, false);
+		LuaObject.addMember(l, "LoopPingPong", new LuaCSFunction(Lua_Jalledex_KTween.get_LoopPingPong), null, false);
+		LuaObject.addMember(l, "Linear", new LuaCSFunction(Lua_Jalledex_KTween.get_Linear), null, false);
+		LuaObject.addMember(l, "SineIn", new LuaCSFunction(Lua_Jalledex_KTween.get_SineIn), null, false);
+		LuaObject.addMember(l, "SineOut", new LuaCSFunction(Lua_Jalledex_KTween.get_SineOut), null, false);
+		LuaObject.addMember(l, "SineInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_SineInOut), null, false);
+		LuaObject.addMember(l, "QuadIn", new LuaCSFunction(Lua_Jalledex_KTween.get_QuadIn), null, false);
+		LuaObject.addMember(l, "QuadOut", new LuaCSFunction(Lua_Jalledex_KTween.get_QuadOut), null, false);
+		LuaObject.addMember(l, "QuadInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_QuadInOut), null, false);
+		LuaObject.addMember(l, "CubicIn", new LuaCSFunction(Lua_Jalledex_KTween.get_CubicIn), null, false);
+		LuaObject.addMember(l, "CubicOut", new LuaCSFunction(Lua_Jalledex_KTween.get_CubicOut), null, false);
+		LuaObject.addMember(l, "CubicInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_CubicInOut), null, false);
+		LuaObject.addMember(l, "QuartIn", new LuaCSFunction(Lua_Jalledex_KTween.get_QuartIn), null, false);
+		LuaObject.addMember(l, "QuartOut", new LuaCSFunction(Lua_Jalledex_KTween.get_QuartOut), null, false);
+		LuaObject.addMember(l, "QuartInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_QuartInOut), null, false);
+		LuaObject.addMember(l, "QuintIn", new LuaCSFunction(Lua_Jalledex_KTween.get_QuintIn), null, false);
+		LuaObject.addMember(l, "QuintOut", new LuaCSFunction(Lua_Jalledex_KTween.get_QuintOut), null, false);
+		LuaObject.addMember(l, "QuintInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_QuintInOut), null, false);
+		LuaObject.addMember(l, "ExpoIn", new LuaCSFunction(Lua_Jalledex_KTween.get_ExpoIn), null, false);
+		LuaObject.addMember(l, "ExpoOut", new LuaCSFunction(Lua_Jalledex_KTween.get_ExpoOut), null, false);
+		LuaObject.addMember(l, "ExpoInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_ExpoInOut), null, false);
+		LuaObject.addMember(l, "CircIn", new LuaCSFunction(Lua_Jalledex_KTween.get_CircIn), null, false);
+		LuaObject.addMember(l, "CircOut", new LuaCSFunction(Lua_Jalledex_KTween.get_CircOut), null, false);
+		LuaObject.addMember(l, "CircInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_CircInOut), null, false);
+		LuaObject.addMember(l, "ElasticIn", new LuaCSFunction(Lua_Jalledex_KTween.get_ElasticIn), null, false);
+		LuaObject.addMember(l, "ElasticOut", new LuaCSFunction(Lua_Jalledex_KTween.get_ElasticOut), null, false);
+		LuaObject.addMember(l, "ElasticInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_ElasticInOut), null, false);
+		LuaObject.addMember(l, "Punch", new LuaCSFunction(Lua_Jalledex_KTween.get_Punch), null, false);
+		LuaObject.addMember(l, "BackIn", new LuaCSFunction(Lua_Jalledex_KTween.get_BackIn), null, false);
+		LuaObject.addMember(l, "BackOut", new LuaCSFunction(Lua_Jalledex_KTween.get_BackOut), null, false);
+		LuaObject.addMember(l, "BackInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_BackInOut), null, false);
+		LuaObject.addMember(l, "BounceIn", new LuaCSFunction(Lua_Jalledex_KTween.get_BounceIn), null, false);
+		LuaObject.addMember(l, "BounceOut", new LuaCSFunction(Lua_Jalledex_KTween.get_BounceOut), null, false);
+		LuaObject.addMember(l, "BounceInOut", new LuaCSFunction(Lua_Jalledex_KTween.get_BounceInOut), null, false);
+		LuaObject.addMember(l, "Position", new LuaCSFunction(Lua_Jalledex_KTween.get_Position), null, false);
+		LuaObject.addMember(l, "LocalPosition", new LuaCSFunction(Lua_Jalledex_KTween.get_LocalPosition), null, false);
+		LuaObject.addMember(l, "Scale", new LuaCSFunction(Lua_Jalledex_KTween.get_Scale), null, false);
+		LuaObject.addMember(l, "Rotation", new LuaCSFunction(Lua_Jalledex_KTween.get_Rotation), null, false);
+		LuaObject.addMember(l, "LocalRotation", new LuaCSFunction(Lua_Jalledex_KTween.get_LocalRotation), null, false);
+		LuaObject.addMember(l, "UIAlpha", new LuaCSFunction(Lua_Jalledex_KTween.get_UIAlpha), null, false);
+		LuaObject.addMember(l, "RigidBody2DVel", new LuaCSFunction(Lua_Jalledex_KTween.get_RigidBody2DVel), null, false);
+		// Ties the type table to KTween and to the constructor wrapper, so calling the type from
+		// Lua goes through constructor.
+		LuaObject.createTypeMetatable(l, new LuaCSFunction(Lua_Jalledex_KTween.constructor), typeof(KTween));
+	}
+}
