@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using LuaInterface;
+
+namespace Jalledex
+{
+    /// <summary>
+    /// A list of Lua functions called together. Null functions are ignored; a function is removed
+    /// by Lua value, since each crossing from Lua gives a new LuaFunction wrapper.
+    /// </summary>
+    public class KLuaSignal
+    {
+        private List<LuaFunction> mFuncs = new List<LuaFunction>();
+
+        public void AddFunc(LuaFunction func)
+        {
+            if (func != null)
+            {
+                mFuncs.Add(func);
+            }
+        }
+
+        public void RemoveFunc(LuaFunction func)
+        {
+            if (func == null)
+            {
+                return;
+            }
+            for (int i = mFuncs.Count - 1; i >= 0; i--)
+            {
+                if (SameFunc(mFuncs[i], func))
+                {
+                    if (mFuncs[i] != func)
+                    {
+                        mFuncs[i].Dispose();
+                    }
+                    mFuncs.RemoveAt(i);
+                }
+            }
+        }
+
+        public void ClearFuncs()
+        {
+            foreach (LuaFunction f in mFuncs)
+            {
+                f.Dispose();
+            }
+            mFuncs.Clear();
+        }
+
+        /// <summary>
+        /// Calls every function in the order added. A handler may add or remove handlers; the
+        /// change takes effect from the next call. An error in one handler does not stop the rest.
+        /// </summary>
+        public void Call(params object[] args)
+        {
+            LuaFunction[] funcs = mFuncs.ToArray();
+            for (int i = 0; i < funcs.Length; i++)
+            {
+                if (!mFuncs.Contains(funcs[i]))
+                {
+                    continue;
+                }
+                try
+                {
+                    KLuaFunc.Call(funcs[i], args);
+                }
+                catch (Exception e)
+                {
+                    KDebugHelp.Error(e.ToString());
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            ClearFuncs();
+        }
+
+        private static bool SameFunc(LuaFunction a, LuaFunction b)
+        {
+            if (a == b)
+            {
+                return true;
+            }
+            LuaState state = KSingleton<KLuaManager>.Instance.GetLua();
+            if (state == null)
+            {
+                return false;
+            }
+            IntPtr l = state.L;
+            int oldTop = LuaDLL.lua_gettop(l);
+            a.push(l);
+            b.push(l);
+            bool same = LuaDLL.lua_rawequal(l, -1, -2) != 0;
+            LuaDLL.lua_settop(l, oldTop);
+            return same;
+        }
+    }
+}

@@ -1,0 +1,166 @@
+// Stand-in for Unity's Animator and AnimationEvent. There are no clips or state machines: the Animator keeps its
+// parameters and a current state per layer set by Play/CrossFade, whose normalizedTime advances each frame
+// (state length 1 s unless set with SetStateLength). Animation events are fired by a test or the player with
+// FrameLoop.FireAnimationEvent / Animator.FireEvent.
+using System.Collections.Generic;
+using System.Text;
+
+namespace UnityEngine
+{
+    public enum AnimatorCullingMode { AlwaysAnimate = 0, BasedOnRenderers = 1, CullCompletely = 2 }
+
+    public struct AnimatorStateInfo
+    {
+        internal int m_NameHash, m_ShortHash;
+
+        public int nameHash { get { return m_NameHash; } }
+        public int shortNameHash { get { return m_ShortHash; } }
+        public float normalizedTime { get; internal set; }
+        public float length { get; internal set; }
+        public bool loop { get; internal set; }
+        public int tagHash { get; internal set; }
+
+        /// <summary>Matches "Layer.State" or the bare state name.</summary>
+        public bool IsName(string name)
+        {
+            int h = Animator.StringToHash(name);
+            return h == m_NameHash || h == m_ShortHash;
+        }
+        public bool IsTag(string tag) { return Animator.StringToHash(tag) == tagHash; }
+    }
+
+    public class AnimationEvent
+    {
+        public string functionName = "";
+        public string stringParameter = "";
+        public float floatParameter;
+        public int intParameter;
+        public Object objectReferenceParameter;
+        public float time;
+        public AnimationEvent() { }
+    }
+
+    public sealed class AnimationClip : Object
+    {
+        readonly List<AnimationEvent> m_Events = new List<AnimationEvent>();
+        public float length;
+        public float frameRate = 60f;
+        public AnimationEvent[] events { get { return m_Events.ToArray(); } set { m_Events.Clear(); if (value != null) m_Events.AddRange(value); } }
+        public void AddEvent(AnimationEvent evt) { m_Events.Add(evt); }
+    }
+
+    public class RuntimeAnimatorController : Object
+    {
+        public AnimationClip[] animationClips = new AnimationClip[0];
+    }
+
+    public sealed class Animator : Behaviour
+    {
+        static readonly List<Animator> s_All = new List<Animator>();
+
+        readonly Dictionary<int, float> m_Floats = new Dictionary<int, float>();
+        readonly Dictionary<int, int> m_Ints = new Dictionary<int, int>();
+        readonly Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
+        readonly Dictionary<int, float> m_Lengths = new Dictionary<int, float>();
+        readonly Dictionary<int, AnimatorStateInfo> m_States = new Dictionary<int, AnimatorStateInfo>();
+        readonly List<string> m_Layers = new List<string> { "Base Layer" };
+
+        public float speed = 1f;
+        public bool applyRootMotion;
+        public AnimatorCullingMode cullingMode;
+        public RuntimeAnimatorController runtimeAnimatorController;
+
+        public Animator() { s_All.Add(this); }
+
+        /// <summary>Deterministic (CRC-32 of the UTF-8 text).</summary>
+        public static int StringToHash(string name)
+        {
+            uint crc = 0xFFFFFFFF;
+            foreach (byte b in Encoding.UTF8.GetBytes(name ?? ""))
+            {
+                crc ^= b;
+                for (int k = 0; k < 8; k++) crc = (crc & 1) != 0 ? (crc >> 1) ^ 0xEDB88320u : crc >> 1;
+            }
+            return (int)~crc;
+        }
+
+        public void SetFloat(string name, float value) { m_Floats[StringToHash(name)] = value; }
+        public void SetFloat(int id, float value) { m_Floats[id] = value; }
+        public float GetFloat(string name) { return GetFloat(StringToHash(name)); }
+        public float GetFloat(int id) { float v; return m_Floats.TryGetValue(id, out v) ? v : 0f; }
+        public void SetInteger(string name, int value) { m_Ints[StringToHash(name)] = value; }
+        public void SetInteger(int id, int value) { m_Ints[id] = value; }
+        public int GetInteger(string name) { return GetInteger(StringToHash(name)); }
+        public int GetInteger(int id) { int v; return m_Ints.TryGetValue(id, out v) ? v : 0; }
+        public void SetBool(string name, bool value) { m_Bools[StringToHash(name)] = value; }
+        public void SetBool(int id, bool value) { m_Bools[id] = value; }
+        public bool GetBool(string name) { return GetBool(StringToHash(name)); }
+        public bool GetBool(int id) { bool v; return m_Bools.TryGetValue(id, out v) && v; }
+        /// <summary>A trigger is a bool that stays set until ResetTrigger.</summary>
+        public void SetTrigger(string name) { SetBool(name, true); }
+        public void SetTrigger(int id) { SetBool(id, true); }
+        public void ResetTrigger(string name) { SetBool(name, false); }
+        public void ResetTrigger(int id) { SetBool(id, false); }
+
+        public int layerCount { get { return m_Layers.Count; } }
+        public string GetLayerName(int layer) { return layer >= 0 && layer < m_Layers.Count ? m_Layers[layer] : null; }
+        /// <summary>Stand-in only: names the layers (layer 0 is "Base Layer").</summary>
+        public void SetLayerNames(params string[] names) { m_Layers.Clear(); m_Layers.AddRange(names); }
+        /// <summary>Stand-in only: the length in seconds of a state ("Layer.State" or a bare name on layer 0).</summary>
+        public void SetStateLength(string stateName, float seconds) { m_Lengths[StringToHash(FullName(stateName, 0))] = seconds; }
+
+        string FullName(string stateName, int layer)
+        {
+            if (stateName.Contains(".")) return stateName;
+            return (GetLayerName(layer < 0 ? 0 : layer) ?? "Base Layer") + "." + stateName;
+        }
+
+        public void Play(string stateName) { Play(stateName, -1, float.NegativeInfinity); }
+        public void Play(string stateName, int layer) { Play(stateName, layer, float.NegativeInfinity); }
+        /// <summary>Enters the state ("State" on the layer, or a full "Layer.State" path) at normalizedTime (0 if not given).</summary>
+        public void Play(string stateName, int layer, float normalizedTime)
+        {
+            string full = FullName(stateName, layer);
+            int dot = full.LastIndexOf('.');
+            string shortName = full.Substring(dot + 1);
+            int l = layer >= 0 ? layer : System.Math.Max(0, m_Layers.IndexOf(full.Substring(0, dot)));
+            AnimatorStateInfo s = new AnimatorStateInfo();
+            s.m_NameHash = StringToHash(full);
+            s.m_ShortHash = StringToHash(shortName);
+            float len;
+            s.length = m_Lengths.TryGetValue(s.m_NameHash, out len) ? len : 1f;
+            s.normalizedTime = float.IsInfinity(normalizedTime) ? 0f : normalizedTime;
+            s.loop = true;
+            m_States[l] = s;
+        }
+        public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, float.NegativeInfinity); }
+        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, float.NegativeInfinity); }
+        public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
+
+        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+        {
+            AnimatorStateInfo s;
+            return m_States.TryGetValue(layerIndex, out s) ? s : new AnimatorStateInfo();
+        }
+        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
+        public bool IsInTransition(int layerIndex) { return false; }
+
+        /// <summary>Sends the event by function name to this object's components, as a clip would.</summary>
+        public void FireEvent(AnimationEvent evt) { Messages.SendAnimationEvent(m_GameObject, evt); }
+
+        internal static void StepAll(float dt)
+        {
+            s_All.RemoveAll(a => a.m_Destroyed);
+            foreach (Animator a in s_All.ToArray())
+            {
+                if (!a.m_Enabled || a.m_GameObject == null || !a.m_GameObject.IsLive) continue;
+                foreach (int layer in new List<int>(a.m_States.Keys))
+                {
+                    AnimatorStateInfo s = a.m_States[layer];
+                    if (s.length > 0) s.normalizedTime += dt * a.speed / s.length;
+                    a.m_States[layer] = s;
+                }
+            }
+        }
+    }
+}
