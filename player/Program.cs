@@ -4,7 +4,7 @@
 //   dotnet run --project player -- [data folder] [frames]
 //
 // The data folder holds Scripts/ (and may hold Resources/ and ProjectSettings/); it defaults to src/.
-// Without a frame count the program runs until Lua calls Application.Quit.
+// Without a frame count the program runs 600 frames, or until Lua calls Application.Quit.
 using System;
 using System.IO;
 using Jalledex;
@@ -15,7 +15,7 @@ public static class Program
     public static int Main(string[] args)
     {
         string dataFolder = args.Length > 0 ? args[0] : FindDefaultDataFolder();
-        int frames = args.Length > 1 ? int.Parse(args[1]) : int.MaxValue;
+        int frames = args.Length > 1 ? int.Parse(args[1]) : 600;
         Start(dataFolder);
         FrameLoop.Run(frames);
         FrameLoop.Quit();

@@ -186,7 +186,7 @@ namespace UnityEngine
         public byte[] bytes { get; private set; }
         public Object mainAsset { get { return null; } }
 
-        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { AssetBundle b = new AssetBundle(); b.bytes = binary; return b; }
+        public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { if (binary == null) return null; AssetBundle b = new AssetBundle(); b.bytes = binary; return b; }
         public static AssetBundle CreateFromFile(string path) { return File.Exists(path) ? CreateFromMemoryImmediate(File.ReadAllBytes(path)) : null; }
 
         public bool Contains(string name) { return false; }
