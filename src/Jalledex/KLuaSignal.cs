@@ -77,24 +77,10 @@ namespace Jalledex
             ClearFuncs();
         }
 
+        // Handles of the same Lua value are Equals (see LuaRef).
         private static bool SameFunc(LuaFunction a, LuaFunction b)
         {
-            if (a == b)
-            {
-                return true;
-            }
-            LuaState state = KSingleton<KLuaManager>.Instance.GetLua();
-            if (state == null)
-            {
-                return false;
-            }
-            IntPtr l = state.L;
-            int oldTop = LuaDLL.lua_gettop(l);
-            a.push(l);
-            b.push(l);
-            bool same = LuaDLL.lua_rawequal(l, -1, -2) != 0;
-            LuaDLL.lua_settop(l, oldTop);
-            return same;
+            return a == b || a.Equals(b);
         }
     }
 }
