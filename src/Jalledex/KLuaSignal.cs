@@ -49,8 +49,8 @@ namespace Jalledex
         }
 
         /// <summary>
-        /// Calls every function in the order added. A handler may add or remove handlers; the
-        /// change takes effect from the next call. An error in one handler does not stop the rest.
+        /// Calls every function in the order added. A function a handler adds runs from the next
+        /// call; one it removes is skipped at once. An error in one handler does not stop the rest.
         /// </summary>
         public void Call(params object[] args)
         {
