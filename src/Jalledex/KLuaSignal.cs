@@ -49,8 +49,8 @@ namespace Jalledex
         }
 
         /// <summary>
-        /// Calls every function in the order added. A handler may add or remove handlers; the
-        /// change takes effect from the next call. An error in one handler does not stop the rest.
+        /// Calls every function in the order added. A function a handler adds runs from the next
+        /// call; one it removes is skipped at once. An error in one handler does not stop the rest.
         /// </summary>
         public void Call(params object[] args)
         {
@@ -77,24 +77,10 @@ namespace Jalledex
             ClearFuncs();
         }
 
+        // Handles of the same Lua value are Equals (see LuaRef).
         private static bool SameFunc(LuaFunction a, LuaFunction b)
         {
-            if (a == b)
-            {
-                return true;
-            }
-            LuaState state = KSingleton<KLuaManager>.Instance.GetLua();
-            if (state == null)
-            {
-                return false;
-            }
-            IntPtr l = state.L;
-            int oldTop = LuaDLL.lua_gettop(l);
-            a.push(l);
-            b.push(l);
-            bool same = LuaDLL.lua_rawequal(l, -1, -2) != 0;
-            LuaDLL.lua_settop(l, oldTop);
-            return same;
+            return a == b || a.Equals(b);
         }
     }
 }
