@@ -192,6 +192,10 @@ namespace Jalledex
                 {
                     gameObject = KResourcePool.FetchGameObject(name);
                     KDebugHelp.Assert(gameObject != null, "CreateSceneObject failed:{0}!!!", name);
+                    // Mended: a missing asset went on to a NullReferenceException, a script error
+                    // instead of a null result.
+                    if (gameObject == null)
+                        return null;
                 }
 
                 Animator animator = gameObject.GetComponent<Animator>();
@@ -237,8 +241,7 @@ namespace Jalledex
         }
 
         /// <summary>
-        /// Missing, empty or unparseable values give defaultValue, except that an unparseable value
-        /// gives 0 because TryParse overwrites the result.
+        /// Missing, empty or unparseable values give defaultValue.
         /// </summary>
         private static float getFloat(Dictionary<string, string> map, string key, float defaultValue = 0)
         {
@@ -247,7 +250,9 @@ namespace Jalledex
             map.TryGetValue(key, out value);
             if (string.IsNullOrEmpty(value))
                 return result;
-            float.TryParse(value, out result);
+            // Mended: a failed TryParse left 0 in result, so an unreadable scale made the object vanish.
+            if (!float.TryParse(value, out result))
+                result = defaultValue;
             return result;
         }
 
