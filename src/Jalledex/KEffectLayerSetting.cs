@@ -3,8 +3,8 @@ using UnityEngine;
 namespace Jalledex
 {
     /// <summary>
-    /// Puts every renderer under this object (particles, meshes, sprites) on one sorting layer and
-    /// order.
+    /// Puts the renderers under this object other than sprites (particles, meshes) on one sorting
+    /// layer and order; sprites keep their own.
     /// </summary>
     public class KEffectLayerSetting : MonoBehaviour
     {
@@ -41,6 +41,8 @@ namespace Jalledex
             Renderer[] renderers = gameObject.GetComponentsInChildren<Renderer>();
             for (int i = 0; i < renderers.Length; ++i)
             {
+                if (renderers[i] is SpriteRenderer)
+                    continue;
                 renderers[i].sortingLayerName = mSortingLayerName;
                 renderers[i].sortingOrder = mSortingOrder;
             }
