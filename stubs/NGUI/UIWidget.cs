@@ -12,11 +12,11 @@ public class UIWidget : UIRect
 {
     public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
 
-    protected Color mColor = Color.white;
-    protected Pivot mPivot = Pivot.Center;
-    protected int mWidth = 100;
-    protected int mHeight = 100;
-    protected int mDepth;
+    [SerializeField] protected Color mColor = Color.white;
+    [SerializeField] protected Pivot mPivot = Pivot.Center;
+    [SerializeField] protected int mWidth = 100;
+    [SerializeField] protected int mHeight = 100;
+    [SerializeField] protected int mDepth;
 
     public Color color { get { return mColor; } set { mColor = value; } }
 
@@ -54,9 +54,9 @@ public class UILabel : UIWidget
     public enum Effect { None, Shadow, Outline, Outline8 }
     public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
 
-    string mText = "";
-    int mFontSize = 16;
-    Overflow mOverflow = Overflow.ShrinkContent;
+    [SerializeField] string mText = "";
+    [SerializeField] int mFontSize = 16;
+    [SerializeField] Overflow mOverflow = Overflow.ShrinkContent;
 
     public UIFont bitmapFont;
     public Effect effectStyle = Effect.None;
