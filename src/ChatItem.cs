@@ -164,7 +164,8 @@ public class ChatItem : MonoBehaviour
         }
     }
 
-    // The length of the longest start of s that fits on the rest of the line, left in the label.
+    // The length of the longest start of s that fits on the rest of the line, left in the label;
+    // when s is cut, the cut moves back to after the last space that fits, as NGUI wraps words.
     int Fit(UILabel label, string s)
     {
         int n = s.Length;
@@ -172,6 +173,12 @@ public class ChatItem : MonoBehaviour
         while (n > 1 && mX + label.width > MaxLineWidth)
         {
             label.text = s.Substring(0, --n);
+        }
+        int space = n < s.Length ? s.LastIndexOf(' ', n - 1) : -1;
+        if (space > 0)
+        {
+            n = space + 1;
+            label.text = s.Substring(0, n);
         }
         return n;
     }

@@ -154,11 +154,11 @@ namespace Jalledex.Tests
 			Build();
 			Game.Run(@"
 				panel:Init()
-				panel:AddLeftMessages('', '{wink}{cry}' .. string.rep('x', 25), true, nil, true, false)
+				panel:AddLeftMessages('', '{wink}{cry}xxxx ' .. string.rep('x', 20), true, nil, true, false)
 			");
-			// "{wink}" (60) + face (24) + 11 x fill the 200 px line; the other 14 x wrap to the next.
+			// "{wink}" (60) + face (24) leave room for 11 characters; the cut goes back to the space.
 			ChatItem item = Items()[0];
-			Assert.Equal("{wink}@0,-2 cry@72,-12 xxxxxxxxxxx@84,-2 xxxxxxxxxxxxxx@0,-24", Pieces(item));
+			Assert.Equal("{wink}@0,-2 cry@72,-12 xxxx @84,-2 xxxxxxxxxxxxxxxxxxxx@0,-24", Pieces(item));
 			Assert.Equal(44, item.cellHeight);
 		}
 
@@ -184,6 +184,13 @@ namespace Jalledex.Tests
 			items[0].name = "zz";
 			Game.Run("grid.sorted = true grid:Reposition()");
 			Assert.Equal(new Vector3(0, -30, 0), items[0].transform.localPosition);
+
+			// animateSmoothly: the children spring to their places over the next frames.
+			Game.Run("grid.sorted = false grid.animateSmoothly = true grid:Reposition()");
+			FrameLoop.Step();
+			Assert.InRange(items[0].transform.localPosition.y, -29.9f, -0.1f);
+			FrameLoop.Run(120);
+			Assert.Equal(new Vector3(0, 0, 0), items[0].transform.localPosition);
 		}
 	}
 }
