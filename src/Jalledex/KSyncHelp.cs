@@ -1,8 +1,8 @@
+using System;
+using System.Collections.Generic;
+
 namespace Jalledex
 {
-    using System;
-    using System.Collections.Generic;
-
     /// <summary>
     /// Hands work from other threads to the main thread: Run may be called from any thread, and
     /// Update (called by KEngine each frame) runs everything queued so far, in order.
