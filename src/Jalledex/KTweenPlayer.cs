@@ -57,8 +57,8 @@ namespace Jalledex
                     if (tweener.tweenGroup == TweenGroup)
                     {
                         tweener.ResetToBeginning();
-                        // The Forward field is used, not the forward argument.
-                        tweener.Play(Forward);
+                        // Mended: this used the Forward field, so Play(false) from Lua did not reverse.
+                        tweener.Play(forward);
                     }
                 }
             }
