@@ -170,11 +170,12 @@ namespace Jalledex
             if (typeof(Vector2) == value.GetType())
                 return config.vector2Prop(propType, (Vector2)value, relative);
 
+            // Mended: Vector3 and Vector4 values went to vector2Prop, which dropped z and w.
             if (typeof(Vector3) == value.GetType())
-                return config.vector2Prop(propType, (Vector3)value, relative);
+                return config.vector3Prop(propType, (Vector3)value, relative);
 
             if (typeof(Vector4) == value.GetType())
-                return config.vector2Prop(propType, (Vector4)value, relative);
+                return config.vector4Prop(propType, (Vector4)value, relative);
 
             // An unmatched value type only logs an error and returns the config without any
             // property added.

@@ -72,18 +72,17 @@ public class GoTweenConfig
         return addTweenProperty(new GoValueProperty(propertyName, end, isRelative));
     }
 
-    // KTween hands Vector3 and Vector4 values to vector2Prop; these overloads keep all their components.
     public GoTweenConfig vector2Prop(string propertyName, Vector2 end, bool isRelative)
     {
         return addTweenProperty(new GoValueProperty(propertyName, end, isRelative));
     }
 
-    public GoTweenConfig vector2Prop(string propertyName, Vector3 end, bool isRelative)
+    public GoTweenConfig vector3Prop(string propertyName, Vector3 end, bool isRelative)
     {
         return addTweenProperty(new GoValueProperty(propertyName, end, isRelative));
     }
 
-    public GoTweenConfig vector2Prop(string propertyName, Vector4 end, bool isRelative)
+    public GoTweenConfig vector4Prop(string propertyName, Vector4 end, bool isRelative)
     {
         return addTweenProperty(new GoValueProperty(propertyName, end, isRelative));
     }
