@@ -35,6 +35,7 @@ public static class Program
         uiCamera.transform.parent = uiRoot.transform;
         uiCamera.AddComponent<Camera>();
         uiCamera.AddComponent<UICamera>();
+        uiCamera.AddComponent<KHUDText>();
         return new GameObject("Engine").AddComponent<KEngine>();
     }
 

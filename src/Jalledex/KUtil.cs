@@ -362,5 +362,73 @@ namespace Jalledex
             }
             return ghost;
         }
+
+        #region Combat
+        /// <summary>
+        /// A pooled instance of the prefab at path (KResourcePool), active and unparented, its
+        /// Animator back at normal speed; null when the path loads nothing.
+        /// </summary>
+        public static GameObject ParserAndInitAnimation(string path)
+        {
+            GameObject go = KResourcePool.FetchGameObject(path);
+            Animator animator = go == null ? null : go.GetComponent<Animator>();
+            if (animator != null)
+            {
+                animator.speed = 1f;
+            }
+            return go;
+        }
+
+        /// <summary>
+        /// Adds a KLuaAnimationEvent known by moduleName; an empty scriptPath gives it no module.
+        /// </summary>
+        public static KLuaAnimationEvent AddLuaAnimationEventBehavior(GameObject go, string scriptPath, string moduleName)
+        {
+            KLuaAnimationEvent behavior = go.AddComponent<KLuaAnimationEvent>();
+            behavior.ModuleName = moduleName;
+            behavior.SetScriptPath(scriptPath);
+            return behavior;
+        }
+
+        /// <summary>
+        /// The first KLuaReferenceBehavior whose ModuleName is moduleName, on the object or its
+        /// nearest ancestor; null when there is none.
+        /// </summary>
+        public static KLuaReferenceBehavior GetLuaReferenceRecursionUp(GameObject go, string moduleName)
+        {
+            for (Transform t = go == null ? null : go.transform; t != null; t = t.parent)
+            {
+                foreach (KLuaReferenceBehavior behavior in t.GetComponents<KLuaReferenceBehavior>())
+                {
+                    if (behavior.ModuleName == moduleName)
+                    {
+                        return behavior;
+                    }
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// Shows the effect at path at (x, y), facing as the object faces and drawn just in front
+        /// of what stands there; it goes back to the pool when its clip ends.
+        /// </summary>
+        public static void PlayHitEffectImplement(GameObject go, float x, float y, string path)
+        {
+            GameObject effect = ParserAndInitAnimation(path);
+            if (effect == null)
+            {
+                return;
+            }
+            effect.transform.position = new Vector3(x, y, go.transform.position.z);
+            CopyFlip(go, effect);
+            GetOrAddComnponent<KSortingLayerBehavior>(effect).BaseOffset = -0.01f;
+            KLuaAnimationEvent behavior = effect.GetComponent<KLuaAnimationEvent>();
+            if (behavior != null)
+            {
+                behavior.CacheOnDestroy = true;
+            }
+        }
+        #endregion
     }
 }

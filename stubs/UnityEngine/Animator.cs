@@ -133,6 +133,17 @@ namespace UnityEngine
             s.loop = true;
             m_States[l] = s;
         }
+        /// <summary>Enters the state whose full-name hash is given, on the base layer, at its start.</summary>
+        public void Play(int stateNameHash)
+        {
+            AnimatorStateInfo s = new AnimatorStateInfo();
+            s.m_NameHash = stateNameHash;
+            s.m_ShortHash = stateNameHash;
+            float len;
+            s.length = m_Lengths.TryGetValue(stateNameHash, out len) ? len : 1f;
+            s.loop = true;
+            m_States[0] = s;
+        }
         public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, float.NegativeInfinity); }
         public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, float.NegativeInfinity); }
         public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
