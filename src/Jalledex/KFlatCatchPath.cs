@@ -25,7 +25,9 @@ namespace Jalledex
 
             if(b)
             {
-                ToBackward();
+                // Mended: the base has already turned back here, so ToBackward did nothing and a
+                // missed catch came back at the outward speed instead of BackSpeed.
+                speedVec = backSpeedVec;
             }
 
             return b;

@@ -176,9 +176,8 @@ namespace Jalledex
         }
 
         /// <summary>
-        /// Uses the same box maths as _TestHit. When layers are given, each query replaces the one
-        /// before, so only the last layer's result is returned. Returns null when there is no box
-        /// collider.
+        /// Uses the same box maths as _TestHit. When layers are given, the colliders of every layer
+        /// are returned together. Returns null when there is no box collider.
         /// </summary>
         public static Collider2D[] CatchColliders(GameObject catchGameObj, List<int> OppoBodyColliderLayers)
         {
@@ -202,9 +201,12 @@ namespace Jalledex
             }
             else
             {
-                // An empty list leaves the result null.
+                // Mended: each layer's query replaced the one before, so only the last layer was
+                // caught; the results are now gathered, and an empty list gives an empty result.
+                List<Collider2D> caught = new List<Collider2D>();
                 for (int i = OppoBodyColliderLayers.Count, j = 0; j < i; j++)
-                    colliderTargets = Physics2D.OverlapAreaAll(topLeft, bottomRight, OppoBodyColliderLayers[j]);
+                    caught.AddRange(Physics2D.OverlapAreaAll(topLeft, bottomRight, OppoBodyColliderLayers[j]));
+                colliderTargets = caught.ToArray();
             }
             return colliderTargets;
         }

@@ -1,0 +1,174 @@
+using System.Collections.Generic;
+using System.Reflection;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+namespace Jalledex.Tests
+{
+	[Collection("Engine")]
+	public class CombatTests
+	{
+		const string Main = @"
+hits = {}
+function __HitCallback(t, n, sender, times, kind, stay, path, back, anim)
+  for i = 1, n do hits[#hits + 1] = t[i].id or t[i].name end
+  last = { n = n, sender = sender.name, kind = kind, stay = stay, path = path }
+end
+";
+		const string FighterLua = @"
+local M = { name = 'fighter' }
+function M:OnAnimationShurikenAttack(remote, path) shuriken = path end
+function M:OnAnimatioPlayAttackEffect(effect, i, f) effect_int = i end
+function M:mCustomEvent(evt) custom = (custom or 0) + 1 end
+return M
+";
+		const string TargetLua = @"
+local M = { name = 'target' }
+function M:OnCatched(catcher, sender, time, kind) caught = sender.name .. ':' .. kind end
+return M
+";
+
+		// The game started on a data folder with the fighter and target modules and a placeholder effect.
+		static void StartGame()
+		{
+			string folder = Game.MakeDataFolder(Main);
+			Game.WriteFile(folder, "Scripts/Fighter.lua", FighterLua);
+			Game.WriteFile(folder, "Scripts/Target.lua", TargetLua);
+			// KHitManager and KLuaBehavior keep Lua references for the life of the process; each test has a new Lua state.
+			KHitManager.CollidedTable = null;
+			typeof(KHitManager).GetField("HandlerFunc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			typeof(KLuaBehavior).GetField("newInstanceFunc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			Game.StartIn(folder);
+		}
+
+		static GameObject Child(GameObject parent, string name, Vector3 local)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.parent = parent.transform;
+			go.transform.localPosition = local;
+			return go;
+		}
+
+		// Faces left (not flipped); its attack box spans x-2..x, its fire node is 0.5 in front.
+		static KLuaAnimationEvent Fighter(float x)
+		{
+			GameObject go = new GameObject("fighter");
+			go.transform.position = new Vector3(x, 0f, 0f);
+			BoxCollider2D box = Child(go, "attackcollider", Vector3.zero).AddComponent<BoxCollider2D>();
+			box.size = new Vector2(2f, 2f);
+			box.center = new Vector2(-1f, 0f);
+			Child(go, "fire", new Vector3(-0.5f, 0f, 0f));
+			KLuaAnimationEvent fighter = go.AddComponent<KLuaAnimationEvent>();
+			fighter.ModuleName = "root";
+			fighter.SetScriptPath("Scripts/Fighter");
+			fighter.SetSelfAndColliderLayer("Fly");
+			fighter.AddOppoBodyColliderLayer("Player Walker");
+			return fighter;
+		}
+
+		static KLuaReferenceBehavior Target(string name, float x, string layer)
+		{
+			GameObject go = new GameObject(name);
+			go.transform.position = new Vector3(x, 0f, 0f);
+			GameObject body = Child(go, "bodycollider", Vector3.zero);
+			body.AddComponent<BoxCollider2D>().size = new Vector2(1f, 2f);
+			body.layer = LayerMask.NameToLayer(layer);
+			KLuaReferenceBehavior target = go.AddComponent<KLuaReferenceBehavior>();
+			target.ModuleName = "root";
+			target.SetScriptPath("Scripts/Target");
+			target.GetModuleTable()["id"] = name;
+			return target;
+		}
+
+		static AnimationEvent Event(string name, string s, int i = 0, float f = 0f)
+		{
+			AnimationEvent evt = new AnimationEvent();
+			evt.functionName = name;
+			evt.stringParameter = s;
+			evt.intParameter = i;
+			evt.floatParameter = f;
+			return evt;
+		}
+
+		static List<object> Hits()
+		{
+			return KUtil.Table2List((LuaTable)Game.Get("hits"));
+		}
+
+		// A flying prefab that touches bodies: a small trigger box on a weightless body.
+		static void RegisterProjectile(string path)
+		{
+			GameObject prefab = new GameObject(path);
+			prefab.AddComponent<BoxCollider2D>().isTrigger = true;
+			prefab.AddComponent<Rigidbody2D>().gravityScale = 0f;
+			prefab.SetActive(false);
+			Resources.Register(path, prefab);
+		}
+
+		[Fact]
+		public void AnimationEventsHitPlayEffectsAndForwardToLua()
+		{
+			StartGame();
+			KLuaAnimationEvent fighter = Fighter(0f);
+			Target("target", -1.5f, "Player Walker");
+
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimatioAttackHit", "fx/hit,0.3,0,1", 2));
+			Assert.Equal(new object[] { "target" }, Hits().ToArray());
+			LuaTable last = (LuaTable)Game.Get("last");
+			Assert.Equal("fighter", last["sender"]);
+			Assert.Equal(2.0, last["kind"]);
+			Assert.Equal("fx/hit", last["path"]);
+
+			GameObject prefab = new GameObject("slash");
+			prefab.AddComponent<KLuaAnimationEvent>();
+			prefab.SetActive(false);
+			Resources.Register("fx/slash", prefab);
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimatioPlayAttackEffect", "fx/slash", 7));
+			Assert.Equal(7.0, Game.Get("effect_int"));
+			GameObject slash = System.Array.Find(Object.FindObjectsOfType<KLuaAnimationEvent>(), e => e.CacheOnDestroy).gameObject;
+			Assert.Equal(0f, slash.transform.position.x);
+			Assert.True(slash.GetComponent<KSortingLayerBehavior>() != null);
+
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnCustomEvent", "x"));
+			Assert.Equal(1.0, Game.Get("custom"));
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationSetPosition", "1,2"));
+			Assert.Equal(new Vector3(-1f, 2f, 0f), fighter.transform.position);
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationFlip", ""));
+			Assert.True(KUtil.IsHorizontalFlip(fighter.gameObject));
+
+			Game.WriteFile(Application.dataPath, "Resources/sfx/punch.wav", "");
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimatioPlaySound", "sfx/punch"));
+			AudioSource[] sources = GameObject.Find("KSoundManager").GetComponents<AudioSource>();
+			Assert.Contains(sources, s => s.isPlaying && s.clip.name == "punch");
+		}
+
+		[Fact]
+		public void HitTestKeepsToTheOpponentLayersAndCollectsEveryLayer()
+		{
+			StartGame();
+			KLuaAnimationEvent fighter = Fighter(0f);
+			Target("walker", -1f, "Player Walker");
+			Target("flyer", -1.5f, "Fly");
+			Target("far", -5f, "Player Walker");
+
+			Assert.True(KHitManager.TestHit(fighter, false));
+			Assert.Equal(1, KHitManager.CollidedCount);
+
+			fighter.AddOppoBodyColliderLayer("Fly");
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationMutiAttackHit", "", 3));
+			// One query per layer, in order; the fighter's own attack box is on Fly as well.
+			Assert.Equal(new object[] { "walker", "fighter", "flyer" }, Hits().ToArray());
+
+			// CatchColliders gathers every opponent layer too (it kept only the last one).
+			GameObject catchBox = Child(fighter.gameObject, "catch", Vector3.zero);
+			BoxCollider2D box = catchBox.AddComponent<BoxCollider2D>();
+			box.size = new Vector2(2f, 2f);
+			box.center = new Vector2(-1f, 0f);
+			Assert.Equal(3, KHitManager.CatchColliders(catchBox, fighter.OppoBodyColliderLayers).Length);
+
+			fighter.ClearOppoBodyColliderLayer();
+			Assert.False(KHitManager.TestHit(fighter, false));
+		}
+	}
+}
