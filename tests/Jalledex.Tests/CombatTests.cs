@@ -170,5 +170,53 @@ return M
 			fighter.ClearOppoBodyColliderLayer();
 			Assert.False(KHitManager.TestHit(fighter, false));
 		}
+			[Fact]
+		public void ShurikenFliesHitsAndComesBackToThePool()
+		{
+			StartGame();
+			RegisterProjectile("fx/dart");
+			KLuaAnimationEvent fighter = Fighter(0f);
+			Target("target", -3f, "Player Walker");
+
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationShurikenAttackFire", "fx/dart,10,0,0.5,,fx/boom", 4));
+			Assert.Equal("fx/boom", Game.Get("shuriken"));
+			KProjectile dart = Object.FindObjectOfType<KProjectile>();
+			Assert.Equal(-10f, dart.SpeedX);
+			FrameLoop.Run(20);
+			Assert.Equal(new object[] { "target" }, Hits().ToArray());
+			Assert.Equal(4.0, ((LuaTable)Game.Get("last"))["kind"]);
+			Assert.Equal("fx/boom", ((LuaTable)Game.Get("last"))["path"]);
+			Assert.True(dart.transform.position.x < -3f);
+			FrameLoop.Run(60);
+			// Back near the sender (2 short of it), then parked in the pool.
+			Assert.False(dart.gameObject.activeInHierarchy);
+			Assert.True(dart.transform.position.x > -3f);
+		}
+
+		[Fact]
+		public void CatchPathCatchesOrComesBackAtBackSpeed()
+		{
+			StartGame();
+			RegisterProjectile("fx/hook");
+			KLuaAnimationEvent fighter = Fighter(0f);
+			KLuaReferenceBehavior target = Target("target", -5f, "Player Walker");
+
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationRemoteCatchFire", "fx/hook,10,0,1,5,0"));
+			FrameLoop.Run(30);
+			Assert.Equal("fighter:1", Game.Get("caught"));
+			float caughtAt = target.transform.position.x;
+			FrameLoop.Run(10);
+			Assert.True(target.transform.position.x > caughtAt);
+
+			// A miss turns back at BackSpeed (5 a second), not at the outward 10.
+			Object.Destroy(target.gameObject);
+			FrameLoop.Run(60);
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationRemoteCatchFire", "fx/hook,10,0,0.2,5,0"));
+			KProjectile hook = System.Array.Find(Object.FindObjectsOfType<KProjectile>(), p => p.gameObject.activeInHierarchy);
+			FrameLoop.Run(14);
+			float x = hook.transform.position.x;
+			FrameLoop.Step();
+			Assert.Equal(5f / 60f, hook.transform.position.x - x, 3);
+		}
 	}
 }
