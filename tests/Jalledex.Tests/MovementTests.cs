@@ -1,0 +1,118 @@
+using System.Reflection;
+using LuaInterface;
+using UnityEngine;
+using Xunit;
+
+namespace Jalledex.Tests
+{
+	[Collection("Engine")]
+	public class MovementTests
+	{
+		const string HeroLua = @"
+local M = { move_speed = { x = 0, y = 0 }, position = {} }
+return M
+";
+
+		// A walker at (0,0) in the run state, moved by KMoveBehavior and reached from Lua as the global hero.
+		static KLuaReferenceBehavior StartWithHero()
+		{
+			string folder = Game.MakeDataFolder("");
+			Game.WriteFile(folder, "Scripts/Hero.lua", HeroLua);
+			typeof(KLuaBehavior).GetField("newInstanceFunc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+			Game.StartIn(folder);
+			GameObject go = new GameObject("hero");
+			go.AddComponent<Animator>().Play("run");
+			go.AddComponent<Rigidbody2D>().gravityScale = 0f;
+			go.AddComponent<KMoveBehavior>();
+			KLuaReferenceBehavior hero = go.AddComponent<KLuaReferenceBehavior>();
+			hero.SetScriptPath("Scripts/Hero");
+			hero.SetMoveBehaviorModule(hero.GetModuleTable());
+			Game.Lua.GetLua()["hero"] = hero;
+			FrameLoop.Step();
+			return hero;
+		}
+
+		static object Lua(string expr)
+		{
+			Game.Run("result = " + expr);
+			return Game.Get("result");
+		}
+
+		[Fact]
+		public void StickAndAutoMoveDriveTheBodyAndKeepLuaInStep()
+		{
+			KLuaReferenceBehavior hero = StartWithHero();
+			Game.Run("hero:SetMoveSpeed(3, 2); hero:Move(1, 0)");
+			FrameLoop.Run(2);
+			Assert.Equal(new Vector2(3f, 0f), hero.rigidbody2D.velocity);
+			Assert.Equal(true, Lua("hero:GetModuleTable().facing_right"));
+			Assert.True(KUtil.IsHorizontalFlip(hero.gameObject));
+			Assert.Equal(3.0, Lua("hero:GetModuleTable().move_speed.x"));
+
+			// A stick inside the dead zone is no input.
+			Game.Run("hero:Move(0.05, -0.05)");
+			Assert.False(hero.HasManualMove());
+
+			Game.Run("hero:MoveTo(-2, 1, function(go) arrived = go end)");
+			FrameLoop.Run(120);
+			Assert.Equal(hero.gameObject, Game.Get("arrived"));
+			Assert.True(Vector3.Distance(hero.transform.position, new Vector3(-2f, 1f, 0f)) < 0.3f);
+			Assert.Equal(false, Lua("hero:GetModuleTable().facing_right"));
+			Assert.Equal(Vector2.zero, hero.rigidbody2D.velocity);
+		}
+
+		[Fact]
+		public void JumpLandsOnTheTakeOffRowAndAStoppedMoveStaysStopped()
+		{
+			KLuaReferenceBehavior hero = StartWithHero();
+			GameObject shadow = new GameObject("shadow");
+			shadow.AddComponent<KShadowFollowTarget>().SetTarget(hero.gameObject);
+			Game.Run("hero:SetMoveSpeed(3, 2); hero:MoveTo(4, 0, nil)");
+			FrameLoop.Run(10);
+
+			Game.Run("hero:Jump(0, 300, 1)");
+			Assert.Equal(false, Lua("hero:GetModuleTable().position.grounded"));
+			FrameLoop.Run(10);
+			Assert.True(hero.transform.position.y > 0.5f);
+			Assert.Equal(0f, shadow.transform.position.y);
+			// Stopped in the air: after landing it must not walk off (it used to head for (0,0)).
+			Game.Run("hero:StopAutoMoving()");
+			FrameLoop.Run(120);
+			Assert.Equal(true, Lua("hero:GetModuleTable().position.grounded"));
+			Assert.Equal(0f, hero.transform.position.y);
+			float x = hero.transform.position.x;
+			FrameLoop.Run(30);
+			Assert.Equal(x, hero.transform.position.x, 3);
+			Assert.Equal(Vector2.zero, hero.rigidbody2D.velocity);
+		}
+
+		[Fact]
+		public void JoystickMovesThePlayerWhilePressed()
+		{
+			KLuaReferenceBehavior hero = StartWithHero();
+			hero.SetMoveSpeed(3f, 2f);
+			GameObject pad = new GameObject("joystick");
+			pad.AddComponent<BoxCollider>().size = new Vector3(10f, 10f, 1f);
+			UIWidget bg = new GameObject("bg").AddComponent<UIWidget>();
+			bg.alpha = 0.3f;
+			KJoystick stick = pad.AddComponent<KJoystick>();
+			stick.SetRadius(1f, 0.2f);
+			stick.bgObject = bg;
+			stick.pressAlpha = 1f;
+			Game.Lua.GetLua()["stick"] = stick;
+			Game.Run("stick:SetPlayer(hero:GetModuleTable().gameObject)");
+
+			Input.mousePosition = new Vector3(Screen.width / 2 + 100, Screen.height / 2, 0f);
+			Input.SetMouseButton(0, true);
+			FrameLoop.Run(3);
+			Assert.Equal(new Vector2(1f, 0f), stick.normalizedPosition);
+			Assert.Equal(1f, bg.alpha);
+			Assert.Equal(new Vector2(3f, 0f), hero.rigidbody2D.velocity);
+
+			Input.SetMouseButton(0, false);
+			FrameLoop.Run(2);
+			Assert.Equal(0.3f, bg.alpha);
+			Assert.Equal(Vector2.zero, hero.rigidbody2D.velocity);
+		}
+	}
+}
