@@ -77,7 +77,8 @@ return M
 			Assert.Equal(0f, shadow.transform.position.y);
 			// Stopped in the air: after landing it must not walk off (it used to head for (0,0)).
 			Game.Run("hero:StopAutoMoving()");
-			FrameLoop.Run(120);
+			KMoveBehavior move = hero.GetComponent<KMoveBehavior>();
+			for (int i = 0; i < 200 && !move.grounded; ++i) FrameLoop.Step();
 			Assert.Equal(true, Lua("hero:GetModuleTable().position.grounded"));
 			Assert.Equal(0f, hero.transform.position.y);
 			float x = hero.transform.position.x;
