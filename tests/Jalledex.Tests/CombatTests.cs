@@ -218,5 +218,37 @@ return M
 			FrameLoop.Step();
 			Assert.Equal(5f / 60f, hook.transform.position.x - x, 3);
 		}
+			[Fact]
+		public void HurtTextFloatsOnTheUICameraFromItsOwnCopyOfThePoints()
+		{
+			StartGame();
+			KLuaAnimationEvent fighter = Fighter(0f);
+			Game.Run("info = { attack_result = 2, hurt = 99, start_y = 1 }");
+			fighter.PlayHurtTxt((LuaTable)Game.Get("info"));
+			UILabel[] labels = GameObject.Find("UI Camera").GetComponentsInChildren<UILabel>();
+			Assert.Equal(new[] { "EB", "\n99" }, System.Array.ConvertAll(labels, l => l.text));
+			// The crit label and its number were given the same list, moved 0.1 down in between.
+			Assert.True(labels[0].transform.position.y > labels[1].transform.position.y);
+			FrameLoop.Run(70);
+			Assert.Empty(GameObject.Find("UI Camera").GetComponentsInChildren<UILabel>());
+		}
+
+		[Fact]
+		public void ComboCounterCountsHitsAndHidesWhenTheBarRunsOut()
+		{
+			StartGame();
+			GameObject hud = new GameObject("combo");
+			KComboHitContrl combo = hud.AddComponent<KComboHitContrl>();
+			combo.number_hits = hud;
+			combo.number_hits_txt = new GameObject("txt", typeof(UILabel));
+			combo.number_hit_time_slider = new GameObject("bar", typeof(UISlider));
+			combo.add_hit_num(1);
+			combo.add_hit_num(2);
+			FrameLoop.Run(3);
+			Assert.Equal("3", combo.number_hits_txt.GetComponent<UILabel>().text);
+			Assert.Equal(3, combo.max_hit);
+			FrameLoop.Run(100);
+			Assert.False(combo.is_visible);
+		}
 	}
 }
