@@ -35,10 +35,9 @@ return M
 			string folder = Game.MakeDataFolder(Main);
 			Game.WriteFile(folder, "Scripts/Fighter.lua", FighterLua);
 			Game.WriteFile(folder, "Scripts/Target.lua", TargetLua);
-			// KHitManager and KLuaBehavior keep Lua references for the life of the process; each test has a new Lua state.
+			// KHitManager keeps Lua references for the life of the process; each test has a new Lua state.
 			KHitManager.CollidedTable = null;
 			typeof(KHitManager).GetField("HandlerFunc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-			typeof(KLuaBehavior).GetField("newInstanceFunc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Game.StartIn(folder);
 		}
 

@@ -1,4 +1,3 @@
-using System.Reflection;
 using LuaInterface;
 using UnityEngine;
 using Xunit;
@@ -18,7 +17,6 @@ return M
 		{
 			string folder = Game.MakeDataFolder("");
 			Game.WriteFile(folder, "Scripts/Hero.lua", HeroLua);
-			typeof(KLuaBehavior).GetField("newInstanceFunc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			Game.StartIn(folder);
 			GameObject go = new GameObject("hero");
 			go.AddComponent<Animator>().Play("run");
@@ -114,6 +112,28 @@ return M
 			FrameLoop.Run(2);
 			Assert.Equal(0.3f, bg.alpha);
 			Assert.Equal(Vector2.zero, hero.rigidbody2D.velocity);
+		}
+
+		[Fact]
+		public void AnimatorStateChangeRunsExitThenEnterHandlers()
+		{
+			KLuaReferenceBehavior hero = StartWithHero();
+			Game.Run(@"
+log = {}
+-- Unity 4 names a state's hash by its full path.
+hero:AddAnimateStates({
+  ['Base Layer.run'] = { onUpdate = function(m, t) updates = (updates or 0) + 1 end, onExit = function(m, t) log[#log + 1] = 'exit run' end },
+  ['Base Layer.attack'] = { power = 7, onEnter = function(m, t) log[#log + 1] = 'enter attack ' .. t.power end },
+})");
+			FrameLoop.Run(2);
+			Assert.True((double)Game.Get("updates") >= 1);
+			Game.Run("hero:Play('attack')");
+			FrameLoop.Step();
+			LuaTable log = (LuaTable)Game.Get("log");
+			Assert.Equal("exit run", log[1]);
+			Assert.Equal("enter attack 7", log[2]);
+			Assert.Equal("Base Layer.attack", Lua("hero:GetCurrentAnimateStateName()"));
+			Assert.Equal(7.0, Lua("hero:GetCurrentAnimateStateTable().power"));
 		}
 	}
 }
