@@ -3,7 +3,8 @@
 //
 //   dotnet run --project player -- [data folder] [frames]
 //
-// The data folder holds Scripts/ (and may hold Resources/ and ProjectSettings/); it defaults to src/.
+// The data folder holds Scripts/ (and may hold Resources/); it defaults to src/. The project settings
+// (src/ProjectSettings/) are copied beside the player by its build.
 // Without a frame count the program runs 600 frames, or until Lua calls Application.Quit.
 using System;
 using System.IO;
@@ -26,6 +27,7 @@ public static class Program
     public static KEngine Start(string dataFolder)
     {
         FrameLoop.Reset(Path.GetFullPath(dataFolder));
+        FrameLoop.LoadProjectSettings(Path.Combine(AppContext.BaseDirectory, "ProjectSettings"));
         GameObject mainCamera = new GameObject("Main Camera");
         mainCamera.tag = "MainCamera";
         mainCamera.AddComponent<Camera>();

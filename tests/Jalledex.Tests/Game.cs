@@ -23,14 +23,12 @@ namespace Jalledex.Tests
 			}
 		}
 
-		/// <summary>A fresh data folder: the framework scripts and project settings of src/, and the test's main.lua.</summary>
+		/// <summary>A fresh data folder: the framework scripts of src/ and the test's main.lua.</summary>
 		public static string MakeDataFolder(string mainLua)
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "jalledex-" + Path.GetRandomFileName());
 			foreach (string file in Directory.GetFiles(Path.Combine(SourceFolder, "Scripts", "Framework")))
 				WriteFile(folder, "Scripts/Framework/" + Path.GetFileName(file), File.ReadAllText(file));
-			foreach (string file in Directory.GetFiles(Path.Combine(SourceFolder, "ProjectSettings")))
-				WriteFile(folder, "ProjectSettings/" + Path.GetFileName(file), File.ReadAllText(file));
 			WriteFile(folder, "Scripts/main.lua", mainLua);
 			return folder;
 		}
