@@ -289,7 +289,7 @@ namespace UnityEngine
             }
         }
 
-        internal static int NameToLayer(string name) { return Array.IndexOf(s_Layers, name); }
+        internal static int NameToLayer(string name) { return string.IsNullOrEmpty(name) ? -1 : Array.IndexOf(s_Layers, name); }
         internal static string LayerToName(int layer) { return layer >= 0 && layer < 32 ? s_Layers[layer] ?? "" : ""; }
         internal static int SortingLayerID(string name) { int i = s_SortingLayers.IndexOf(name); return i < 0 ? 0 : i; }
         internal static string SortingLayerName(int id) { return id >= 0 && id < s_SortingLayers.Count ? s_SortingLayers[id] : ""; }
