@@ -40,9 +40,10 @@ namespace Jalledex
         }
 
         /// <summary>
-        /// The flight begins on the first frame after the settings are written.
+        /// The flight begins on the first frame after the settings are written, or at the first
+        /// body touched before that frame's Update (one touched at launch is hit as well).
         /// </summary>
-        void Update()
+        KProjectilePath BeginPath()
         {
             if (mPath == null)
             {
@@ -51,7 +52,12 @@ namespace Jalledex
                 mPath = path;
                 mPath.OnBegin();
             }
-            if (mPath.OnUpdate())
+            return mPath;
+        }
+
+        void Update()
+        {
+            if (BeginPath().OnUpdate())
             {
                 mPath.OnEnd();
                 mPath = null;
@@ -65,7 +71,7 @@ namespace Jalledex
         /// </summary>
         void OnTriggerEnter2D(Collider2D coll)
         {
-            if (mPath == null || senderBehavior == null || sender == null || coll.transform.IsChildOf(sender.transform))
+            if (senderBehavior == null || sender == null || coll.transform.IsChildOf(sender.transform))
             {
                 return;
             }
@@ -73,7 +79,7 @@ namespace Jalledex
             {
                 return;
             }
-            KFlatCatchPath catchPath = mPath as KFlatCatchPath;
+            KFlatCatchPath catchPath = BeginPath() as KFlatCatchPath;
             if (catchPath == null)
             {
                 KHitManager.NotifyHitCallback(senderBehavior, coll.gameObject, attackHitType, hitStateTime, hitEffectPath, 1, hitBackDistance, onHitAnimationIndex);

@@ -169,7 +169,7 @@ return M
 			fighter.ClearOppoBodyColliderLayer();
 			Assert.False(KHitManager.TestHit(fighter, false));
 		}
-			[Fact]
+		[Fact]
 		public void ShurikenFliesHitsAndComesBackToThePool()
 		{
 			StartGame();
@@ -217,7 +217,7 @@ return M
 			FrameLoop.Step();
 			Assert.Equal(5f / 60f, hook.transform.position.x - x, 3);
 		}
-			[Fact]
+		[Fact]
 		public void HurtTextFloatsOnTheUICameraFromItsOwnCopyOfThePoints()
 		{
 			StartGame();
