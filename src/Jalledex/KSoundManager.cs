@@ -22,6 +22,7 @@ namespace Jalledex
         private GameObject mHost;
         private AudioSource mMusic;
         private List<AudioSource> mEffects = new List<AudioSource>();
+        private List<AudioSource> mPausedEffects = new List<AudioSource>();
         private Dictionary<string, AudioClip> mClips = new Dictionary<string, AudioClip>();
 
         public KSoundManager()
@@ -208,6 +209,11 @@ namespace Jalledex
 
         public void Pause()
         {
+            if (!mPaused)
+            {
+                // Only the effects playing now are played on by Resume.
+                mPausedEffects = mEffects.FindAll(s => s.isPlaying);
+            }
             mPaused = true;
             if (mMusic != null)
             {
@@ -230,6 +236,10 @@ namespace Jalledex
             {
                 mMusic.Play();
             }
+            if (_isEffectEnable)
+            {
+                mPausedEffects.ForEach(s => s.Play());
+            }
         }
 
         public void Stop()
@@ -244,6 +254,7 @@ namespace Jalledex
             {
                 mEffects.ForEach(s => s.Stop());
             }
+            mPausedEffects.Clear();
         }
     }
 }

@@ -21,6 +21,7 @@ local M = { name = 'fighter' }
 function M:OnAnimationShurikenAttack(remote, path) shuriken = path end
 function M:OnAnimatioPlayAttackEffect(effect, i, f) effect_int = i end
 function M:mCustomEvent(evt) custom = (custom or 0) + 1 end
+function M:OnGetTargetPlayEffectConnect(cast, scene, target, evt) return beam_target end
 return M
 ";
 		const string TargetLua = @"
@@ -248,6 +249,81 @@ return M
 			Assert.Equal(3, combo.max_hit);
 			FrameLoop.Run(100);
 			Assert.False(combo.is_visible);
+		}
+
+		[Fact]
+		public void BeamStretchesFromTheFireNodeToTheBodyThenShowsTheAttackAtTheTarget()
+		{
+			StartGame();
+			foreach (string path in new[] { "fx/beam", "fx/warn", "fx/atk", "fx/area" })
+			{
+				GameObject prefab = new GameObject(path);
+				prefab.SetActive(false);
+				Resources.Register(path, prefab);
+			}
+			// A beam sprite 2 wide, drawn from its left end.
+			((GameObject)Resources.Load("fx/beam")).AddComponent<SpriteRenderer>().sprite = Sprite.Create(null, new Rect(0, 0, 200, 10), new Vector2(0f, 0.5f));
+			KLuaAnimationEvent fighter = Fighter(0f);
+			KLuaReferenceBehavior target = Target("target", -3.7f, "Player Walker");
+			target.transform.position = new Vector3(-3.7f, 2.4f, 0f);
+			Game.Lua.GetLua()["beam_target"] = target.gameObject;
+
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationPlayEffectConnectToTarget", "fx/beam,0.5,fx/warn,fx/atk,fx/area"));
+			KConnectEffectComponent beam = Object.FindObjectOfType<KConnectEffectComponent>();
+			FrameLoop.Step();
+			// From the fire node (-0.5,0) to the body (-3.7,2.4): 4 long, so twice the sprite, pointing there.
+			Assert.Equal(new Vector3(-0.5f, 0f, 0f), beam.transform.position);
+			Assert.Equal(2f, beam.transform.localScale.x, 3);
+			Assert.True(Vector3.Distance(-beam.transform.right, new Vector3(-0.8f, 0.6f, 0f)) < 0.001f);
+			Assert.Equal(target.transform.position, beam.warningEffect.transform.position);
+			Assert.False(beam.attackEffect.activeSelf);
+			FrameLoop.Run(40);
+			Assert.True(beam == null);
+			Assert.True(beam.attackEffect.activeSelf);
+			Assert.Equal(target.transform.position, beam.attackEffect.transform.position);
+		}
+
+		[Fact]
+		public void ShakeSwingsAfterItsDelayThenStandsWhereItWas()
+		{
+			StartGame();
+			GameObject go = new GameObject("shaken");
+			go.transform.position = new Vector3(1f, 0f, 0f);
+			Game.Lua.GetLua()["shake"] = go.AddComponent<ShakeObject>();
+			Game.Run("shake.Times = 2; shake.Strength = 0.5; shake.Duration = 0.2; shake.Delay = 0.1; shake.IsVertical = true");
+			List<float> ys = new List<float>();
+			for (int i = 0; i < 40; i++)
+			{
+				FrameLoop.Step();
+				if (ys.Count == 0 || ys[ys.Count - 1] != go.transform.position.y) ys.Add(go.transform.position.y);
+				Assert.Equal(1f, go.transform.position.x);
+				Assert.True(i > 4 || go.transform.position.y == 0f);
+			}
+			Assert.Equal(new[] { 0f, 0.5f, -0.5f, 0.5f, -0.5f, 0f }, ys.ToArray());
+		}
+
+		[Fact]
+		public void SoundPlaysMusicAndEffectsAtTheirVolumesAndResumesAfterPause()
+		{
+			StartGame();
+			Game.WriteFile(Application.dataPath, "Resources/music/town.ogg", "");
+			Game.WriteFile(Application.dataPath, "Resources/sfx/kick.wav", "");
+			Game.Run(@"S = Jalledex.KSoundManager.Instance
+S.IsMusicEnable = true; S.IsEffectEnable = true; S.MainVolume = 0.5; S.MusicVolume = 0.8; S.EffectVolume = 0.4
+S:PlayMusic('music/town'); S:PlayEffect('sfx/kick'); S:Pause()");
+			AudioSource[] sources = GameObject.Find("KSoundManager").GetComponents<AudioSource>();
+			AudioSource music = System.Array.Find(sources, s => s.loop), kick = System.Array.Find(sources, s => !s.loop);
+			Assert.Equal("town", music.clip.name);
+			Assert.Equal("kick", kick.clip.name);
+			Assert.Equal(0.4f, music.volume, 3);
+			Assert.Equal(0.2f, kick.volume, 3);
+			Assert.False(music.isPlaying || kick.isPlaying);
+			Game.Run("S:Resume()");
+			Assert.True(music.isPlaying && kick.isPlaying);
+			Game.Run("S.IsMusicEnable = false; S.IsEffectEnable = false; S:PlayEffect('sfx/kick')");
+			Assert.False(music.isPlaying || kick.isPlaying);
+			Game.Run("S.IsMusicEnable = true; S.IsEffectEnable = true; S.MainVolume = 1; S.MusicVolume = 1; S.EffectVolume = 1");
+			Assert.True(music.isPlaying);
 		}
 	}
 }
