@@ -177,13 +177,15 @@ return M
 			RegisterProjectile("fx/dart");
 			KLuaAnimationEvent fighter = Fighter(0f);
 			Target("target", -3f, "Player Walker");
+			// Touched by the dart at launch, before its first Update.
+			Target("near", -1.5f, "Player Walker");
 
 			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationShurikenAttackFire", "fx/dart,10,0,0.5,,fx/boom", 4));
 			Assert.Equal("fx/boom", Game.Get("shuriken"));
 			KProjectile dart = Object.FindObjectOfType<KProjectile>();
 			Assert.Equal(-10f, dart.SpeedX);
 			FrameLoop.Run(20);
-			Assert.Equal(new object[] { "target" }, Hits().ToArray());
+			Assert.Equal(new object[] { "near", "target" }, Hits().ToArray());
 			Assert.Equal(4.0, ((LuaTable)Game.Get("last"))["kind"]);
 			Assert.Equal("fx/boom", ((LuaTable)Game.Get("last"))["path"]);
 			Assert.True(dart.transform.position.x < -3f);
