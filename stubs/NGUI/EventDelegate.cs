@@ -12,8 +12,6 @@ public class EventDelegate
     public EventDelegate() { }
     public EventDelegate(Callback call) { mCallback = call; }
 
-    public bool isValid { get { return mCallback != null; } }
-
     public bool Execute()
     {
         if (mCallback == null) return false;
@@ -44,14 +42,6 @@ public class EventDelegate
             if (del.oneShot) list.RemoveAt(i);
             else ++i;
         }
-    }
-
-    public static bool IsValid(List<EventDelegate> list)
-    {
-        if (list == null) return false;
-        foreach (EventDelegate del in list)
-            if (del != null && del.isValid) return true;
-        return false;
     }
 
     public static EventDelegate Set(List<EventDelegate> list, Callback callback)

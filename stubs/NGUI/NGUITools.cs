@@ -94,14 +94,6 @@ public static class NGUITools
         return trans != null ? FindInParents<T>(trans.gameObject) : null;
     }
 
-    public static GameObject GetRoot(GameObject go)
-    {
-        if (go == null) return null;
-        Transform t = go.transform;
-        while (t.parent != null) t = t.parent;
-        return t.gameObject;
-    }
-
     // Detaches a GameObject at once, then destroys it at the end of the frame.
     public static void Destroy(Object obj)
     {

@@ -53,7 +53,6 @@ public class UISlider : UIProgressBar
 
 public class UIScrollBar : UISlider
 {
-    public float barSize = 1f;
 }
 
 public class UIToggle : UIWidgetContainer
@@ -127,12 +126,6 @@ public class UIButtonColor : UIWidgetContainer
     public virtual bool isEnabled { get { return enabled; } set { enabled = value; } }
 
     public State state { get { return mState; } set { SetState(value); } }
-
-    public Color defaultColor
-    {
-        get { Init(); return mDefaultColor; }
-        set { Init(); mDefaultColor = value; if (mState == State.Normal) ApplyColor(); }
-    }
 
     protected void Init()
     {

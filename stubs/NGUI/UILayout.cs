@@ -294,17 +294,6 @@ public class UIRoot : MonoBehaviour
     void OnEnable() { list.Add(this); }
     void OnDisable() { list.Remove(this); }
 
-    // The virtual height of the UI: manualHeight when fixed, the screen height kept within the
-    // minimum and maximum when pixel perfect.
-    public int activeHeight
-    {
-        get
-        {
-            if (scalingStyle == Scaling.FixedSize) return manualHeight;
-            return Mathf.Clamp(Screen.height, minimumHeight, maximumHeight);
-        }
-    }
-
     public float pixelSizeAdjustment { get { return GetPixelSizeAdjustment(Screen.height); } }
 
     public float GetPixelSizeAdjustment(int height)

@@ -25,8 +25,6 @@ public abstract class UITweener : MonoBehaviour
     float mFactor;
     int mDirection = 1;
 
-    public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
-
     // 1 while playing forward, -1 in reverse.
     public int direction { get { return mDirection; } }
 
@@ -109,7 +107,6 @@ public abstract class UITweener : MonoBehaviour
         enabled = true;
     }
 
-    public void PlayForward() { Play(true); }
     public void PlayReverse() { Play(false); }
 
     public void Toggle()

@@ -30,7 +30,6 @@ public class UIWidget : UIRect
     public int height { get { return mHeight; } set { SetDimensions(mWidth, value); } }
     public int depth { get { return mDepth; } set { mDepth = value; } }
     public Pivot pivot { get { return mPivot; } set { mPivot = value; } }
-    public Vector2 localSize { get { return new Vector2(mWidth, mHeight); } }
 
     // Where the pivot sits inside the rectangle: (0,0) is bottom-left, (1,1) top-right.
     public Vector2 pivotOffset
@@ -60,7 +59,6 @@ public class UILabel : UIWidget
 
     public UIFont bitmapFont;
     public Effect effectStyle = Effect.None;
-    public Color effectColor = Color.black;
     public int spacingX;
     public int spacingY;
 
@@ -229,7 +227,6 @@ public class UIAtlas : MonoBehaviour
 
 public class UIFont : MonoBehaviour
 {
-    public int defaultSize = 16;
 }
 
 // Would replace the label's text with the localized string of key; no localization is loaded.

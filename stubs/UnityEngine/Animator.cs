@@ -11,22 +11,12 @@ namespace UnityEngine
 
     public struct AnimatorStateInfo
     {
-        internal int m_NameHash, m_ShortHash;
+        internal int m_NameHash;
 
         public int nameHash { get { return m_NameHash; } }
-        public int shortNameHash { get { return m_ShortHash; } }
         public float normalizedTime { get; internal set; }
         public float length { get; internal set; }
         public bool loop { get; internal set; }
-        public int tagHash { get; internal set; }
-
-        /// <summary>Matches "Layer.State" or the bare state name.</summary>
-        public bool IsName(string name)
-        {
-            int h = Animator.StringToHash(name);
-            return h == m_NameHash || h == m_ShortHash;
-        }
-        public bool IsTag(string tag) { return Animator.StringToHash(tag) == tagHash; }
     }
 
     public class AnimationEvent
@@ -38,20 +28,6 @@ namespace UnityEngine
         public Object objectReferenceParameter;
         public float time;
         public AnimationEvent() { }
-    }
-
-    public sealed class AnimationClip : Object
-    {
-        readonly List<AnimationEvent> m_Events = new List<AnimationEvent>();
-        public float length;
-        public float frameRate = 60f;
-        public AnimationEvent[] events { get { return m_Events.ToArray(); } set { m_Events.Clear(); if (value != null) m_Events.AddRange(value); } }
-        public void AddEvent(AnimationEvent evt) { m_Events.Add(evt); }
-    }
-
-    public class RuntimeAnimatorController : Object
-    {
-        public AnimationClip[] animationClips = new AnimationClip[0];
     }
 
     public sealed class Animator : Behaviour
@@ -68,7 +44,6 @@ namespace UnityEngine
         public float speed = 1f;
         public bool applyRootMotion;
         public AnimatorCullingMode cullingMode;
-        public RuntimeAnimatorController runtimeAnimatorController;
 
         public Animator() { s_All.Add(this); }
 
@@ -102,10 +77,7 @@ namespace UnityEngine
         public void ResetTrigger(string name) { SetBool(name, false); }
         public void ResetTrigger(int id) { SetBool(id, false); }
 
-        public int layerCount { get { return m_Layers.Count; } }
         public string GetLayerName(int layer) { return layer >= 0 && layer < m_Layers.Count ? m_Layers[layer] : null; }
-        /// <summary>Stand-in only: names the layers (layer 0 is "Base Layer").</summary>
-        public void SetLayerNames(params string[] names) { m_Layers.Clear(); m_Layers.AddRange(names); }
         /// <summary>Stand-in only: the length in seconds of a state ("Layer.State" or a bare name on layer 0).</summary>
         public void SetStateLength(string stateName, float seconds) { m_Lengths[StringToHash(FullName(stateName, 0))] = seconds; }
 
@@ -122,11 +94,9 @@ namespace UnityEngine
         {
             string full = FullName(stateName, layer);
             int dot = full.LastIndexOf('.');
-            string shortName = full.Substring(dot + 1);
             int l = layer >= 0 ? layer : System.Math.Max(0, m_Layers.IndexOf(full.Substring(0, dot)));
             AnimatorStateInfo s = new AnimatorStateInfo();
             s.m_NameHash = StringToHash(full);
-            s.m_ShortHash = StringToHash(shortName);
             float len;
             s.length = m_Lengths.TryGetValue(s.m_NameHash, out len) ? len : 1f;
             s.normalizedTime = float.IsInfinity(normalizedTime) ? 0f : normalizedTime;
@@ -138,7 +108,6 @@ namespace UnityEngine
         {
             AnimatorStateInfo s = new AnimatorStateInfo();
             s.m_NameHash = stateNameHash;
-            s.m_ShortHash = stateNameHash;
             float len;
             s.length = m_Lengths.TryGetValue(stateNameHash, out len) ? len : 1f;
             s.loop = true;
@@ -153,8 +122,6 @@ namespace UnityEngine
             AnimatorStateInfo s;
             return m_States.TryGetValue(layerIndex, out s) ? s : new AnimatorStateInfo();
         }
-        public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
-        public bool IsInTransition(int layerIndex) { return false; }
 
         /// <summary>Sends the event by function name to this object's components, as a clip would.</summary>
         public void FireEvent(AnimationEvent evt) { Messages.SendAnimationEvent(m_GameObject, evt); }

@@ -14,17 +14,6 @@ namespace UnityEngine
         Exception = 4,
     }
 
-    public enum RuntimePlatform
-    {
-        OSXEditor = 0,
-        OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
-        IPhonePlayer = 8,
-        Android = 11,
-        LinuxPlayer = 13,
-    }
-
     public static class Application
     {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
@@ -55,21 +44,13 @@ namespace UnityEngine
                 return s_PersistentDataPath;
             }
         }
-        public static string temporaryCachePath { get { return Path.GetTempPath(); } }
 
-        public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
-        public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
-        public static bool isMobilePlatform { get { return false; } }
-        public static bool runInBackground { get; set; }
-        public static int targetFrameRate { get; set; }
-        public static string unityVersion { get { return "4.6.0f3"; } }
         /// <summary>The last URL passed to OpenURL.</summary>
         public static string lastOpenedURL { get; private set; }
 
         public static string loadedLevelName { get; private set; }
         public static int loadedLevel { get; private set; }
-        public static bool isLoadingLevel { get { return FrameLoop.s_PendingLevel != null; } }
 
         internal static void Reset(string dataFolder)
         {
@@ -104,7 +85,6 @@ namespace UnityEngine
         public static void OpenURL(string url) { lastOpenedURL = url; }
 
         public static void RegisterLogCallback(LogCallback handler) { s_LogCallback = handler; }
-        public static void RegisterLogCallbackThreaded(LogCallback handler) { s_LogCallback = handler; }
 
         internal static void Log(string condition, string stackTrace, LogType type)
         {
@@ -159,12 +139,8 @@ namespace UnityEngine
         public static float time { get { return (float)(s_InFixed ? s_FixedTime : s_Time); } }
         public static float deltaTime { get { return s_InFixed ? fixedDeltaTime : s_DeltaTime; } }
         public static float unscaledDeltaTime { get { return s_UnscaledDeltaTime; } }
-        public static float unscaledTime { get { return (float)s_RealTime; } }
-        public static float fixedTime { get { return (float)s_FixedTime; } }
         public static float fixedDeltaTime { get { return FrameLoop.FixedDeltaTime; } set { FrameLoop.FixedDeltaTime = value; } }
         public static float realtimeSinceStartup { get { return (float)s_RealTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float smoothDeltaTime { get { return deltaTime; } }
         public static int frameCount { get { return s_FrameCount; } }
         public static float timeScale { get { return s_TimeScale; } set { s_TimeScale = Math.Max(0f, value); } }
 
@@ -202,11 +178,6 @@ namespace UnityEngine
     {
         public static int width = 960;
         public static int height = 640;
-        public static float dpi = 160f;
-        public static bool fullScreen;
-        public static int sleepTimeout;
-
-        public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
     }
 
     public enum FullScreenMovieControlMode { Full = 0, Minimal = 1, CancelOnInput = 2, Hidden = 3 }
@@ -226,6 +197,5 @@ namespace UnityEngine
         {
             return PlayFullScreenMovie(path, bgColor, controlMode, FullScreenMovieScalingMode.AspectFit);
         }
-        public static void Vibrate() { }
     }
 }

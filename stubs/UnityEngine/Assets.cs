@@ -32,10 +32,6 @@ namespace UnityEngine
     {
         /// <summary>Seconds; 0 unless set (no audio is decoded).</summary>
         public float length { get; set; }
-        public int frequency { get; set; }
-        public int channels { get; set; }
-        public int samples { get { return (int)(length * frequency); } }
-        public bool isReadyToPlay { get { return true; } }
     }
 
     public sealed class AudioSource : Behaviour
@@ -47,8 +43,6 @@ namespace UnityEngine
         public float volume = 1f;
         public float pitch = 1f;
         public bool loop;
-        public bool mute;
-        public bool playOnAwake = true;
         public int priority = 128;
 
         /// <summary>Set by Play, cleared by Stop/Pause or when a clip with a length has run out (unless looping).</summary>
@@ -84,9 +78,7 @@ namespace UnityEngine
 
     public class AsyncOperation : YieldInstruction
     {
-        public bool isDone { get { return true; } }
         public float progress { get { return 1f; } }
-        public bool allowSceneActivation { get; set; }
         public int priority { get; set; }
     }
 
@@ -141,8 +133,6 @@ namespace UnityEngine
 
         public static ResourceRequest LoadAsync(string path) { ResourceRequest r = new ResourceRequest(); r.asset = Load(path); return r; }
         public static ResourceRequest LoadAsync(string path, Type type) { ResourceRequest r = new ResourceRequest(); r.asset = Load(path, type); return r; }
-        public static void UnloadAsset(Object assetToUnload) { }
-        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 
         static Object Create(string file, string name, Type type)
         {
@@ -184,15 +174,12 @@ namespace UnityEngine
     public sealed class AssetBundle : Object
     {
         public byte[] bytes { get; private set; }
-        public Object mainAsset { get { return null; } }
 
         public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { if (binary == null) return null; AssetBundle b = new AssetBundle(); b.bytes = binary; return b; }
-        public static AssetBundle CreateFromFile(string path) { return File.Exists(path) ? CreateFromMemoryImmediate(File.ReadAllBytes(path)) : null; }
 
         public bool Contains(string name) { return false; }
         public Object Load(string name) { return null; }
         public Object Load(string name, Type type) { return null; }
-        public Object[] LoadAll() { return new Object[0]; }
         public void Unload(bool unloadAllLoadedObjects) { m_Destroyed = true; }
     }
 }

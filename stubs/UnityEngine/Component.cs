@@ -77,15 +77,12 @@ namespace UnityEngine
             get { return m_Enabled; }
             set { FrameLoop.SetEnabled(this, value); }
         }
-        public bool isActiveAndEnabled { get { return m_Enabled && m_GameObject != null && m_GameObject.IsLive; } }
         internal override bool IsEnabled { get { return m_Enabled; } }
     }
 
     public class MonoBehaviour : Behaviour
     {
         public MonoBehaviour() { }
-
-        public bool useGUILayout { get; set; }
 
         public static void print(object message) { Debug.Log(message); }
 
@@ -100,11 +97,9 @@ namespace UnityEngine
         public void StopCoroutine(IEnumerator routine) { FrameLoop.StopCoroutines(this, c => c.m_Root == routine); }
         public void StopCoroutine(Coroutine routine) { FrameLoop.StopCoroutines(this, c => c == routine); }
         public void StopCoroutine(string methodName) { FrameLoop.StopCoroutines(this, c => c.m_MethodName == methodName); }
-        public void StopAllCoroutines() { FrameLoop.StopCoroutines(this, c => true); }
 
         /// <summary>Calls the method (no parameters) by name after `time` seconds.</summary>
         public void Invoke(string methodName, float time) { FrameLoop.AddInvoke(this, methodName, time, -1f); }
-        public void InvokeRepeating(string methodName, float time, float repeatRate) { FrameLoop.AddInvoke(this, methodName, time, repeatRate); }
         public void CancelInvoke() { FrameLoop.CancelInvoke(this, null); }
         public void CancelInvoke(string methodName) { FrameLoop.CancelInvoke(this, methodName); }
         public bool IsInvoking() { return FrameLoop.IsInvoking(this, null); }

@@ -25,9 +25,7 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public float deltaTime { get; set; }
-        public int tapCount { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -39,8 +37,6 @@ namespace UnityEngine
 
         /// <summary>Settable by the player or a test.</summary>
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; }
-        public static bool simulateMouseWithTouches { get; set; }
 
         /// <summary>Presses (true) or releases (false) a key; mouse buttons are KeyCode.Mouse0..2.</summary>
         public static void SetKey(KeyCode key, bool down)
@@ -57,8 +53,6 @@ namespace UnityEngine
         public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return GetKeyUp(KeyCode.Mouse0 + button); }
-        public static bool anyKey { get { return s_Keys.Count > 0; } }
-        public static bool anyKeyDown { get { foreach (KeyCode k in s_Keys) if (!s_LastKeys.Contains(k)) return true; return false; } }
 
         public static int touchCount { get { return s_Touches.Length; } }
         public static Touch[] touches { get { return (Touch[])s_Touches.Clone(); } }

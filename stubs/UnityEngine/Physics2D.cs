@@ -66,8 +66,6 @@ namespace UnityEngine
         Vector2[] m_Points = { new Vector2(-0.5f, 0), new Vector2(0.5f, 0) };
 
         public Vector2[] points { get { return (Vector2[])m_Points.Clone(); } set { m_Points = value == null ? new Vector2[0] : (Vector2[])value.Clone(); } }
-        public int pointCount { get { return m_Points.Length; } }
-        public int edgeCount { get { return Math.Max(0, m_Points.Length - 1); } }
 
         internal override Vector2[] WorldPoints()
         {
@@ -96,13 +94,10 @@ namespace UnityEngine
 
         /// <summary>A property: the tween library sets it by reflection.</summary>
         public Vector2 velocity { get { return m_Velocity; } set { m_Velocity = value; } }
-        public float angularVelocity { get; set; }
         public float mass { get { return m_Mass; } set { m_Mass = value > 0 ? value : 1e-4f; } }
         public float gravityScale = 1f;
         public float drag;
-        public float angularDrag = 0.05f;
         public bool isKinematic;
-        public bool fixedAngle;
 
         public Vector2 position
         {
@@ -116,11 +111,7 @@ namespace UnityEngine
             if (mode == ForceMode2D.Impulse) m_Velocity += force / m_Mass;
             else m_Force += force;
         }
-        public void MovePosition(Vector2 p) { position = p; }
         public void Sleep() { }
-        public void WakeUp() { }
-        public bool IsSleeping() { return false; }
-        public bool IsAwake() { return true; }
 
         internal void Integrate(float dt)
         {
@@ -137,10 +128,8 @@ namespace UnityEngine
     public class Collision2D
     {
         internal Collider2D m_Collider;
-        internal Collider2D m_OtherCollider;
 
         public Collider2D collider { get { return m_Collider; } }
-        public Collider2D otherCollider { get { return m_OtherCollider; } }
         public GameObject gameObject { get { return m_Collider == null ? null : m_Collider.gameObject; } }
         public Transform transform { get { return m_Collider == null ? null : m_Collider.transform; } }
         public Rigidbody2D rigidbody { get { return m_Collider == null ? null : m_Collider.attachedRigidbody; } }
@@ -165,11 +154,9 @@ namespace UnityEngine
     {
         public const int IgnoreRaycastLayer = 1 << 2;
         public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
-        public const int AllLayers = -1;
 
         public static Vector2 gravity = new Vector2(0, -9.81f);
         public static bool queriesHitTriggers = true;
-        public static bool raycastsHitTriggers { get { return queriesHitTriggers; } set { queriesHitTriggers = value; } }
 
         // ---- queries ----
 
@@ -458,7 +445,6 @@ namespace UnityEngine
             {
                 Collision2D c = new Collision2D();
                 c.m_Collider = other;
-                c.m_OtherCollider = self;
                 Rigidbody2D ra = self.attachedRigidbody, rb = other.attachedRigidbody;
                 c.relativeVelocity = (rb == null ? Vector2.zero : rb.velocity) - (ra == null ? Vector2.zero : ra.velocity);
                 arg = c;

@@ -13,7 +13,6 @@ namespace UnityEngine
 
         /// <summary>A renderer's own enabled (not Behaviour's).</summary>
         public bool enabled { get { return m_Enabled; } set { m_Enabled = value; } }
-        public bool isVisible { get { return m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy; } }
         public int sortingOrder;
         /// <summary>The index of the sorting layer in ProjectSettings/SortingLayers.txt.</summary>
         public int sortingLayerID { get { return m_SortingLayerID; } set { m_SortingLayerID = value; } }
@@ -28,9 +27,6 @@ namespace UnityEngine
             get { if (m_Material == null) m_Material = new Material((Shader)null); return m_Material; }
             set { m_Material = value; }
         }
-        public Material sharedMaterial { get { return m_Material; } set { m_Material = value; } }
-        public Material[] materials { get { return new[] { material }; } set { m_Material = value != null && value.Length > 0 ? value[0] : null; } }
-        public Material[] sharedMaterials { get { return m_Material == null ? new Material[0] : new[] { m_Material }; } set { materials = value; } }
         public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
     }
 
@@ -96,22 +92,17 @@ namespace UnityEngine
 
         public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
-        public int renderQueue { get; set; }
 
         /// <summary>True once the property has been set (there are no shaders to declare properties).</summary>
         public bool HasProperty(string propertyName) { return m_Values.ContainsKey(propertyName); }
         public float GetFloat(string propertyName) { object v; return m_Values.TryGetValue(propertyName, out v) && v is float ? (float)v : 0f; }
         public void SetFloat(string propertyName, float value) { m_Values[propertyName] = value; }
-        public int GetInt(string propertyName) { return (int)GetFloat(propertyName); }
-        public void SetInt(string propertyName, int value) { SetFloat(propertyName, value); }
         public Color GetColor(string propertyName) { object v; return m_Values.TryGetValue(propertyName, out v) && v is Color ? (Color)v : Color.white; }
         public void SetColor(string propertyName, Color value) { m_Values[propertyName] = value; }
         public Texture GetTexture(string propertyName) { object v; return m_Values.TryGetValue(propertyName, out v) ? v as Texture : null; }
         public void SetTexture(string propertyName, Texture value) { m_Values[propertyName] = value; }
     }
 
-    public enum FilterMode { Point = 0, Bilinear = 1, Trilinear = 2 }
-    public enum TextureWrapMode { Repeat = 0, Clamp = 1 }
     public enum TextureFormat { Alpha8 = 1, RGB24 = 3, RGBA32 = 4, ARGB32 = 5 }
 
     public class Texture : Object
@@ -120,8 +111,6 @@ namespace UnityEngine
 
         public virtual int width { get { return m_Width; } set { m_Width = value; } }
         public virtual int height { get { return m_Height; } set { m_Height = value; } }
-        public FilterMode filterMode { get; set; }
-        public TextureWrapMode wrapMode { get; set; }
     }
 
     public sealed class Texture2D : Texture
@@ -136,17 +125,10 @@ namespace UnityEngine
         }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 
-        /// <summary>The file bytes given to LoadImage (or read from Resources), not decoded.</summary>
-        public byte[] bytes { get; private set; }
-
-        public Color GetPixel(int x, int y) { return InRange(x, y) ? m_Pixels[y * m_Width + x] : Color.clear; }
         public void SetPixel(int x, int y, Color color) { if (InRange(x, y)) m_Pixels[y * m_Width + x] = color; }
-        public Color[] GetPixels() { return (Color[])m_Pixels.Clone(); }
-        public void SetPixels(Color[] colors) { if (colors != null && colors.Length == m_Pixels.Length) m_Pixels = (Color[])colors.Clone(); }
         public void Apply() { }
         public void Apply(bool updateMipmaps) { }
-        public bool LoadImage(byte[] data) { bytes = data; return data != null; }
-        public byte[] EncodeToPNG() { return bytes ?? new byte[0]; }
+        public bool LoadImage(byte[] data) { return data != null; }
         bool InRange(int x, int y) { return x >= 0 && y >= 0 && x < m_Width && y < m_Height; }
     }
 
@@ -160,21 +142,14 @@ namespace UnityEngine
         public void Stop() { isPlaying = false; }
     }
 
-    public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
     public sealed class Camera : Behaviour
     {
         static readonly List<Camera> s_Cameras = new List<Camera>();
 
         public bool orthographic = true;
         public float orthographicSize = 5f;
-        public float fieldOfView = 60f;
-        public float nearClipPlane = 0.3f;
-        public float farClipPlane = 1000f;
         public float depth;
         public int cullingMask = -1;
-        public Color backgroundColor = Color.black;
-        public CameraClearFlags clearFlags = CameraClearFlags.Skybox;
         public Rect rect = new Rect(0, 0, 1, 1);
 
         public Camera() { s_Cameras.Add(this); }
@@ -198,7 +173,6 @@ namespace UnityEngine
         }
         public static Camera current { get { return main; } }
         public static Camera[] allCameras { get { return new List<Camera>(Live()).ToArray(); } }
-        public static int allCamerasCount { get { return allCameras.Length; } }
 
         public int pixelWidth { get { return (int)(Screen.width * rect.width); } }
         public int pixelHeight { get { return (int)(Screen.height * rect.height); } }

@@ -66,7 +66,6 @@ namespace UnityEngine
         }
         public Vector3 InverseTransformPoint(float x, float y, float z) { return InverseTransformPoint(new Vector3(x, y, z)); }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
         static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
         public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
@@ -136,10 +135,6 @@ namespace UnityEngine
                 if (t == p) return true;
             return false;
         }
-        public void DetachChildren()
-        {
-            foreach (Transform c in m_Children.ToArray()) c.parent = null;
-        }
 
         /// <summary>A descendant by name or by path "a/b/c" (inactive ones included).</summary>
         public Transform Find(string path)
@@ -156,17 +151,6 @@ namespace UnityEngine
             return t;
         }
         public Transform FindChild(string name) { return Find(name); }
-
-        public int GetSiblingIndex() { return m_Parent == null ? 0 : m_Parent.m_Children.IndexOf(this); }
-        public void SetSiblingIndex(int index)
-        {
-            if (m_Parent == null) return;
-            List<Transform> l = m_Parent.m_Children;
-            l.Remove(this);
-            l.Insert(Mathf.Clamp(index, 0, l.Count), this);
-        }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
 
         public IEnumerator GetEnumerator() { return m_Children.ToArray().GetEnumerator(); }
     }
