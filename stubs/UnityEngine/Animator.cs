@@ -1,7 +1,7 @@
 // Stand-in for Unity's Animator and AnimationEvent. There are no clips or state machines: the Animator keeps its
 // parameters and a current state per layer set by Play/CrossFade, whose normalizedTime advances each frame
-// (state length 1 s unless set with SetStateLength). Animation events are fired by a test or the player with
-// FrameLoop.FireAnimationEvent / Animator.FireEvent.
+// (state length 1 s). Animation events are fired by a test or the player with
+// FrameLoop.FireAnimationEvent.
 using System.Collections.Generic;
 using System.Text;
 
@@ -37,7 +37,6 @@ namespace UnityEngine
         readonly Dictionary<int, float> m_Floats = new Dictionary<int, float>();
         readonly Dictionary<int, int> m_Ints = new Dictionary<int, int>();
         readonly Dictionary<int, bool> m_Bools = new Dictionary<int, bool>();
-        readonly Dictionary<int, float> m_Lengths = new Dictionary<int, float>();
         readonly Dictionary<int, AnimatorStateInfo> m_States = new Dictionary<int, AnimatorStateInfo>();
         readonly List<string> m_Layers = new List<string> { "Base Layer" };
 
@@ -79,7 +78,6 @@ namespace UnityEngine
 
         public string GetLayerName(int layer) { return layer >= 0 && layer < m_Layers.Count ? m_Layers[layer] : null; }
         /// <summary>Stand-in only: the length in seconds of a state ("Layer.State" or a bare name on layer 0).</summary>
-        public void SetStateLength(string stateName, float seconds) { m_Lengths[StringToHash(FullName(stateName, 0))] = seconds; }
 
         string FullName(string stateName, int layer)
         {
@@ -97,8 +95,7 @@ namespace UnityEngine
             int l = layer >= 0 ? layer : System.Math.Max(0, m_Layers.IndexOf(full.Substring(0, dot)));
             AnimatorStateInfo s = new AnimatorStateInfo();
             s.m_NameHash = StringToHash(full);
-            float len;
-            s.length = m_Lengths.TryGetValue(s.m_NameHash, out len) ? len : 1f;
+            s.length = 1f;
             s.normalizedTime = float.IsInfinity(normalizedTime) ? 0f : normalizedTime;
             s.loop = true;
             m_States[l] = s;
@@ -108,8 +105,7 @@ namespace UnityEngine
         {
             AnimatorStateInfo s = new AnimatorStateInfo();
             s.m_NameHash = stateNameHash;
-            float len;
-            s.length = m_Lengths.TryGetValue(stateNameHash, out len) ? len : 1f;
+            s.length = 1f;
             s.loop = true;
             m_States[0] = s;
         }
@@ -124,7 +120,6 @@ namespace UnityEngine
         }
 
         /// <summary>Sends the event by function name to this object's components, as a clip would.</summary>
-        public void FireEvent(AnimationEvent evt) { Messages.SendAnimationEvent(m_GameObject, evt); }
 
         internal static void StepAll(float dt)
         {

@@ -46,8 +46,6 @@ namespace UnityEngine
         }
 
         public static bool isPlaying { get { return true; } }
-        /// <summary>The last URL passed to OpenURL.</summary>
-        public static string lastOpenedURL { get; private set; }
 
         public static string loadedLevelName { get; private set; }
         public static int loadedLevel { get; private set; }
@@ -82,7 +80,6 @@ namespace UnityEngine
 
         /// <summary>Sets FrameLoop.QuitRequested; the loop stops.</summary>
         public static void Quit() { FrameLoop.QuitRequested = true; }
-        public static void OpenURL(string url) { lastOpenedURL = url; }
 
         public static void RegisterLogCallback(LogCallback handler) { s_LogCallback = handler; }
 

@@ -1,5 +1,5 @@
 // Stand-in for Unity's Input, KeyCode and Touch. Nothing reads a device: the player or a test sets the state
-// with Input.SetKey / SetMouseButton / mousePosition / SetTouches; Down/Up are the changes since the last frame.
+// with Input.SetKey / SetMouseButton / mousePosition; Down/Up are the changes since the last frame.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -45,7 +45,6 @@ namespace UnityEngine
         }
         public static void SetMouseButton(int button, bool down) { SetKey(KeyCode.Mouse0 + button, down); }
         /// <summary>The touches of this frame (kept until changed).</summary>
-        public static void SetTouches(params Touch[] touches) { s_Touches = touches ?? new Touch[0]; }
 
         public static bool GetKey(KeyCode key) { return s_Keys.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return s_Keys.Contains(key) && !s_LastKeys.Contains(key); }

@@ -146,7 +146,6 @@ namespace UnityEngine
     {
         static readonly List<Camera> s_Cameras = new List<Camera>();
 
-        public bool orthographic = true;
         public float orthographicSize = 5f;
         public float depth;
         public int cullingMask = -1;
