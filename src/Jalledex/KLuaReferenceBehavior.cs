@@ -477,15 +477,10 @@ namespace Jalledex
 
         private KLuaReferenceBehavior FindModuleBehavior(string moduleName)
         {
-            for (Transform t = transform; t != null; t = t.parent)
+            KLuaReferenceBehavior up = KUtil.GetLuaReferenceRecursionUp(gameObject, moduleName);
+            if (up != null)
             {
-                foreach (KLuaReferenceBehavior b in t.GetComponents<KLuaReferenceBehavior>())
-                {
-                    if (b.ModuleName == moduleName)
-                    {
-                        return b;
-                    }
-                }
+                return up;
             }
             foreach (KLuaReferenceBehavior b in GetComponentsInChildren<KLuaReferenceBehavior>())
             {
