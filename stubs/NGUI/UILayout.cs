@@ -30,15 +30,20 @@ public class UIGrid : UIWidgetContainer
     // The children in layout order: inactive ones left out when hideInactive, then sorted.
     public List<Transform> GetChildList()
     {
+        return ChildList(transform, hideInactive, sorting == Sorting.Alphabetic ? SortByName :
+            sorting == Sorting.Horizontal ? SortHorizontal : sorting == Sorting.Vertical ? SortVertical :
+            sorting == Sorting.Custom ? onCustomSort : null);
+    }
+
+    // Shared with UITable, whose Sorting names the same orders.
+    internal static List<Transform> ChildList(Transform parent, bool hideInactive, System.Comparison<Transform> cmp)
+    {
         List<Transform> list = new List<Transform>();
-        for (int i = 0; i < transform.childCount; ++i)
+        for (int i = 0; i < parent.childCount; ++i)
         {
-            Transform t = transform.GetChild(i);
+            Transform t = parent.GetChild(i);
             if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
         }
-        System.Comparison<Transform> cmp = sorting == Sorting.Alphabetic ? SortByName :
-            sorting == Sorting.Horizontal ? SortHorizontal : sorting == Sorting.Vertical ? SortVertical :
-            sorting == Sorting.Custom ? onCustomSort : null;
         if (cmp != null) list.Sort(cmp);
         return list;
     }
@@ -92,17 +97,9 @@ public class UITable : UIWidgetContainer
 
     public List<Transform> GetChildList()
     {
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < transform.childCount; ++i)
-        {
-            Transform t = transform.GetChild(i);
-            if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-        }
-        System.Comparison<Transform> cmp = sorting == Sorting.Alphabetic ? UIGrid.SortByName :
+        return UIGrid.ChildList(transform, hideInactive, sorting == Sorting.Alphabetic ? UIGrid.SortByName :
             sorting == Sorting.Horizontal ? UIGrid.SortHorizontal : sorting == Sorting.Vertical ? UIGrid.SortVertical :
-            sorting == Sorting.Custom ? onCustomSort : null;
-        if (cmp != null) list.Sort(cmp);
-        return list;
+            sorting == Sorting.Custom ? onCustomSort : null);
     }
 
     void Start() { Reposition(); }
