@@ -2,7 +2,7 @@
 //
 //   FrameLoop.Reset(dataFolder)   destroy every live object at once (OnDisable/OnDestroy run), clear coroutines,
 //                                 invokes, pending destroys, input, resource cache and log callback; Time back to 0;
-//                                 Application's data folder = dataFolder; loads <dataFolder>/ProjectSettings/ if present.
+//                                 Application's data folder = dataFolder.
 //   FrameLoop.LoadProjectSettings(folder)   Layers.txt ("8 Player Walker" per line), SortingLayers.txt (one name per line, id order).
 //   FrameLoop.Step()              one frame of FixedDeltaTime * Time.timeScale game time:
 //                                 Start (new components), FixedUpdate + Physics2D step + 2D trigger/collision messages
@@ -66,8 +66,6 @@ namespace UnityEngine
             Input.Reset();
             Resources.ClearCache();
             Application.Reset(dataFolder);
-            if (dataFolder != null && System.IO.Directory.Exists(System.IO.Path.Combine(dataFolder, "ProjectSettings")))
-                LoadProjectSettings(System.IO.Path.Combine(dataFolder, "ProjectSettings"));
         }
 
         public static void LoadProjectSettings(string folder) { ProjectSettings.Load(folder); }
