@@ -33,8 +33,6 @@ namespace Jalledex
         public string ReadUTF8String()
         {
             int length = ReadInt32();
-            if (length < 0)
-                throw new InvalidDataException("Negative string length " + length);
             byte[] bytes = new byte[length];
             mStream.ReadExactly(bytes, 0, length);
             return Encoding.UTF8.GetString(bytes);

@@ -25,8 +25,7 @@ namespace Jalledex
 
             if(b)
             {
-                // Mended: the base has already turned back here, so ToBackward did nothing and a
-                // missed catch came back at the outward speed instead of BackSpeed.
+                // The base has already turned back, so only the speed changes to BackSpeed.
                 speedVec = backSpeedVec;
             }
 

@@ -201,8 +201,6 @@ namespace Jalledex
             }
             else
             {
-                // Mended: each layer's query replaced the one before, so only the last layer was
-                // caught; the results are now gathered, and an empty list gives an empty result.
                 List<Collider2D> caught = new List<Collider2D>();
                 for (int i = OppoBodyColliderLayers.Count, j = 0; j < i; j++)
                     caught.AddRange(Physics2D.OverlapAreaAll(topLeft, bottomRight, OppoBodyColliderLayers[j]));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -16,13 +15,8 @@ namespace Jalledex
     /// </summary>
     public class KHttpHelp
     {
-        /// <summary>
-        /// Request headers, and a body that turns the request into a POST.
-        /// </summary>
         public class HttpInfo
         {
-            public Dictionary<string, string> headers = new Dictionary<string, string>();
-            public byte[] postData;
         }
 
         public delegate void DownloadContentListener(byte[] data, int length);
@@ -43,7 +37,7 @@ namespace Jalledex
         /// </summary>
         public static void DownloadUrl(string url, HttpInfo info, DownloadContentListener onContent, DownloadFinishedListener onFinished, DownloadFailedListener onFailed, DownloadDestroyListener onDestroy, long startPos, float timeout)
         {
-            Send(url, info, startPos, timeout, onFailed, onDestroy, async (response, token) =>
+            Send(url, startPos, timeout, onFailed, onDestroy, async (response, token) =>
             {
                 using (Stream input = await response.Content.ReadAsStreamAsync(token))
                 {
@@ -66,7 +60,7 @@ namespace Jalledex
         /// </summary>
         public static void DownloadText(string url, HttpInfo info, DownloadFinishedListener onFinished, DownloadFailedListener onFailed, DownloadTextFinishedListener onText, float timeout)
         {
-            Send(url, info, 0, timeout, onFailed, null, async (response, token) =>
+            Send(url, 0, timeout, onFailed, null, async (response, token) =>
             {
                 string text = await response.Content.ReadAsStringAsync(token);
                 Post(() =>
@@ -86,7 +80,7 @@ namespace Jalledex
         public static void DownloadFile(string url, string savePath, HttpInfo info, DownloadFinishedListener onFinished, DownloadFailedListener onFailed, float timeout, bool resume)
         {
             long startPos = resume && File.Exists(savePath) ? new FileInfo(savePath).Length : 0;
-            Send(url, info, startPos, timeout, onFailed, null, async (response, token) =>
+            Send(url, startPos, timeout, onFailed, null, async (response, token) =>
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(savePath)));
                 FileMode mode = response.StatusCode == HttpStatusCode.PartialContent ? FileMode.Append : FileMode.Create;
@@ -98,7 +92,7 @@ namespace Jalledex
             });
         }
 
-        private static void Send(string url, HttpInfo info, long startPos, float timeout, DownloadFailedListener onFailed, DownloadDestroyListener onDestroy, Func<HttpResponseMessage, CancellationToken, Task> onResponse)
+        private static void Send(string url, long startPos, float timeout, DownloadFailedListener onFailed, DownloadDestroyListener onDestroy, Func<HttpResponseMessage, CancellationToken, Task> onResponse)
         {
             Task.Run(async () =>
             {
@@ -108,7 +102,7 @@ namespace Jalledex
                         cts.CancelAfter(TimeSpan.FromSeconds(timeout));
                     try
                     {
-                        using (HttpRequestMessage request = NewRequest(url, info, startPos))
+                        using (HttpRequestMessage request = NewRequest(url, startPos))
                         using (HttpResponseMessage response = await sClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cts.Token))
                         {
                             response.EnsureSuccessStatusCode();
@@ -125,16 +119,9 @@ namespace Jalledex
             });
         }
 
-        private static HttpRequestMessage NewRequest(string url, HttpInfo info, long startPos)
+        private static HttpRequestMessage NewRequest(string url, long startPos)
         {
-            HttpRequestMessage request = new HttpRequestMessage(info != null && info.postData != null ? HttpMethod.Post : HttpMethod.Get, url);
-            if (info != null)
-            {
-                if (info.postData != null)
-                    request.Content = new ByteArrayContent(info.postData);
-                foreach (KeyValuePair<string, string> header in info.headers)
-                    request.Headers.TryAddWithoutValidation(header.Key, header.Value);
-            }
+            HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url);
             if (startPos > 0)
                 request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(startPos, null);
             return request;

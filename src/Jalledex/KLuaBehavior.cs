@@ -50,7 +50,6 @@ public class KLuaBehavior : KBehaviour
     /// Cached for all instances after the first lookup of the Lua global "new_module_instance".
     /// </summary>
     static LuaFunction newInstanceFunc = null;
-    static LuaState newInstanceLua = null;
 
     /// <summary>
     /// Takes ownership of the table and disposes the one it replaces; it is released in OnDestroy.
@@ -165,11 +164,9 @@ public class KLuaBehavior : KBehaviour
 
         try
         {
-            // Mended: looked up again once the VM is rebuilt (the old cached function belonged to the old VM).
-            if (newInstanceFunc == null || newInstanceLua != mgr.GetLua())
+            if (newInstanceFunc == null)
             {
                 newInstanceFunc = mgr.GetLua().GetFunction("new_module_instance");
-                newInstanceLua = mgr.GetLua();
             }
             object ret = KLuaFunc.CallReturn(newInstanceFunc, path,context);
             table = (LuaTable)ret;

@@ -403,8 +403,7 @@ namespace Jalledex
                 // The pending callback is dropped without being called. AutoMove calls it itself
                 // before getting here.
                 targetPos = Vector2.zero;
-                // Mended: Stand may return early (in the air, or with a zero move_speed table),
-                // which left the move on and walked the actor to (0,0) later.
+                // Stand may return early (in the air), so the move ends here.
                 isAutoMoving = false;
 
                 if (moveCallback != null)

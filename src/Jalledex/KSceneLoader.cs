@@ -192,10 +192,6 @@ namespace Jalledex
                 {
                     gameObject = KResourcePool.FetchGameObject(name);
                     KDebugHelp.Assert(gameObject != null, "CreateSceneObject failed:{0}!!!", name);
-                    // Mended: a missing asset went on to a NullReferenceException, a script error
-                    // instead of a null result.
-                    if (gameObject == null)
-                        return null;
                 }
 
                 Animator animator = gameObject.GetComponent<Animator>();
@@ -250,7 +246,6 @@ namespace Jalledex
             map.TryGetValue(key, out value);
             if (string.IsNullOrEmpty(value))
                 return result;
-            // Mended: a failed TryParse left 0 in result, so an unreadable scale made the object vanish.
             if (!float.TryParse(value, out result))
                 result = defaultValue;
             return result;

@@ -47,7 +47,6 @@ namespace Jalledex
                             item["name"] = personel.GetAttribute("name");
                             item["icon"] = int.Parse(personel.GetAttribute("icon"));
                             item["is_left"] = KUtil.ParseBool(personel.GetAttribute("left"));
-                            // Mended: shake was read from the left attribute, so every left speaker shook.
                             item["shake"] = "1".Equals(personel.GetAttribute("shake"));
                             perTable[iid] = item;
                             item.Dispose();

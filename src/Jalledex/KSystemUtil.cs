@@ -9,8 +9,6 @@ namespace Jalledex
     /// </summary>
     public class KSystemUtil
     {
-        public const string NativeJavaClassName = "com/jalledex/KNative";
-
         /// <summary>
         /// The name of the account plugin component that KAccountManager attaches.
         /// </summary>

@@ -170,7 +170,6 @@ namespace Jalledex
             if (typeof(Vector2) == value.GetType())
                 return config.vector2Prop(propType, (Vector2)value, relative);
 
-            // Mended: Vector3 and Vector4 values went to vector2Prop, which dropped z and w.
             if (typeof(Vector3) == value.GetType())
                 return config.vector3Prop(propType, (Vector3)value, relative);
 

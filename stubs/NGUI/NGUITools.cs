@@ -1,5 +1,5 @@
 // Stand-in for NGUI's NGUITools: static helpers over the GameObject hierarchy (activation, adding
-// children and widgets, finding components upwards, the camera that draws a layer).
+// children, finding components upwards, the camera that draws a layer).
 using UnityEngine;
 
 public static class NGUITools
@@ -47,15 +47,6 @@ public static class NGUITools
         GameObject go = AddChild(parent);
         go.name = typeof(T).Name;
         return go.AddComponent<T>();
-    }
-
-    // A new widget child drawn above the widgets already under go.
-    public static T AddWidget<T>(GameObject go) where T : UIWidget
-    {
-        int depth = CalculateNextDepth(go);
-        T widget = AddChild<T>(go);
-        widget.depth = depth;
-        return widget;
     }
 
     public static int CalculateNextDepth(GameObject go)

@@ -1,5 +1,5 @@
-// Stand-in for NGUI's UITweener and its tweens (TweenPosition, TweenScale, TweenRotation,
-// TweenAlpha, TweenColor). An enabled tweener waits `delay` seconds, then moves its factor over
+// Stand-in for NGUI's UITweener and its tweens (TweenPosition, TweenScale, TweenAlpha,
+// TweenColor). An enabled tweener waits `delay` seconds, then moves its factor over
 // `duration` each Update (Once, Loop or PingPong), applies the eased value, and at the end of a
 // Once run stops and runs onFinished (with UITweener.current set).
 using System.Collections.Generic;
@@ -183,17 +183,6 @@ public class TweenScale : UITweener
         comp.to = scale;
         return comp;
     }
-}
-
-// Lerps the Euler angles, so a turn of more than 180 degrees goes the long way round.
-public class TweenRotation : UITweener
-{
-    public Vector3 from;
-    public Vector3 to;
-
-    public Quaternion value { get { return transform.localRotation; } set { transform.localRotation = value; } }
-
-    protected override void OnUpdate(float factor, bool isFinished) { value = Quaternion.Euler(Lerp(from, to, factor)); }
 }
 
 // Fades the UIRect (widget or panel) on the same object.

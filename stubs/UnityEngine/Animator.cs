@@ -1,5 +1,5 @@
 // Stand-in for Unity's Animator and AnimationEvent. There are no clips or state machines: the Animator keeps its
-// parameters and a current state per layer set by Play/CrossFade, whose normalizedTime advances each frame
+// parameters and a current state per layer set by Play, whose normalizedTime advances each frame
 // (state length 1 s). Animation events are fired by a test or the player with
 // FrameLoop.FireAnimationEvent.
 using System.Collections.Generic;
@@ -70,11 +70,9 @@ namespace UnityEngine
         public void SetBool(int id, bool value) { m_Bools[id] = value; }
         public bool GetBool(string name) { return GetBool(StringToHash(name)); }
         public bool GetBool(int id) { bool v; return m_Bools.TryGetValue(id, out v) && v; }
-        /// <summary>A trigger is a bool that stays set until ResetTrigger.</summary>
+        /// <summary>A trigger is a bool that stays set.</summary>
         public void SetTrigger(string name) { SetBool(name, true); }
         public void SetTrigger(int id) { SetBool(id, true); }
-        public void ResetTrigger(string name) { SetBool(name, false); }
-        public void ResetTrigger(int id) { SetBool(id, false); }
 
         public string GetLayerName(int layer) { return layer >= 0 && layer < m_Layers.Count ? m_Layers[layer] : null; }
         /// <summary>Stand-in only: the length in seconds of a state ("Layer.State" or a bare name on layer 0).</summary>
@@ -109,9 +107,6 @@ namespace UnityEngine
             s.loop = true;
             m_States[0] = s;
         }
-        public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, float.NegativeInfinity); }
-        public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, float.NegativeInfinity); }
-        public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {

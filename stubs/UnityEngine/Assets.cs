@@ -1,4 +1,4 @@
-// Stand-in for Unity's Resources, TextAsset, AudioClip, AudioSource, AudioListener, AssetBundle, AsyncOperation.
+// Stand-in for Unity's Resources, TextAsset, AudioClip, AudioSource, AssetBundle.
 // Resources.Load(path) reads <data folder>/Resources/<path>.<ext>: text endings give a TextAsset (real text and
 // bytes), sound endings an AudioClip, image endings a Texture2D (PNG size read), .mat a Material; any other file
 // is a blank prefab: a GameObject asset named after the file. Sound is not played: AudioSource keeps state.
@@ -64,27 +64,6 @@ namespace UnityEngine
         public void Play(ulong delay) { Play(); }
         public void Stop() { m_Playing = false; m_Paused = false; }
         public void Pause() { m_Paused = true; }
-        /// <summary>Fire and forget: only the last clip is kept.</summary>
-        public void PlayOneShot(AudioClip clip) { lastOneShot = clip; }
-        public void PlayOneShot(AudioClip clip, float volumeScale) { lastOneShot = clip; }
-        public AudioClip lastOneShot { get; private set; }
-    }
-
-    public sealed class AudioListener : Behaviour
-    {
-        public static float volume = 1f;
-        public static bool pause;
-    }
-
-    public class AsyncOperation : YieldInstruction
-    {
-        public float progress { get { return 1f; } }
-        public int priority { get; set; }
-    }
-
-    public sealed class ResourceRequest : AsyncOperation
-    {
-        public Object asset { get; internal set; }
     }
 
     public static class Resources
@@ -130,9 +109,6 @@ namespace UnityEngine
             }
             return null;
         }
-
-        public static ResourceRequest LoadAsync(string path) { ResourceRequest r = new ResourceRequest(); r.asset = Load(path); return r; }
-        public static ResourceRequest LoadAsync(string path, Type type) { ResourceRequest r = new ResourceRequest(); r.asset = Load(path, type); return r; }
 
         static Object Create(string file, string name, Type type)
         {

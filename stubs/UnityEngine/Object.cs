@@ -52,8 +52,6 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t) { FrameLoop.ScheduleDestroy(obj, t); }
         public static void DestroyImmediate(Object obj) { FrameLoop.DestroyNow(obj); }
         public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { FrameLoop.DestroyNow(obj); }
-        public static void DestroyObject(Object obj) { Destroy(obj); }
-        public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 
         public static void DontDestroyOnLoad(Object target)
         {

@@ -29,8 +29,6 @@ namespace UnityEngine
             }
         }
 
-        public bool OverlapPoint(Vector2 p) { return Physics2D.Overlaps(this, p, p); }
-
         internal virtual void GetAabb(out Vector2 min, out Vector2 max) { min = max = (Vector2)transform.position; }
         /// <summary>World-space segments (edges) or null for an area shape.</summary>
         internal virtual Vector2[] WorldPoints() { return null; }
@@ -111,7 +109,6 @@ namespace UnityEngine
             if (mode == ForceMode2D.Impulse) m_Velocity += force / m_Mass;
             else m_Force += force;
         }
-        public void Sleep() { }
 
         internal void Integrate(float dt)
         {
@@ -170,24 +167,9 @@ namespace UnityEngine
                 if (Overlaps(c, min, max)) r.Add(c);
             return r.ToArray();
         }
-        public static Collider2D OverlapArea(Vector2 pointA, Vector2 pointB) { return First(OverlapAreaAll(pointA, pointB)); }
-        public static Collider2D OverlapArea(Vector2 pointA, Vector2 pointB, int layerMask) { return First(OverlapAreaAll(pointA, pointB, layerMask)); }
 
         public static Collider2D[] OverlapPointAll(Vector2 point) { return OverlapAreaAll(point, point); }
         public static Collider2D[] OverlapPointAll(Vector2 point, int layerMask) { return OverlapAreaAll(point, point, layerMask); }
-        public static Collider2D OverlapPoint(Vector2 point) { return First(OverlapPointAll(point)); }
-        public static Collider2D OverlapPoint(Vector2 point, int layerMask) { return First(OverlapPointAll(point, layerMask)); }
-
-        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) { return OverlapCircleAll(point, radius, DefaultRaycastLayers); }
-        public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask)
-        {
-            List<Collider2D> r = new List<Collider2D>();
-            foreach (Collider2D c in Colliders(layerMask))
-                if (CircleOverlaps(c, point, radius)) r.Add(c);
-            return r.ToArray();
-        }
-        public static Collider2D OverlapCircle(Vector2 point, float radius) { return First(OverlapCircleAll(point, radius)); }
-        public static Collider2D OverlapCircle(Vector2 point, float radius, int layerMask) { return First(OverlapCircleAll(point, radius, layerMask)); }
 
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction) { return Raycast(origin, direction, float.PositiveInfinity, DefaultRaycastLayers); }
         public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance) { return Raycast(origin, direction, distance, DefaultRaycastLayers); }
@@ -229,8 +211,6 @@ namespace UnityEngine
             return Array.ConvertAll(OverlapPointAll(p, layerMask), c => { RaycastHit2D h = new RaycastHit2D(); h.collider = c; h.point = p; return h; });
         }
 
-        static Collider2D First(Collider2D[] all) { return all.Length > 0 ? all[0] : null; }
-
         /// <summary>Enabled colliders on live objects in the mask.</summary>
         static List<Collider2D> Colliders(int layerMask)
         {
@@ -261,29 +241,6 @@ namespace UnityEngine
             for (int i = 0; i + 1 < pts.Length; i++)
                 if (SegmentBox(pts[i], pts[i + 1], min, max)) return true;
             return false;
-        }
-
-        static bool CircleOverlaps(Collider2D c, Vector2 p, float r)
-        {
-            Vector2[] pts = c.WorldPoints();
-            if (pts == null)
-            {
-                Vector2 a, b;
-                c.GetAabb(out a, out b);
-                Vector2 q = new Vector2(Mathf.Clamp(p.x, a.x, b.x), Mathf.Clamp(p.y, a.y, b.y));
-                return (q - p).sqrMagnitude <= r * r;
-            }
-            for (int i = 0; i + 1 < pts.Length; i++)
-                if ((ClosestOnSegment(pts[i], pts[i + 1], p) - p).sqrMagnitude <= r * r) return true;
-            return false;
-        }
-
-        static Vector2 ClosestOnSegment(Vector2 a, Vector2 b, Vector2 p)
-        {
-            Vector2 ab = b - a;
-            float len = ab.sqrMagnitude;
-            float t = len == 0 ? 0 : Mathf.Clamp01(Vector2.Dot(p - a, ab) / len);
-            return a + ab * t;
         }
 
         /// <summary>Liang-Barsky: the segment's parameter range inside the box, if any.</summary>

@@ -132,16 +132,6 @@ namespace UnityEngine
         bool InRange(int x, int y) { return x >= 0 && y >= 0 && x < m_Width && y < m_Height; }
     }
 
-    public sealed class MovieTexture : Texture
-    {
-        public bool isPlaying { get; private set; }
-        public bool loop { get; set; }
-        public float duration { get; set; }
-        public void Play() { isPlaying = true; }
-        public void Pause() { isPlaying = false; }
-        public void Stop() { isPlaying = false; }
-    }
-
     public sealed class Camera : Behaviour
     {
         static readonly List<Camera> s_Cameras = new List<Camera>();

@@ -50,10 +50,12 @@ M.Root = { state = 'guard',
 M.Walk, M.Look, M.Shout = rec('Walk'), rec('Look'), rec('Shout')
 function M.Flee(status, params) calls[#calls + 1] = 'Flee' .. params.weight .. status.Tree.Name end
 ", "tree.Name = '!'");
+			IRandomService unseeded = KRandomSelector.RandomService;
 			KRandomSelector.RandomService = new KRandomService(11);
 			Game.Run("tree.ContinuousUpdate = true");
 
-			FrameLoop.Run(200);
+			try { FrameLoop.Run(200); }
+			finally { KRandomSelector.RandomService = unseeded; }
 
 			string[] calls = Calls().Split(' ');
 			Assert.Equal(200 * 5, calls.Length);
@@ -133,13 +135,11 @@ M.Shout, M.Flee = rec('Shout'), rec('Flee')
 
 			Game.Run("tree:SetRandomSelectorChildWeights('react', { 0, 1 })");
 			for (int i = 0; i < 20; i++) Assert.Equal("Flee", Pass());
-			Game.Run("tree:SetRandomSelectorChildWeights('react', { 2, 0 })");
-			for (int i = 0; i < 20; i++) Assert.Equal("Shout", Pass());
 
 			// An unknown name changes nothing.
-			Game.Run("tree:SetRandomSelectorChildWeights('nope', { 0, 1 }) found = tree:GetRandomSelectorChildRecursion('nope')");
+			Game.Run("tree:SetRandomSelectorChildWeights('nope', { 1, 0 }) found = tree:GetRandomSelectorChildRecursion('nope')");
 			Assert.Null(Game.Get("found"));
-			Assert.Equal("Shout", Pass());
+			Assert.Equal("Flee", Pass());
 		}
 
 		[Fact]

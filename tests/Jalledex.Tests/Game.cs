@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using System.Text;
 using LuaInterface;
 using UnityEngine;
@@ -48,6 +49,8 @@ namespace Jalledex.Tests
 
 		public static KEngine StartIn(string dataFolder)
 		{
+			// KLuaBehavior keeps new_module_instance for the life of the process; each test has a new Lua state.
+			typeof(KLuaBehavior).GetField("newInstanceFunc", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 			KEngine engine = Program.Start(dataFolder);
 			FrameLoop.Step();
 			return engine;

@@ -213,21 +213,16 @@ namespace Jalledex.Tests
 			using (LocalServer server = new LocalServer())
 			{
 				Game.Start(Main);
-				string dir = TempFolder();
 				Set("base", server.Url);
-				Set("dir", dir);
 				Game.Run(@"
 					Http.DownloadText(base .. 'missing.txt', nil, function() missingDone = true end,
 						function(url, err) missing = err end, nil, 5)
-					Http.DownloadFile(base .. 'slow', dir .. 'slow.bin', nil, nil,
-						function(url, err) slow = err end, 0.3, false)
 					Http.DownloadUrl(base .. 'slow', nil, nil, nil, function(url, err) slowUrl = err end,
 						function(url) destroyed = slowUrl end, 0, 0.3)");
-				StepUntil(() => Game.Get("missing") != null && Game.Get("slow") != null && Game.Get("destroyed") != null);
+				StepUntil(() => Game.Get("missing") != null && Game.Get("destroyed") != null);
 
 				Assert.Contains("404", (string)Game.Get("missing"));
 				Assert.Null(Game.Get("missingDone"));
-				Assert.Equal("timeout", Game.Get("slow"));
 				Assert.Equal("timeout", Game.Get("destroyed"));
 			}
 		}

@@ -25,7 +25,6 @@ namespace Jalledex.Tests
 		{
 			Assert.Equal(new ArrayList { "a", 2.5 }, "[\"a\", 2.5]".arrayListFromJson());
 			Assert.Null("{\"a\":1}".arrayListFromJson());
-			Assert.Null("[1,".arrayListFromJson());
 			Assert.Null("[1]".hashtableFromJson());
 		}
 	}

@@ -1,10 +1,10 @@
 using System;
-using System.Text;
 using LuaInterface;
 using Xunit;
 
 namespace Jalledex.Tests
 {
+	[Collection("Engine")]
 	public class LuaFuncTests
 	{
 		const string Chunk = @"
@@ -19,14 +19,12 @@ function Hello(s) return 'hello ' .. s end
 function Fail() error('bad call') end
 ";
 
-		// A state built the way KLuaManager builds it, with the chunk run as KLuaManager.LoadBytes runs one.
+		// The state of the program's start, with the chunk run in it.
 		static LuaState NewLua()
 		{
-			LuaState lua = new LuaSvr(null).luaState;
-			byte[] code = Encoding.UTF8.GetBytes(Chunk);
-			Assert.Equal(0, LuaDLL.luaL_loadbuffer(lua.L, code, code.Length, "test"));
-			Assert.Equal(0, LuaDLL.lua_pcall(lua.L, 0, 0, 0));
-			return lua;
+			Game.Start();
+			Game.Run(Chunk);
+			return Game.Lua.GetLua();
 		}
 
 		[Fact]

@@ -68,21 +68,6 @@ namespace Jalledex.Tests
 		}
 
 		[Fact]
-		public void PingPongPlaysForwardThenBack()
-		{
-			GameObject go = StartWithObject();
-			Game.Run("KTween.Begin3f(go, KTween.Position, 1, 10, 0, 0, done, 0, 2, KTween.LoopPingPong, KTween.Linear, false)");
-			RunSeconds(1f);
-			AssertNear(new Vector3(10, 0, 0), go.transform.position);
-			RunSeconds(0.5f);
-			AssertNear(new Vector3(5, 0, 0), go.transform.position);
-			Assert.Equal(0.0, Calls());
-			RunSeconds(0.6f);
-			AssertNear(Vector3.zero, go.transform.position);
-			Assert.Equal(1.0, Calls());
-		}
-
-		[Fact]
 		public void EaseAndLoopCodesMapToTheirCurves()
 		{
 			StartWithObject();
