@@ -5,9 +5,12 @@
 //
 // The data folder holds Scripts/ (and may hold Resources/); it defaults to src/. The project settings
 // (src/ProjectSettings/) are copied beside the player by its build.
-// Without a frame count the program runs 600 frames, or until Lua calls Application.Quit.
+// Without a frame count the program runs 600 frames. Like a Unity player it runs one frame per
+// 1/60 s of real time, so work that completes in real time (downloads) reaches the game in time.
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using Jalledex;
 using UnityEngine;
 
@@ -18,7 +21,13 @@ public static class Program
         string dataFolder = args.Length > 0 ? args[0] : FindDefaultDataFolder();
         int frames = args.Length > 1 ? int.Parse(args[1]) : 600;
         Start(dataFolder);
-        FrameLoop.Run(frames);
+        Stopwatch clock = Stopwatch.StartNew();
+        for (int i = 1; i <= frames; i++)
+        {
+            FrameLoop.Step();
+            TimeSpan rest = TimeSpan.FromSeconds(i * FrameLoop.FixedDeltaTime) - clock.Elapsed;
+            if (rest > TimeSpan.Zero) Thread.Sleep(rest);
+        }
         FrameLoop.Quit();
         return 0;
     }

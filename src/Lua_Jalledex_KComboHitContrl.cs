@@ -2,7 +2,7 @@ using System;
 using LuaInterface;
 
 /// <summary>
-/// Binds Jalledex.KComboHitContrl into Lua so scripts can create the combo counter, call its two
+/// Binds Jalledex.KComboHitContrl into Lua so scripts can create the combo counter, call its three
 /// methods and read or write each listed field. Every entry point below receives the Lua state and
 /// returns how many values it pushed onto the Lua stack.
 /// </summary>
@@ -61,6 +61,24 @@ public class Lua_Jalledex_KComboHitContrl : LuaObject
 			// Runs the controller's own combo update; any state it changes is visible afterwards
 			// through the field getters below.
 			o.update_combo();
+			return 0;
+		}
+		catch (Exception e)
+		{
+			LuaDLL.luaL_error(l, e.ToString());
+			return 0;
+		}
+	}
+
+	[MonoPInvokeCallback(typeof(LuaCSFunction))]
+	public static int add_hit_num(IntPtr l)
+	{
+		try
+		{
+			Jalledex.KComboHitContrl o = (Jalledex.KComboHitContrl)checkSelf(l);
+			int a1;
+			checkType(l, 2, out a1);
+			o.add_hit_num(a1);
 			return 0;
 		}
 		catch (Exception e)
@@ -748,6 +766,7 @@ public class Lua_Jalledex_KComboHitContrl : LuaObject
 		getTypeTable(l, "Jalledex.KComboHitContrl");
 		addMember(l, ResetMaxHit);
 		addMember(l, update_combo);
+		addMember(l, add_hit_num);
 		// The trailing true registers each field as an instance member, so Lua reaches it with dot
 		// syntax on an object rather than on the type.
 		addMember(l, "number_hits", get_number_hits, set_number_hits, true);

@@ -67,9 +67,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			// both overload checks fail and falls through to the "No matched override" error.
 			int count = LuaDLL.lua_gettop(l);
 
-			// The string overload is tested before the integer one. In Lua a numeric string and a
-			// number can each convert to the other, so swapping this order changes which overload
-			// receives an ambiguous argument.
+			// The string overload is tested before the integer one. A string matches only the
+			// string overload and a number only the integer one, so the order does not change
+			// which overload receives an argument.
 			if (matchType(l, count, 2, typeof(System.String))) {
 				Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
 				System.String arg0 = null;
@@ -177,8 +177,8 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			int count = LuaDLL.lua_gettop(l);
 
 			// Here the integer overload is tested first, the opposite order to
-			// AddOppoBodyColliderLayer. A number argument selects the Int32 overload, and only
-			// non-numeric strings reach the String overload.
+			// AddOppoBodyColliderLayer. A number argument selects the Int32 overload, and any
+			// string reaches the String overload.
 			if (matchType(l, count, 2, typeof(System.Int32))) {
 				Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
 				System.Int32 arg0 = (System.Int32)0;

@@ -54,7 +54,7 @@ namespace Jalledex
 
         void Update()
         {
-            if (Time.time < m_FadeDelay || m_CurrentScreenOverlayColor == m_TargetScreenOverlayColor)
+            if (Time.time < m_FadeDelay)
                 return;
 
             // The last step lands exactly on the target.

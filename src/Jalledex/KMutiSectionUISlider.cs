@@ -20,7 +20,7 @@ namespace Jalledex
 
         public void AddColorInt(int ColorInt)
         {
-            AddColor(KUtil.Int2ARGB(Convert.ToUInt32(ColorInt)));
+            AddColor(KUtil.Int2ARGB(unchecked((uint)ColorInt)));
         }
 
         public void AddColor(Color color)
@@ -43,7 +43,7 @@ namespace Jalledex
             sectionLabel.text = "X" + mSectionNum;
         }
 
-        private int lastSectionIndex = 0;
+        private int lastSectionIndex = -1;
         public override float value
         {
             get
@@ -53,10 +53,14 @@ namespace Jalledex
             set
             {
                 // For example, with 3 sections and value 0.5, the section width is 0.333, the
-                // index is 1 and the fill is 0.5. At value 1.0 the index equals mSectionNum and
-                // the fill is 0.
+                // index is 1 and the fill is 0.5. At value 1.0 the last section is full.
                 float fillPercent = value % mSectionValue / mSectionValue;
                 mCurSectionIndex = (int)(value / mSectionValue);
+                if (mCurSectionIndex >= mSectionNum)
+                {
+                    mCurSectionIndex = mSectionNum - 1;
+                    fillPercent = 1;
+                }
                 // Colors only change when the section index changes. The foreground cycles through
                 // Colors. The background shows the next lower section's color, or black for the
                 // last section.

@@ -56,9 +56,8 @@ namespace Jalledex
                     UITweener tweener = childTweeners[i];
                     if (tweener.tweenGroup == TweenGroup)
                     {
-                        tweener.ResetToBeginning();
-                        // Mended: this used the Forward field, so Play(false) from Lua did not reverse.
                         tweener.Play(forward);
+                        tweener.ResetToBeginning();
                     }
                 }
             }

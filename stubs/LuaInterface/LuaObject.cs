@@ -1,8 +1,9 @@
 // Stand-in for LuaInterface's LuaObject (base of the generated bindings, with the static helpers
 // they call to register members and move values across the stack) and LuaDelegation.
 // Values: nil <-> null; numbers come to C# as double and checkType converts them (integers are
-// truncated and must fit); enums are integers; Vector2/Vector3 are tables {x=,y=[,z=]}, Color
-// {r=,g=,b=,a=}; byte[] a Lua string; other C# objects are userdata mapping back to the same object.
+// truncated and wrap to the width of the type); enums are integers; Vector2/Vector3 are tables
+// {x=,y=[,z=]}, Color {r=,g=,b=,a=}; byte[] a Lua string; other C# objects are userdata mapping
+// back to the same object.
 namespace LuaInterface
 {
 using System;
@@ -210,7 +211,19 @@ public class LuaObject
             if (t.IsEnum) return Enum.ToObject(t, (long)d);
             TypeCode c = Type.GetTypeCode(t);
             if (c == TypeCode.Single || c == TypeCode.Double || c == TypeCode.Decimal) return Convert.ChangeType(d, t);
-            if (isNumeric(t)) return Convert.ChangeType(Math.Truncate(d), t, CultureInfo.InvariantCulture);
+            // Integers wrap to the width of the type, as a C cast of the Lua number does.
+            long n = (long)d;
+            switch (c)
+            {
+                case TypeCode.SByte: return (sbyte)n;
+                case TypeCode.Byte: return (byte)n;
+                case TypeCode.Int16: return (short)n;
+                case TypeCode.UInt16: return (ushort)n;
+                case TypeCode.Int32: return (int)n;
+                case TypeCode.UInt32: return (uint)n;
+                case TypeCode.Int64: return n;
+                case TypeCode.UInt64: return (ulong)n;
+            }
             if (t == typeof(string)) return d.ToString("G14", CultureInfo.InvariantCulture);
         }
         if (v is string && t == typeof(byte[])) return System.Text.Encoding.UTF8.GetBytes((string)v);
@@ -218,9 +231,9 @@ public class LuaObject
         throw new Exception(t.Name + " expected, got " + v.GetType().Name);
     }
 
-    /// <summary>True when argc == from - 1 + types.Length and each slot fits its type, with Lua's
-    /// coercions (a number fits string, a numeric string fits a number type); nil fits class types
-    /// other than string.</summary>
+    /// <summary>True when argc == from - 1 + types.Length and each slot fits its type: a number fits
+    /// number and enum types only, a string fits string and byte[] only; nil fits class types other
+    /// than string.</summary>
     public static bool matchType(IntPtr l, int argc, int from, params Type[] types)
     {
         if (argc != from - 1 + types.Length) return false;
@@ -236,8 +249,8 @@ public class LuaObject
         {
             case LuaDLL.LUA_TNIL: return !t.IsValueType && t != typeof(string);
             case LuaDLL.LUA_TBOOLEAN: return t == typeof(bool);
-            case LuaDLL.LUA_TNUMBER: return isNumeric(t) || t.IsEnum || t == typeof(string);
-            case LuaDLL.LUA_TSTRING: return t == typeof(string) || t == typeof(byte[]) || (isNumeric(t) && LuaDLL.lua_isnumber(l, p) != 0);
+            case LuaDLL.LUA_TNUMBER: return isNumeric(t) || t.IsEnum;
+            case LuaDLL.LUA_TSTRING: return t == typeof(string) || t == typeof(byte[]);
             case LuaDLL.LUA_TFUNCTION: return t == typeof(LuaFunction) || typeof(Delegate).IsAssignableFrom(t);
             case LuaDLL.LUA_TTABLE:
                 if (t == typeof(Color)) return hasField(l, p, "r");

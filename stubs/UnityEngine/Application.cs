@@ -78,9 +78,6 @@ namespace UnityEngine
                         if (!c.m_Destroyed) Messages.Call(c, "OnLevelWasLoaded", loadedLevel, true);
         }
 
-        /// <summary>Sets FrameLoop.QuitRequested; the loop stops.</summary>
-        public static void Quit() { FrameLoop.QuitRequested = true; }
-
         public static void RegisterLogCallback(LogCallback handler) { s_LogCallback = handler; }
 
         internal static void Log(string condition, string stackTrace, LogType type)
@@ -110,10 +107,6 @@ namespace UnityEngine
             Console.Error.WriteLine(condition + "\n" + exception.StackTrace);
             Application.Log(condition, exception.StackTrace ?? "", LogType.Exception);
         }
-        public static void DrawLine(Vector3 start, Vector3 end) { }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration = 0f) { }
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0f) { }
 
         static void Write(LogType type, object message)
         {

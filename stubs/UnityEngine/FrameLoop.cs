@@ -9,9 +9,8 @@
 //                                 (as many fixed steps as the time allows; one per frame at timeScale 1), Start, Update,
 //                                 the Updated event, animators, Invoke/coroutines, LateUpdate, OnGUI,
 //                                 WaitForEndOfFrame coroutines, end-of-frame destroys, pending LoadLevel, input edges.
-//   FrameLoop.Run(frames)         Step() up to `frames` times, stopping early once QuitRequested (Application.Quit).
+//   FrameLoop.Run(frames)         Step() `frames` times.
 //   FrameLoop.Quit()              OnApplicationQuit to every live component, then destroys everything (OnDestroy runs).
-//   FrameLoop.QuitRequested       set by Application.Quit().
 //   FrameLoop.FixedDeltaTime      frame and fixed step, default 1/60 s (same as Time.fixedDeltaTime).
 //   FrameLoop.Updated             event raised every frame right after the Update messages (the tween library ticks here).
 //   FrameLoop.Resetting           event raised at the start of Reset.
@@ -28,7 +27,6 @@ namespace UnityEngine
         const int PhaseFixed = 0, PhaseUpdate = 1, PhaseEndOfFrame = 2;
 
         public static float FixedDeltaTime = 1f / 60f;
-        public static bool QuitRequested;
         public static event Action Updated;
         public static event Action Resetting;
 
@@ -60,7 +58,6 @@ namespace UnityEngine
             s_Coroutines.Clear();
             s_Invokes.Clear();
             s_PendingLevel = null;
-            QuitRequested = false;
             Time.Reset();
             Physics2D.Reset();
             Input.Reset();
@@ -72,7 +69,7 @@ namespace UnityEngine
 
         public static void Run(int frames)
         {
-            for (int i = 0; i < frames && !QuitRequested; i++) Step();
+            for (int i = 0; i < frames; i++) Step();
         }
 
         public static void Step()
@@ -102,7 +99,6 @@ namespace UnityEngine
 
         public static void Quit()
         {
-            QuitRequested = true;
             foreach (GameObject go in SceneObjects())
                 if (go.IsLive)
                     foreach (Component c in go.m_Components.ToArray())

@@ -14,6 +14,7 @@ hits = {}
 function __HitCallback(t, n, sender, times, kind, stay, path, back, anim)
   for i = 1, n do hits[#hits + 1] = t[i].id or t[i].name end
   last = { n = n, sender = sender.name, kind = kind, stay = stay, path = path }
+  if combo then combo:add_hit_num(n) end
 end
 ";
 		const string FighterLua = @"
@@ -155,7 +156,10 @@ return M
 			Assert.True(KHitManager.TestHit(fighter, false));
 			Assert.Equal(1, KHitManager.CollidedCount);
 
-			fighter.AddOppoBodyColliderLayer("Fly");
+			// A Lua number reaches the layer-number overload.
+			Game.Lua.GetLua()["fighter"] = fighter;
+			Game.Run("fighter:AddOppoBodyColliderLayer(9)");
+			Assert.Equal(new List<int> { 256, 512 }, fighter.OppoBodyColliderLayers);
 			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationMutiAttackHit", "", 3));
 			// One query per layer, in order; the fighter's own attack box is on Fly as well.
 			Assert.Equal(new object[] { "walker", "fighter", "flyer" }, Hits().ToArray());
@@ -239,14 +243,18 @@ return M
 		public void ComboCounterCountsHitsAndHidesWhenTheBarRunsOut()
 		{
 			StartGame();
+			KLuaAnimationEvent fighter = Fighter(0f);
+			Target("target", -1.5f, "Player Walker");
 			GameObject hud = new GameObject("combo");
 			KComboHitContrl combo = hud.AddComponent<KComboHitContrl>();
 			combo.number_hits = hud;
 			combo.number_hits_txt = new GameObject("txt", typeof(UILabel));
 			combo.number_hit_time_slider = new GameObject("bar", typeof(UISlider));
-			combo.add_hit_num(1);
-			combo.add_hit_num(2);
+			Game.Lua.GetLua()["combo"] = combo;
+			for (int i = 0; i < 3; i++)
+				FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimatioAttackHit", "fx/hit,0.3,0,1", 2));
 			FrameLoop.Run(3);
+			Assert.True(combo.is_visible);
 			Assert.Equal("3", combo.number_hits_txt.GetComponent<UILabel>().text);
 			Assert.Equal(3, combo.max_hit);
 			FrameLoop.Run(100);

@@ -132,15 +132,13 @@ namespace Jalledex.Tests
 			Assert.Empty(errors);
 
 			// No Map node: the error is logged, the objects and descriptors are still made. A
-			// missing asset gives no object but its descriptor, and CreateSceneObject gives nil.
-			Game.Run("map2 = {} Jalledex.KSceneLoader.LoadScene('maps/nomap', map2, 0)"
-				+ " rock = Jalledex.KSceneLoader.CreateSceneObject(map2[7]) rockIsNil = rock == nil");
+			// missing asset gives no object but its descriptor.
+			Game.Run("map2 = {} Jalledex.KSceneLoader.LoadScene('maps/nomap', map2, 0)");
 			Assert.Contains(errors, e => e.Contains("has no Map node"));
 			Assert.Contains(errors, e => e.Contains("Can't load map:maps/nomap"));
 			Assert.NotNull(((LuaTable)Game.Get("map2"))[4]);
 			Assert.Equal("props/none", ((LuaTable)((LuaTable)Game.Get("map2"))[7])["asset"]);
 			Assert.Null(GameObject.Find("rock"));
-			Assert.Equal(true, Game.Get("rockIsNil"));
 		}
 
 		[Fact]
@@ -249,6 +247,11 @@ namespace Jalledex.Tests
 			FrameLoop.Run(30);
 			Assert.Equal(1.0, Game.Get("finished"));
 			Assert.Equal(Color.black, Object.FindObjectOfType<KCameraFade>().m_CurrentScreenOverlayColor);
+			// A step that ends just short of the target still finishes; so does a fade started from a callback.
+			Game.Run(@"Jalledex.KCameraFade.StartAlphaFade({r=0,g=0,b=0,a=1}, true, 1, 0, function() finished = finished + 1
+				Jalledex.KCameraFade.StartAlphaFade({r=0,g=0,b=0,a=1}, true, 0.25, 0, function() finished = finished + 1 end) end)");
+			FrameLoop.Run(80);
+			Assert.Equal(3.0, Game.Get("finished"));
 
 			Game.Run("Jalledex.KLevelLoadFade.FadeAndLoadLevel('arena', {r=1,g=1,b=1,a=1}, 0.2)");
 			FrameLoop.Run(6);

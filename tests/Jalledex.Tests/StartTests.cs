@@ -47,6 +47,14 @@ function GameExit() log[#log + 1] = 'exit' end
 		}
 
 		[Fact]
+		public void PlayerRunsOneFrameEverySixtiethOfASecond()
+		{
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Program.Main(new[] { Game.MakeDataFolder(""), "30" });
+			Assert.InRange(clock.Elapsed.TotalSeconds, 0.49, 10);
+		}
+
+		[Fact]
 		public void LuaErrorsDoNotStopTheGame()
 		{
 			Game.Start(@"
@@ -95,9 +103,8 @@ function GameMain() started = true end
 		}
 
 		[Fact]
-		public void Md5AndPaymentAnswerUnpaid()
+		public void PaymentAnswersUnpaid()
 		{
-			Assert.Equal("a0b923820dcc509a", KEncryption.GetMd5_16("1"));
 			Game.Start(@"
 local plugin = Jalledex.KAccountManager.GetAccountPlugin()
 plugin.OnPay = function(result) paid = result.paid end

@@ -76,26 +76,27 @@ namespace Jalledex.Tests
 		}
 
 		[Fact]
-		public void TweenPlayerPlaysBackwardWhenAsked()
+		public void TweenPlayerPlaysForwardThenBack()
 		{
 			Game.Start();
-			GameObject panel = new GameObject("panel");
-			KTweenPlayer player = panel.AddComponent<KTweenPlayer>();
-			TweenPosition move = panel.AddComponent<TweenPosition>();
-			move.to = new Vector3(10, 0, 0);
+			GameObject door = new GameObject("door");
+			KTweenPlayer player = door.AddComponent<KTweenPlayer>();
+			TweenPosition move = door.AddComponent<TweenPosition>();
+			move.to = new Vector3(0, 50, 0);
 			move.duration = 1f;
-			// The panel was last closed (played backward) and sits idle.
-			move.PlayReverse();
 			move.enabled = false;
 			SetGlobal("player", player);
 			FrameLoop.Step();
 
-			// Forward stays true: the argument decides the direction.
+			Game.Run("player:Play(true)");
+			RunSeconds(1.1f);
+			Assert.Equal(50f, move.transform.localPosition.y, 3);
+			// Forward stays true: the argument decides the direction, and the door goes back through.
 			Game.Run("player:Play(false)");
 			RunSeconds(0.25f);
-			Assert.Equal(7.5f, move.transform.localPosition.x, 1);
+			Assert.Equal(37.5f, move.transform.localPosition.y, 0);
 			RunSeconds(1f);
-			Assert.Equal(0f, move.transform.localPosition.x, 3);
+			Assert.Equal(0f, move.transform.localPosition.y, 3);
 		}
 
 		[Fact]
@@ -137,8 +138,15 @@ namespace Jalledex.Tests
 			section.transform.parent = go.transform;
 			SetGlobal("bar", bar);
 			Game.Run(@"bar:SetSectionNum(3)
-				bar:AddColor({r=1,g=0,b=0,a=1}) bar:AddColor({r=0,g=1,b=0,a=1}) bar:AddColor({r=0,g=0,b=1,a=1})");
+				bar:AddColor({r=1,g=0,b=0,a=1}) bar:AddColor({r=0,g=1,b=0,a=1}) bar:AddColorInt(0xFF0000FF)");
 			Assert.Equal("X3", section.text);
+			Assert.Equal(Color.blue, bar.Colors[2]);
+
+			// A first value in section 0 gets its colours and label too.
+			Game.Run("bar.value = 0.2");
+			Assert.Equal("X1", section.text);
+			Assert.Equal(Color.red, fg.color);
+			Assert.Equal(Color.black, bg.color);
 
 			Game.Run("bar.value = 0.5");
 			Assert.Equal(1, bar.mCurSectionIndex);
@@ -152,6 +160,13 @@ namespace Jalledex.Tests
 			Assert.Equal("X3", section.text);
 			Assert.Equal(Color.blue, fg.color);
 			Assert.Equal(Color.green, bg.color);
+
+			// A full bar is the last section, full.
+			Game.Run("bar.value = 1");
+			Assert.Equal(2, bar.mCurSectionIndex);
+			Assert.Equal(1f, bar.value, 3);
+			Assert.Equal("X3", section.text);
+			Assert.Equal(Color.blue, fg.color);
 
 			Game.Run("bar.value = 0");
 			Assert.Equal("X0", section.text);
