@@ -129,9 +129,9 @@ public class UIPage : MonoBehaviour
     public void SetPage(int page)
     {
         // Counts every child, active or not, so the clamp can land on a hidden page, which the
-        // next check refuses.
+        // next check refuses. With no children the clamp gives -1, and there is no page to set.
         int validPage = Mathf.Clamp(page, 0, transform.childCount - 1);
-        if (validPage == mCurrentIndex)
+        if (validPage == mCurrentIndex || validPage < 0)
         {
             return;
         }
@@ -146,7 +146,7 @@ public class UIPage : MonoBehaviour
     private void DoRefresh()
     {
         RemoveAllIndicator();
-        if (PageIndicator != null)
+        if (PageIndicator != null && IndicatorContainer != null)
         {
             // Centres the row on zero, e.g. 3 pages of size 20 start at -20 and sit at -20, 0 and
             // 20.

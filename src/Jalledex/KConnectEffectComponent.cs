@@ -106,9 +106,9 @@ namespace Jalledex
 		protected virtual void OnDestroy()
 		{
 			if(attackEffect != null){
-				// On a dodge the attack effect goes back to the pool; otherwise it is shown at the
-				// target's position.
-				if (isDodge) {
+				// On a dodge, or once the target is gone, the attack effect goes back to the pool;
+				// otherwise it is shown at the target's position.
+				if (isDodge || toTarget == null) {
 					KResourcePool.ReturnGameObject(attackEffect);
 				} else {
 					attackEffect.transform.position = toTarget.transform.position;

@@ -14,7 +14,8 @@ namespace Jalledex
         private int mOriginValue;
         private int mDestValue;
         private float mTime;
-        private bool mIsFinished;
+        // Nothing rolls until SetValue.
+        private bool mIsFinished = true;
         private List<int> mAnimValueList = new List<int>();
 
         public float Duration = 1.0f;

@@ -261,6 +261,17 @@ public class KLuaBehavior : KBehaviour
             return null;
         }
 
+        // The previous module's handlers are released before they are looked up again.
+        foreach (LuaFunction f in new LuaFunction[] { mOnCreateFunc, mAwakeFunc, mStartFunc, mUpdateFunc, mLateUpdateFunc,
+            mFixedUpdateFunc, mOnEnableFunc, mOnDisableFunc, mOnDestroyFunc, mStandaloneUpdateFunc, mOnCollisionExit2DFunc,
+            mOnCollisionStay2DFunc, mOnCollisionEnter2DFunc, mOnTriggerExit2DFunc, mOnTriggerStay2DFunc, mOnTriggerEnter2DFunc, mOnAnimationEventFunc })
+        {
+            if (f != null)
+            {
+                f.Dispose();
+            }
+        }
+
         mOnCreateFunc = GetFunction(mModule, "OnCreate");
         mAwakeFunc = GetFunction(mModule, "OnAwake");
         mStartFunc = GetFunction(mModule, "OnStart");

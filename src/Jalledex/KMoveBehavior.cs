@@ -452,16 +452,17 @@ namespace Jalledex
 
             if ((reachX && reachY) || (unreach && autoLastFrameCnt >= 10))
             {
-                if (moveCallback != null)
-                {
-                    // Called before StopAutoMoving, because that would dispose the callback
-                    // without calling it.
-                    moveCallback.Call(gameObject);
-                    moveCallback.Dispose();
-                    moveCallback = null;
-                }
+                // Taken before StopAutoMoving, which would dispose it without calling it, and
+                // called after it, so a move that the callback starts is not stopped.
+                LuaFunction callback = moveCallback;
+                moveCallback = null;
                 StopAutoMoving();
                 vel = Vector2.zero;
+                if (callback != null)
+                {
+                    callback.Call(gameObject);
+                    callback.Dispose();
+                }
             }
 
             return vel;

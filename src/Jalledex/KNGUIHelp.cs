@@ -357,9 +357,8 @@ namespace Jalledex
 		}
 
 		/// <summary>
-		/// Every character matching one of the listed code units becomes a single '@', and the
-		/// character after it is skipped. The skip drops the second half of a two-unit pair. For a
-		/// single-unit match at the end of the string, the skip just ends the loop.
+		/// Every character matching one of the listed code units becomes a single '@'. After the
+		/// first half of a two-unit pair, the second half is skipped.
 		/// </summary>
 		public static string input_get_text(GameObject gameObject)
 		{
@@ -371,7 +370,9 @@ namespace Jalledex
 					char c = str [i];
 					if (c == 55356 || c == 55357 || c == 10060 || c == 9749 || c == 9917 || c == 10067 || c == 10024
 					    || c == 11088 || c == 9889 || c == 9729 || c == 11093 || c == 9924) {
-						i++;
+						if (char.IsHighSurrogate (c)) {
+							i++;
+						}
 						builder.Append ('@');
 					} else {
 						builder.Append (c);

@@ -216,6 +216,10 @@ namespace Jalledex
             {
                 OnKeySignal.AddFunc(KSingleton<KLuaManager>.Instance._GetFunction(OnKeyFuncName));
             }
+            if (OnInputFuncName != null)
+            {
+                OnValueChangedSignal.AddFunc(KSingleton<KLuaManager>.Instance._GetFunction(OnInputFuncName));
+            }
         }
 
         protected override void Update()

@@ -118,6 +118,7 @@ namespace Jalledex
 
             mAddFunc = null;
             mRemoveFunc = null;
+            mIsRegisted = false;
             mBindedTable = null;
             mPropName = null;
             mValueSetter = null;

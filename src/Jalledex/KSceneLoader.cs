@@ -192,6 +192,8 @@ namespace Jalledex
                 {
                     gameObject = KResourcePool.FetchGameObject(name);
                     KDebugHelp.Assert(gameObject != null, "CreateSceneObject failed:{0}!!!", name);
+                    if (gameObject == null)
+                        return null;
                 }
 
                 Animator animator = gameObject.GetComponent<Animator>();

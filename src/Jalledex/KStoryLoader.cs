@@ -51,6 +51,7 @@ namespace Jalledex
                             perTable[iid] = item;
                             item.Dispose();
                         }
+                        perTable.Dispose();
                     }
                     else if (el.Name == "Content")
                     {
@@ -69,6 +70,7 @@ namespace Jalledex
                             ++index;
                             item.Dispose();
                         }
+                        contentTb.Dispose();
                     }
                 }
             }

@@ -462,13 +462,14 @@ namespace Jalledex
                 return null;
             }
             
-            // A length mismatch calls the callback but not onRemoved, so a Lua callback passed
-            // here is not disposed on this path.
+            // A length mismatch runs both handlers too.
             if (durationList.Count != valueList.Count)
             {
                 if (callback != null)
                     callback(null);
 
+                if (onRemoved != null)
+                    onRemoved(null);
                 return null;
             }
 

@@ -180,9 +180,8 @@ namespace Jalledex
                         render.Equals(null))
                         continue;
 
-                    // This lerp starts from each sprite's own color and ends at destColor, which
-                    // replaces the sprite color instead of multiplying it.
-                    render.color = lerpColor(item.originColor * originColor, destColor, value);
+                    // Both ends are multiplied by each sprite's own color, as ForceColor does.
+                    render.color = lerpColor(item.originColor * originColor, item.originColor * destColor, value);
                 }
             }
             else

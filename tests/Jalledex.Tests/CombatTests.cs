@@ -291,6 +291,14 @@ return M
 			Assert.True(beam == null);
 			Assert.True(beam.attackEffect.activeSelf);
 			Assert.Equal(target.transform.position, beam.attackEffect.transform.position);
+
+			// The target destroyed under a live beam: its attack effect goes back to the pool.
+			FrameLoop.FireAnimationEvent(fighter.gameObject, Event("OnAnimationPlayEffectConnectToTarget", "fx/beam,0,fx/warn,fx/atk,fx/area"));
+			GameObject attack = Object.FindObjectOfType<KConnectEffectComponent>().attackEffect;
+			FrameLoop.Step();
+			Object.Destroy(target.gameObject);
+			FrameLoop.Run(2);
+			Assert.Same(attack, KResourcePool.FetchGameObject("fx/atk"));
 		}
 
 		[Fact]

@@ -57,6 +57,12 @@ return M
 			Assert.True(Vector3.Distance(hero.transform.position, new Vector3(-2f, 1f, 0f)) < 0.3f);
 			Assert.Equal(false, Lua("hero:GetModuleTable().facing_right"));
 			Assert.Equal(Vector2.zero, hero.rigidbody2D.velocity);
+
+			// An arrival callback starts the next move.
+			Game.Run("hero:MoveTo(0, 1, function(go) hero:MoveTo(0, 0, function(g) back = g end) end)");
+			FrameLoop.Run(120);
+			Assert.Equal(hero.gameObject, Game.Get("back"));
+			Assert.True(Vector3.Distance(hero.transform.position, Vector3.zero) < 0.3f);
 		}
 
 		[Fact]

@@ -139,6 +139,10 @@ namespace Jalledex.Tests
 			Assert.NotNull(((LuaTable)Game.Get("map2"))[4]);
 			Assert.Equal("props/none", ((LuaTable)((LuaTable)Game.Get("map2"))[7])["asset"]);
 			Assert.Null(GameObject.Find("rock"));
+			// Made from the script, the missing asset gives nil and the script goes on.
+			Game.Run("rock = Jalledex.KSceneLoader.CreateSceneObject(map2[7]) after = true");
+			Assert.Equal(true, Game.Get("after"));
+			Assert.Null(Game.Get("rock"));
 		}
 
 		[Fact]

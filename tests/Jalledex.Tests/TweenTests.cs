@@ -186,9 +186,18 @@ namespace Jalledex.Tests
 		{
 			GameObject go = StartWithObject();
 			SpriteRenderer sprite = go.AddComponent<SpriteRenderer>();
-			Game.Run("KTween.SpriteColorFromTo(go, KTween.LoopPingPong, 1, 0, 0xFF000000, 0xFFFFFFFF, done)");
+			// With useSpriteColor both ends are tinted by the sprite's own grey.
+			GameObject grey = new GameObject("grey");
+			SpriteRenderer greySprite = grey.AddComponent<SpriteRenderer>();
+			greySprite.color = new Color(0.5f, 0.5f, 0.5f, 1f);
+			grey.AddComponent<KTweenSpriteColor>().useSpriteColor = true;
+			Game.Lua.GetLua()["grey"] = grey;
+			Game.Run("KTween.SpriteColorFromTo(go, KTween.LoopPingPong, 1, 0, 0xFF000000, 0xFFFFFFFF, done)"
+				+ " KTween.SpriteColorFromTo(grey, KTween.LoopPingPong, 1, 0, 0xFFFFFFFF, 0xFFFF0000, nil)");
 			RunSeconds(0.5f);
 			Assert.Equal(0.5f, sprite.color.r, 1);
+			Assert.Equal(0.5f, greySprite.color.r, 2);
+			Assert.Equal(0.25f, greySprite.color.g, 1);
 			RunSeconds(0.52f);
 			Assert.Equal(1f, sprite.color.r, 1);
 			RunSeconds(1.0f);

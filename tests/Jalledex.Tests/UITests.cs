@@ -259,10 +259,10 @@ namespace Jalledex.Tests
 			KNGUIHelp.toggle_set_selected(toggle.gameObject, true);
 			Assert.True(KNGUIHelp.toggle_is_selected(toggle.gameObject));
 
-			// Emoji (a surrogate pair) come back as one '@'.
+			// Emoji (a surrogate pair) and listed one-unit symbols come back as one '@' each.
 			UIInput input = new GameObject("i").AddComponent<UIInput>();
-			KNGUIHelp.input_set_text(input.gameObject, "a\U0001F600b");
-			Assert.Equal("a@b", KNGUIHelp.input_get_text(input.gameObject));
+			KNGUIHelp.input_set_text(input.gameObject, "a\U0001F600b\u2B50hi");
+			Assert.Equal("a@b@hi", KNGUIHelp.input_get_text(input.gameObject));
 
 			// Depths move up by the nearest panel's depth; attaching resets the local transform.
 			UIPanel panel = new GameObject("panel").AddComponent<UIPanel>();
@@ -325,6 +325,12 @@ namespace Jalledex.Tests
 			FrameLoop.Run(2);
 			Assert.Equal(1, KNGUIHelp.page_get_page(pages));
 			Assert.Equal(2, KNGUIHelp.page_get_max_page(pages));
+
+			// With no pages left there is nothing to turn to.
+			pager.Clear();
+			KNGUIHelp.page_turn_right(pages);
+			FrameLoop.Run(2);
+			Assert.Equal(0, KNGUIHelp.page_get_page(pages));
 		}
 
 		[Fact]
