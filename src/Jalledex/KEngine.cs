@@ -40,10 +40,10 @@ namespace Jalledex
             debugHelp = new KDebugHelp();
             if (UnityEngine.Debug.isDebugBuild)
             {
-                FpsCounter component = base.gameObject.GetComponent<FpsCounter>();
-                if (component != null)
+                FpsCounter fpsCounter = base.gameObject.GetComponent<FpsCounter>();
+                if (fpsCounter != null)
                 {
-                    component.enabled = true;
+                    fpsCounter.enabled = true;
                 }
             }
             this.FitUIScreen();
@@ -93,14 +93,14 @@ namespace Jalledex
             Vector2 cameraSize = KUtil.GetCameraSize();
             float y = cameraSize.y;
             float x = cameraSize.x;
-            // Scales the UI height so the virtual width stays 960 (0x3c0). Example: a 1280x720
+            // Scales the UI height so the virtual width stays 960. Example: a 1280x720
             // camera gives 720/1280*960 = 540.
-            float num3 = (y / x) * 0x3c0;
-            UIRoot component = GameObject.Find("UI Root").GetComponent < UIRoot>();
+            float height = (y / x) * 960;
+            UIRoot uiRoot = GameObject.Find("UI Root").GetComponent < UIRoot>();
             // Must be read before manualHeight is overwritten, since the ratio is taken against
             // the old height.
-            this.ScreenScale = num3 / ((float) component.manualHeight);
-            component.manualHeight = (int) num3;
+            this.ScreenScale = height / uiRoot.manualHeight;
+            uiRoot.manualHeight = (int) height;
         }
 
         public string GetObjectName()
