@@ -124,7 +124,7 @@ namespace Jalledex
 
             if (position != null)
             {
-                position["z_offset"] = (float)zOffset;
+                position["z_offset"] = zOffset;
             }
             if (sortComp != null)
             {
@@ -243,8 +243,8 @@ namespace Jalledex
 
             if (moveSpeed != null)
             {
-                moveSpeed["x"] = (float)x;
-                moveSpeed["y"] = (float)y;
+                moveSpeed["x"] = x;
+                moveSpeed["y"] = y;
             }
         }
 
