@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -741,7 +740,7 @@ namespace Jalledex
                 return;
             }
 
-            var desColor = KUtil.Int2ARGB(Convert.ToUInt32(value));
+            var desColor = KUtil.Int2ARGB(value);
             
             // Reuses one tint component per object, so a new tint replaces the running one and its
             // callback.
@@ -784,8 +783,8 @@ namespace Jalledex
                 return;
             }
 
-            var originColor = KUtil.Int2ARGB(Convert.ToUInt32(origin));
-            var desColor = KUtil.Int2ARGB(Convert.ToUInt32(dest));
+            var originColor = KUtil.Int2ARGB(origin);
+            var desColor = KUtil.Int2ARGB(dest);
             
             var item = KUtil.GetOrAddComnponent<KTweenSpriteColor>(gameObject);
             item.Reset(duration,
