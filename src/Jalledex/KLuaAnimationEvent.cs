@@ -136,7 +136,7 @@ namespace Jalledex
                     nMaxTime = 0.5f;
                 }
                 // 背景图片从指定透明度，渐变为透明
-                KTween.SpriteColorFromTo(pGhost, -1, nMaxTime, 0.0f, nHexColor, nHexColor & 0x00ffffffu);
+                KTween.SpriteColorFromTo(pGhost, KTween.LoopNone, nMaxTime, 0.0f, nHexColor, nHexColor & 0x00ffffffu);
                 Destroy(pGhost, nMaxTime);
             }
         }
@@ -391,8 +391,8 @@ namespace Jalledex
 
 				// Whatever the vertical map ray cast returns at the candidate point is taken off
 				// the random y, so each effect is placed relative to the map at that x.
-				float offsetx = KHitManager.GetOffsetRayCastVerticalMap(gameObject.transform.position.x, gameObject.transform.position.y + offsetY);
-				offsetY = offsetY - offsetx;
+				float mapOffsetY = KHitManager.GetOffsetRayCastVerticalMap(gameObject.transform.position.x, gameObject.transform.position.y + offsetY);
+				offsetY = offsetY - mapOffsetY;
 
 				// The random x is mirrored when the owner is flipped, so the area always lies in
 				// front of the facing.
@@ -485,10 +485,10 @@ namespace Jalledex
             // 方式1，其实依赖的是状态机
             if (objSender != null)
             {
-                object mPlayerMagR = objSender["gameObject"];
-                if (mPlayerMagR != null)
+                object senderGameObject = objSender["gameObject"];
+                if (senderGameObject != null)
                 {
-                    sender = mPlayerMagR as GameObject;
+                    sender = senderGameObject as GameObject;
                 }
                 objSender.Dispose();
             }
@@ -709,12 +709,12 @@ namespace Jalledex
 				// as it moves.
 				attack_effect_object.transform.parent = parent;
 				attack_effect_object.transform.localPosition = Vector3.zero + postionOffset;
-				Rigidbody2D test = attack_effect_object.rigidbody2D;
-				if (test != null)
+				Rigidbody2D body = attack_effect_object.rigidbody2D;
+				if (body != null)
 				{
 					// The effect's Rigidbody2D is removed so that physics does not pull a parented
 					// effect away from its parent.
-					Destroy(test);
+					Destroy(body);
 				}
             }
 			KSortingLayerBehavior sorting = KUtil.GetOrAddComnponent<KSortingLayerBehavior>(attack_effect_object);
