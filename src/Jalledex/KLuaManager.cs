@@ -28,8 +28,8 @@ public class KLuaManager : KSingleton<KLuaManager >
     public static byte[] LuaLoader(string path)
     {
         string fullpath = Application.dataPath + '/' + path + ".lua";
-        byte[] str = System.IO.File.ReadAllBytes(fullpath);
-        return str;
+        byte[] bytes = System.IO.File.ReadAllBytes(fullpath);
+        return bytes;
     }
 
 

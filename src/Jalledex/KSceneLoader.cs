@@ -527,10 +527,10 @@ namespace Jalledex
                         table["sit"] = KUtil.ParseBool(sit);
                     }
                     // pose
-                    string pose1 = get(dict, "pose");
-                    if (!string.IsNullOrEmpty(pose1))
+                    string pose = get(dict, "pose");
+                    if (!string.IsNullOrEmpty(pose))
                     {
-                        table["pose"] = pose1;
+                        table["pose"] = pose;
                     }
                     // wave
                     if (!string.IsNullOrEmpty(wave))
@@ -729,10 +729,10 @@ namespace Jalledex
         /// </summary>
         private static void AddBlocker(string name, string layer, float x)
         {
-            GameObject blockerLeft = new GameObject(name);
-            blockerLeft.layer = LayerMask.NameToLayer(layer);
-            blockerLeft.transform.position = new Vector3(x, 0, 0);
-            BoxCollider2D boxCollider = blockerLeft.AddComponent<BoxCollider2D>();
+            GameObject blocker = new GameObject(name);
+            blocker.layer = LayerMask.NameToLayer(layer);
+            blocker.transform.position = new Vector3(x, 0, 0);
+            BoxCollider2D boxCollider = blocker.AddComponent<BoxCollider2D>();
             // A thin, effectively endless vertical wall at x.
             boxCollider.size = new Vector2(0.1f, 99999f);
         }
