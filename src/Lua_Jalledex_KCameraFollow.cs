@@ -89,11 +89,11 @@ public class Lua_Jalledex_KCameraFollow : LuaObject
 		try
 		{
 			Jalledex.KCameraFollow kCameraFollow = (Jalledex.KCameraFollow)checkSelf(l);
-			GameObject gameObject;
+			GameObject target;
 			// The target is passed as a GameObject here, while set_mTarget takes a Transform.
 			// Scripts must pass the matching kind for each.
-			checkType<GameObject>(l, 2, out gameObject);
-			kCameraFollow.Retarget(gameObject);
+			checkType<GameObject>(l, 2, out target);
+			kCameraFollow.Retarget(target);
 			// This returns nothing, so a Lua call to Retarget yields no values.
 			return 0;
 		}
@@ -521,9 +521,7 @@ public class Lua_Jalledex_KCameraFollow : LuaObject
 		try
 		{
 			Jalledex.KCameraFollow kCameraFollow = (Jalledex.KCameraFollow)checkSelf(l);
-			// The cast to UnityEngine.Object picks the pushValue overload for Unity objects, so
-			// the Transform reaches Lua as a userdata of its own type.
-			pushValue(l, (UnityEngine.Object)kCameraFollow.mTarget);
+			pushValue(l, kCameraFollow.mTarget);
 			return 1;
 		}
 		catch (Exception e)
