@@ -42,9 +42,9 @@ public class Lua_Jalledex_KLuaManager : LuaObject
 			// checkSelf reads stack slot 1, the receiver from a colon call, so explicit arguments
 			// start at slot 2.
 			KLuaManager self = (KLuaManager)checkSelf(l);
-			string value;
-			checkType(l, 2, out value);
-			var ret = self.LoadSource(value);
+			string path;
+			checkType(l, 2, out path);
+			var ret = self.LoadSource(path);
 			pushValue(l, ret);
 			return 1;
 		}
@@ -214,15 +214,15 @@ public class Lua_Jalledex_KLuaManager : LuaObject
 		try
 		{
 			KLuaManager self = (KLuaManager)checkSelf(l);
-			string lua_file;
-			checkType(l, 2, out lua_file);
-			string lua_ptr;
-			checkType(l, 3, out lua_ptr);
-			System.Boolean ignore_extant;
+			string path;
+			checkType(l, 2, out path);
+			string ext;
+			checkType(l, 3, out ext);
+			System.Boolean force;
 			// All three arguments are checked before LoadAbs runs, so a wrong type in any slot
 			// raises an error before anything is loaded.
-			checkType(l, 4, out ignore_extant);
-			self.LoadAbs(lua_file, lua_ptr, ignore_extant);
+			checkType(l, 4, out force);
+			self.LoadAbs(path, ext, force);
 			return 0;
 		}
 		catch (Exception e)
@@ -239,11 +239,11 @@ public class Lua_Jalledex_KLuaManager : LuaObject
 			KLuaManager self = (KLuaManager)checkSelf(l);
 			string fileName;
 			checkType(l, 2, out fileName);
-			System.Boolean unwrapped;
-			checkType(l, 3, out unwrapped);
+			System.Boolean force;
+			checkType(l, 3, out force);
 			// The result is pushed only after Load returns; if it throws, the catch raises a Lua
 			// error and nothing is returned.
-			var ret = self.Load(fileName, unwrapped);
+			var ret = self.Load(fileName, force);
 			pushValue(l, ret);
 			return 1;
 		}
@@ -341,13 +341,13 @@ public class Lua_Jalledex_KLuaManager : LuaObject
 		try
 		{
 			KLuaManager self = (KLuaManager)checkSelf(l);
-			LuaTable meta;
-			checkType(l, 2, out meta);
-			LuaTable dest;
-			// Argument order is meta first, destination second, the reverse of Lua's
-			// setmetatable(dest, meta).
-			checkType(l, 3, out dest);
-			self.SetMetaTable(meta, dest);
+			LuaTable t;
+			checkType(l, 2, out t);
+			LuaTable metaTable;
+			// Argument order is the table first and its metatable second, as in Lua's
+			// setmetatable(t, metaTable).
+			checkType(l, 3, out metaTable);
+			self.SetMetaTable(t, metaTable);
 			return 0;
 		}
 		catch (Exception e)
