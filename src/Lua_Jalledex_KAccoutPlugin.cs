@@ -69,8 +69,8 @@ public class Lua_Jalledex_KAccoutPlugin : LuaObject {
 	public static int GetUserName(IntPtr l) {
 		try{
 			KAccoutPlugin self=(KAccoutPlugin)checkSelf(l);
-			System.String a1=self.GetUserName();
-			pushValue(l,a1);
+			System.String ret=self.GetUserName();
+			pushValue(l,ret);
 			return 1;
 		}
 		catch(Exception e) {
@@ -83,8 +83,8 @@ public class Lua_Jalledex_KAccoutPlugin : LuaObject {
 	public static int GetPassword(IntPtr l) {
 		try{
 			KAccoutPlugin self=(KAccoutPlugin)checkSelf(l);
-			System.String a1=self.GetPassword();
-			pushValue(l,a1);
+			System.String ret=self.GetPassword();
+			pushValue(l,ret);
 			return 1;
 		}
 		catch(Exception e) {
@@ -97,8 +97,8 @@ public class Lua_Jalledex_KAccoutPlugin : LuaObject {
 	public static int GetFamilyId(IntPtr l) {
 		try{
 			KAccoutPlugin self=(KAccoutPlugin)checkSelf(l);
-			System.Int32 a1=self.GetFamilyId();
-			pushValue(l,a1);
+			System.Int32 ret=self.GetFamilyId();
+			pushValue(l,ret);
 			return 1;
 		}
 		catch(Exception e) {
@@ -159,8 +159,8 @@ public class Lua_Jalledex_KAccoutPlugin : LuaObject {
 	public static int GetChannelId(IntPtr l) {
 		try{
 			KAccoutPlugin self=(KAccoutPlugin)checkSelf(l);
-			System.Int32 a1=self.GetChannelId();
-			pushValue(l,a1);
+			System.Int32 ret=self.GetChannelId();
+			pushValue(l,ret);
 			return 1;
 		}
 		catch(Exception e) {

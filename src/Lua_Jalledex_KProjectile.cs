@@ -18,8 +18,7 @@ public class Lua_Jalledex_KProjectile : LuaObject {
 	public static int constructor(IntPtr l) {
 		// Takes no Lua arguments. The new object is pushed as the single result.
 		try {
-			Jalledex.KProjectile o;
-			o=new Jalledex.KProjectile();
+			Jalledex.KProjectile o=new Jalledex.KProjectile();
 			pushValue(l, o);
 			return 1;
 		}
