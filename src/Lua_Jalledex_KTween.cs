@@ -47,15 +47,13 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTweenConfig goTweenConfig;
 			// checkType reports a type mismatch by throwing, and the catch below turns that into a
 			// Lua error before KTween is called.
-			LuaObject.checkType(l, 1, out float single);
-			LuaObject.checkType(l, 2, out int num);
-			LuaObject.checkType(l, 3, out int num1);
-			LuaObject.checkType(l, 4, out int num2);
-			goTweenConfig = KTween.NewConfig(single, num, num1, num2);
-			LuaObject.pushValue(l, goTweenConfig);
+			LuaObject.checkType(l, 1, out float delay);
+			LuaObject.checkType(l, 2, out int times);
+			LuaObject.checkType(l, 3, out int loopType);
+			LuaObject.checkType(l, 4, out int easeType);
+			LuaObject.pushValue(l, KTween.NewConfig(delay, times, loopType, easeType));
 			return 1;
 		}
 		catch (Exception exception)
@@ -76,8 +74,8 @@ public class Lua_Jalledex_KTween : LuaObject
 		{
 			// The target is read as a plain object, so numbers, strings and userdata are all
 			// passed through to KTween unchanged.
-			LuaObject.checkType<object>(l, 1, out object obj);
-			KTween.DestroyTweensWithTarget(obj);
+			LuaObject.checkType<object>(l, 1, out object target);
+			KTween.DestroyTweensWithTarget(target);
 			return 0;
 		}
 		catch (Exception exception)
@@ -97,25 +95,23 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTween goTween;
 			LuaObject.checkType<object>(l, 1, out object obj);
-			LuaObject.checkType(l, 2, out string str);
-			LuaObject.checkType(l, 3, out float single);
-			LuaObject.checkType<object>(l, 4, out object obj1);
+			LuaObject.checkType(l, 2, out string propType);
+			LuaObject.checkType(l, 3, out float duration);
+			LuaObject.checkType<object>(l, 4, out object value);
 			// checkDelegate wraps the Lua value at position 5 as a C# delegate. It is the first of
 			// the two callbacks; the second is read from position 12.
-			LuaDelegation.checkDelegate(l, 5, out Action<AbstractGoTween> action);
-			LuaObject.checkType(l, 6, out float single1);
-			LuaObject.checkType(l, 7, out int num);
-			LuaObject.checkType(l, 8, out int num1);
-			LuaObject.checkType(l, 9, out int num2);
-			LuaObject.checkType(l, 10, out bool flag);
-			LuaObject.checkType(l, 11, out bool flag1);
-			LuaDelegation.checkDelegate(l, 12, out Action<AbstractGoTween> action1);
+			LuaDelegation.checkDelegate(l, 5, out Action<AbstractGoTween> callback);
+			LuaObject.checkType(l, 6, out float delay);
+			LuaObject.checkType(l, 7, out int times);
+			LuaObject.checkType(l, 8, out int loopType);
+			LuaObject.checkType(l, 9, out int easeType);
+			LuaObject.checkType(l, 10, out bool relative);
+			LuaObject.checkType(l, 11, out bool play);
+			LuaDelegation.checkDelegate(l, 12, out Action<AbstractGoTween> onRemoved);
 			// Twelve arguments are read by position, so a script must pass them all in this exact
 			// order.
-			goTween = KTween.Begin_(obj, str, single, obj1, action, single1, num, num1, num2, flag, flag1, action1);
-			LuaObject.pushValue(l, goTween);
+			LuaObject.pushValue(l, KTween.Begin_(obj, propType, duration, value, callback, delay, times, loopType, easeType, relative, play, onRemoved));
 			return 1;
 		}
 		catch (Exception exception)
@@ -130,44 +126,39 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTween goTween;
-			GoTween goTween1;
-			GoTween goTween2;
 			object obj;
-			string str;
-			float single;
-			object obj1;
-			LuaFunction luaFunction;
-			float single1;
-			int num;
-			int num1;
-			int num2;
-			bool flag;
+			string propType;
+			float duration;
+			object value;
+			LuaFunction callback;
+			float delay;
+			int times;
+			int loopType;
+			int easeType;
+			bool relative;
 			// The overload is picked only by the number of Lua arguments (10, 6 or 4), never by
 			// their types. Any other count, including extra trailing nils, gets the "No matched
 			// override" error.
-			int num3 = LuaDLL.lua_gettop(l);
+			int argc = LuaDLL.lua_gettop(l);
 			// Ten arguments is the full form: callback, a float, three ints and a bool after the
 			// four base arguments.
-			if (num3 == 10)
+			if (argc == 10)
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType<object>(l, 4, out obj1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				LuaObject.checkType(l, 6, out single1);
-				LuaObject.checkType(l, 7, out num);
-				LuaObject.checkType(l, 8, out num1);
-				LuaObject.checkType(l, 9, out num2);
-				LuaObject.checkType(l, 10, out flag);
-				goTween2 = KTween.Begin(obj, str, single, obj1, luaFunction, single1, num, num1, num2, flag);
-				LuaObject.pushValue(l, goTween2);
-				goTween = goTween2;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType<object>(l, 4, out value);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.checkType(l, 6, out delay);
+				LuaObject.checkType(l, 7, out times);
+				LuaObject.checkType(l, 8, out loopType);
+				LuaObject.checkType(l, 9, out easeType);
+				LuaObject.checkType(l, 10, out relative);
+				LuaObject.pushValue(l, KTween.Begin(obj, propType, duration, value, callback, delay, times, loopType, easeType, relative));
 			}
-			else if (num3 != 6)
+			else if (argc != 6)
 			{
-				if (num3 != 4)
+				if (argc != 4)
 				{
 					// An error is raised here rather than thrown, so the catch below is not
 					// involved for wrong argument counts.
@@ -175,23 +166,20 @@ public class Lua_Jalledex_KTween : LuaObject
 					return 0;
 				}
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType<object>(l, 4, out obj1);
-				goTween1 = KTween.Begin(obj, str, single, obj1);
-				LuaObject.pushValue(l, goTween1);
-				goTween = goTween1;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType<object>(l, 4, out value);
+				LuaObject.pushValue(l, KTween.Begin(obj, propType, duration, value));
 			}
 			else
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType<object>(l, 4, out obj1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				LuaObject.checkType(l, 6, out single1);
-				goTween = KTween.Begin(obj, str, single, obj1, luaFunction, single1);
-				LuaObject.pushValue(l, goTween);
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType<object>(l, 4, out value);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.checkType(l, 6, out delay);
+				LuaObject.pushValue(l, KTween.Begin(obj, propType, duration, value, callback, delay));
 			}
 			// Every accepted arity pushes exactly one tween, so one result is returned for all
 			// three paths.
@@ -209,66 +197,58 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTween goTween;
-			GoTween goTween1;
-			GoTween goTween2;
 			object obj;
-			string str;
-			float single;
-			float single1;
-			float single2;
-			LuaFunction luaFunction;
-			float single3;
-			int num;
-			int num1;
-			int num2;
+			string propType;
+			float duration;
+			float x;
+			float y;
+			LuaFunction callback;
+			float delay;
+			int times;
+			int loopType;
+			int easeType;
 			// Same scheme as Begin_s but with three floats in place of one value: 11 arguments for
 			// the full form, 7 with a callback and a float, 5 for the bare form.
-			int num3 = LuaDLL.lua_gettop(l);
-			if (num3 == 11)
+			int argc = LuaDLL.lua_gettop(l);
+			if (argc == 11)
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType(l, 4, out single1);
-				LuaObject.checkType(l, 5, out single2);
-				LuaObject.checkType(l, 6, out luaFunction);
-				LuaObject.checkType(l, 7, out single3);
-				LuaObject.checkType(l, 8, out num);
-				LuaObject.checkType(l, 9, out num1);
-				LuaObject.checkType(l, 10, out num2);
-				LuaObject.checkType(l, 11, out bool flag);
-				goTween2 = KTween.Begin2f(obj, str, single, single1, single2, luaFunction, single3, num, num1, num2, flag);
-				LuaObject.pushValue(l, goTween2);
-				goTween = goTween2;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType(l, 4, out x);
+				LuaObject.checkType(l, 5, out y);
+				LuaObject.checkType(l, 6, out callback);
+				LuaObject.checkType(l, 7, out delay);
+				LuaObject.checkType(l, 8, out times);
+				LuaObject.checkType(l, 9, out loopType);
+				LuaObject.checkType(l, 10, out easeType);
+				LuaObject.checkType(l, 11, out bool relative);
+				LuaObject.pushValue(l, KTween.Begin2f(obj, propType, duration, x, y, callback, delay, times, loopType, easeType, relative));
 			}
-			else if (num3 != 7)
+			else if (argc != 7)
 			{
-				if (num3 != 5)
+				if (argc != 5)
 				{
 					LuaDLL.luaL_error(l, "No matched override function to call");
 					return 0;
 				}
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType(l, 4, out single1);
-				LuaObject.checkType(l, 5, out single2);
-				goTween1 = KTween.Begin2f(obj, str, single, single1, single2);
-				LuaObject.pushValue(l, goTween1);
-				goTween = goTween1;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType(l, 4, out x);
+				LuaObject.checkType(l, 5, out y);
+				LuaObject.pushValue(l, KTween.Begin2f(obj, propType, duration, x, y));
 			}
 			else
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType(l, 4, out single1);
-				LuaObject.checkType(l, 5, out single2);
-				LuaObject.checkType(l, 6, out luaFunction);
-				LuaObject.checkType(l, 7, out single3);
-				goTween = KTween.Begin2f(obj, str, single, single1, single2, luaFunction, single3);
-				LuaObject.pushValue(l, goTween);
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType(l, 4, out x);
+				LuaObject.checkType(l, 5, out y);
+				LuaObject.checkType(l, 6, out callback);
+				LuaObject.checkType(l, 7, out delay);
+				LuaObject.pushValue(l, KTween.Begin2f(obj, propType, duration, x, y, callback, delay));
 			}
 			return 1;
 		}
@@ -284,70 +264,62 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTween goTween;
-			GoTween goTween1;
-			GoTween goTween2;
 			object obj;
-			string str;
-			float single;
-			float single1;
-			float single2;
-			float single3;
-			LuaFunction luaFunction;
-			float single4;
-			int num;
-			int num1;
-			int num2;
+			string propType;
+			float duration;
+			float x;
+			float y;
+			float z;
+			LuaFunction callback;
+			float delay;
+			int times;
+			int loopType;
+			int easeType;
 			// Begin3f takes four floats, so each form is one argument longer than in Begin2f_s:
 			// 12, 8 or 6.
-			int num4 = LuaDLL.lua_gettop(l);
-			if (num4 == 12)
+			int argc = LuaDLL.lua_gettop(l);
+			if (argc == 12)
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType(l, 4, out single1);
-				LuaObject.checkType(l, 5, out single2);
-				LuaObject.checkType(l, 6, out single3);
-				LuaObject.checkType(l, 7, out luaFunction);
-				LuaObject.checkType(l, 8, out single4);
-				LuaObject.checkType(l, 9, out num);
-				LuaObject.checkType(l, 10, out num1);
-				LuaObject.checkType(l, 11, out num2);
-				LuaObject.checkType(l, 12, out bool flag);
-				goTween2 = KTween.Begin3f(obj, str, single, single1, single2, single3, luaFunction, single4, num, num1, num2, flag);
-				LuaObject.pushValue(l, goTween2);
-				goTween = goTween2;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType(l, 4, out x);
+				LuaObject.checkType(l, 5, out y);
+				LuaObject.checkType(l, 6, out z);
+				LuaObject.checkType(l, 7, out callback);
+				LuaObject.checkType(l, 8, out delay);
+				LuaObject.checkType(l, 9, out times);
+				LuaObject.checkType(l, 10, out loopType);
+				LuaObject.checkType(l, 11, out easeType);
+				LuaObject.checkType(l, 12, out bool relative);
+				LuaObject.pushValue(l, KTween.Begin3f(obj, propType, duration, x, y, z, callback, delay, times, loopType, easeType, relative));
 			}
-			else if (num4 != 8)
+			else if (argc != 8)
 			{
-				if (num4 != 6)
+				if (argc != 6)
 				{
 					LuaDLL.luaL_error(l, "No matched override function to call");
 					return 0;
 				}
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType(l, 4, out single1);
-				LuaObject.checkType(l, 5, out single2);
-				LuaObject.checkType(l, 6, out single3);
-				goTween1 = KTween.Begin3f(obj, str, single, single1, single2, single3);
-				LuaObject.pushValue(l, goTween1);
-				goTween = goTween1;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType(l, 4, out x);
+				LuaObject.checkType(l, 5, out y);
+				LuaObject.checkType(l, 6, out z);
+				LuaObject.pushValue(l, KTween.Begin3f(obj, propType, duration, x, y, z));
 			}
 			else
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out single);
-				LuaObject.checkType(l, 4, out single1);
-				LuaObject.checkType(l, 5, out single2);
-				LuaObject.checkType(l, 6, out single3);
-				LuaObject.checkType(l, 7, out luaFunction);
-				LuaObject.checkType(l, 8, out single4);
-				goTween = KTween.Begin3f(obj, str, single, single1, single2, single3, luaFunction, single4);
-				LuaObject.pushValue(l, goTween);
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType(l, 4, out x);
+				LuaObject.checkType(l, 5, out y);
+				LuaObject.checkType(l, 6, out z);
+				LuaObject.checkType(l, 7, out callback);
+				LuaObject.checkType(l, 8, out delay);
+				LuaObject.pushValue(l, KTween.Begin3f(obj, propType, duration, x, y, z, callback, delay));
 			}
 			return 1;
 		}
@@ -363,61 +335,53 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTweenChain goTweenChain;
-			GoTweenChain goTweenChain1;
-			GoTweenChain goTweenChain2;
 			object obj;
-			string str;
-			LuaTable luaTable;
-			LuaTable luaTable1;
-			LuaFunction luaFunction;
-			float single;
-			int num;
-			int num1;
-			int num2;
+			string propType;
+			LuaTable durations;
+			LuaTable values;
+			LuaFunction callback;
+			float delay;
+			int times;
+			int loopType;
+			int easeType;
 			// All three Chain wrappers accept 10, 5 or 4 arguments. Arguments 3 and 4 must be Lua
 			// tables, and the wrapper passes them through as they are.
-			int num3 = LuaDLL.lua_gettop(l);
-			if (num3 == 10)
+			int argc = LuaDLL.lua_gettop(l);
+			if (argc == 10)
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				LuaObject.checkType(l, 6, out single);
-				LuaObject.checkType(l, 7, out num);
-				LuaObject.checkType(l, 8, out num1);
-				LuaObject.checkType(l, 9, out num2);
-				LuaObject.checkType(l, 10, out bool flag);
-				goTweenChain2 = KTween.Chain(obj, str, luaTable, luaTable1, luaFunction, single, num, num1, num2, flag);
-				LuaObject.pushValue(l, goTweenChain2);
-				goTweenChain = goTweenChain2;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.checkType(l, 6, out delay);
+				LuaObject.checkType(l, 7, out times);
+				LuaObject.checkType(l, 8, out loopType);
+				LuaObject.checkType(l, 9, out easeType);
+				LuaObject.checkType(l, 10, out bool relative);
+				LuaObject.pushValue(l, KTween.Chain(obj, propType, durations, values, callback, delay, times, loopType, easeType, relative));
 			}
-			else if (num3 != 5)
+			else if (argc != 5)
 			{
-				if (num3 != 4)
+				if (argc != 4)
 				{
 					LuaDLL.luaL_error(l, "No matched override function to call");
 					return 0;
 				}
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				goTweenChain1 = KTween.Chain(obj, str, luaTable, luaTable1);
-				LuaObject.pushValue(l, goTweenChain1);
-				goTweenChain = goTweenChain1;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.pushValue(l, KTween.Chain(obj, propType, durations, values));
 			}
 			else
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				goTweenChain = KTween.Chain(obj, str, luaTable, luaTable1, luaFunction);
-				LuaObject.pushValue(l, goTweenChain);
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.pushValue(l, KTween.Chain(obj, propType, durations, values, callback));
 			}
 			// One GoTweenChain is pushed on every accepted path.
 			return 1;
@@ -434,60 +398,52 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTweenChain goTweenChain;
-			GoTweenChain goTweenChain1;
-			GoTweenChain goTweenChain2;
 			object obj;
-			string str;
-			LuaTable luaTable;
-			LuaTable luaTable1;
-			LuaFunction luaFunction;
-			float single;
-			int num;
-			int num1;
-			int num2;
+			string propType;
+			LuaTable durations;
+			LuaTable values;
+			LuaFunction callback;
+			float delay;
+			int times;
+			int loopType;
+			int easeType;
 			// The arity scheme is identical to Chain_s; only the KTween method called differs.
-			int num3 = LuaDLL.lua_gettop(l);
-			if (num3 == 10)
+			int argc = LuaDLL.lua_gettop(l);
+			if (argc == 10)
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				LuaObject.checkType(l, 6, out single);
-				LuaObject.checkType(l, 7, out num);
-				LuaObject.checkType(l, 8, out num1);
-				LuaObject.checkType(l, 9, out num2);
-				LuaObject.checkType(l, 10, out bool flag);
-				goTweenChain2 = KTween.Chain2f(obj, str, luaTable, luaTable1, luaFunction, single, num, num1, num2, flag);
-				LuaObject.pushValue(l, goTweenChain2);
-				goTweenChain = goTweenChain2;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.checkType(l, 6, out delay);
+				LuaObject.checkType(l, 7, out times);
+				LuaObject.checkType(l, 8, out loopType);
+				LuaObject.checkType(l, 9, out easeType);
+				LuaObject.checkType(l, 10, out bool relative);
+				LuaObject.pushValue(l, KTween.Chain2f(obj, propType, durations, values, callback, delay, times, loopType, easeType, relative));
 			}
-			else if (num3 != 5)
+			else if (argc != 5)
 			{
-				if (num3 != 4)
+				if (argc != 4)
 				{
 					LuaDLL.luaL_error(l, "No matched override function to call");
 					return 0;
 				}
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				goTweenChain1 = KTween.Chain2f(obj, str, luaTable, luaTable1);
-				LuaObject.pushValue(l, goTweenChain1);
-				goTweenChain = goTweenChain1;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.pushValue(l, KTween.Chain2f(obj, propType, durations, values));
 			}
 			else
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				goTweenChain = KTween.Chain2f(obj, str, luaTable, luaTable1, luaFunction);
-				LuaObject.pushValue(l, goTweenChain);
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.pushValue(l, KTween.Chain2f(obj, propType, durations, values, callback));
 			}
 			return 1;
 		}
@@ -503,60 +459,52 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			GoTweenChain goTweenChain;
-			GoTweenChain goTweenChain1;
-			GoTweenChain goTweenChain2;
 			object obj;
-			string str;
-			LuaTable luaTable;
-			LuaTable luaTable1;
-			LuaFunction luaFunction;
-			float single;
-			int num;
-			int num1;
-			int num2;
+			string propType;
+			LuaTable durations;
+			LuaTable values;
+			LuaFunction callback;
+			float delay;
+			int times;
+			int loopType;
+			int easeType;
 			// The arity scheme is identical to Chain_s; only the KTween method called differs.
-			int num3 = LuaDLL.lua_gettop(l);
-			if (num3 == 10)
+			int argc = LuaDLL.lua_gettop(l);
+			if (argc == 10)
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				LuaObject.checkType(l, 6, out single);
-				LuaObject.checkType(l, 7, out num);
-				LuaObject.checkType(l, 8, out num1);
-				LuaObject.checkType(l, 9, out num2);
-				LuaObject.checkType(l, 10, out bool flag);
-				goTweenChain2 = KTween.Chain3f(obj, str, luaTable, luaTable1, luaFunction, single, num, num1, num2, flag);
-				LuaObject.pushValue(l, goTweenChain2);
-				goTweenChain = goTweenChain2;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.checkType(l, 6, out delay);
+				LuaObject.checkType(l, 7, out times);
+				LuaObject.checkType(l, 8, out loopType);
+				LuaObject.checkType(l, 9, out easeType);
+				LuaObject.checkType(l, 10, out bool relative);
+				LuaObject.pushValue(l, KTween.Chain3f(obj, propType, durations, values, callback, delay, times, loopType, easeType, relative));
 			}
-			else if (num3 != 5)
+			else if (argc != 5)
 			{
-				if (num3 != 4)
+				if (argc != 4)
 				{
 					LuaDLL.luaL_error(l, "No matched override function to call");
 					return 0;
 				}
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				goTweenChain1 = KTween.Chain3f(obj, str, luaTable, luaTable1);
-				LuaObject.pushValue(l, goTweenChain1);
-				goTweenChain = goTweenChain1;
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.pushValue(l, KTween.Chain3f(obj, propType, durations, values));
 			}
 			else
 			{
 				LuaObject.checkType<object>(l, 1, out obj);
-				LuaObject.checkType(l, 2, out str);
-				LuaObject.checkType(l, 3, out luaTable);
-				LuaObject.checkType(l, 4, out luaTable1);
-				LuaObject.checkType(l, 5, out luaFunction);
-				goTweenChain = KTween.Chain3f(obj, str, luaTable, luaTable1, luaFunction);
-				LuaObject.pushValue(l, goTweenChain);
+				LuaObject.checkType(l, 2, out propType);
+				LuaObject.checkType(l, 3, out durations);
+				LuaObject.checkType(l, 4, out values);
+				LuaObject.checkType(l, 5, out callback);
+				LuaObject.pushValue(l, KTween.Chain3f(obj, propType, durations, values, callback));
 			}
 			return 1;
 		}
@@ -576,30 +524,34 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(l);
-			if (num == 5)
+			GameObject gameObject;
+			float duration;
+			float delay;
+			uint value;
+			int argc = LuaDLL.lua_gettop(l);
+			if (argc == 5)
 			{
-				LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject);
-				LuaObject.checkType(l, 2, out float single);
-				LuaObject.checkType(l, 3, out float single1);
+				LuaObject.checkType<GameObject>(l, 1, out gameObject);
+				LuaObject.checkType(l, 2, out duration);
+				LuaObject.checkType(l, 3, out delay);
 				// The colour argument is read as uint, so the Lua number must fit an unsigned
 				// 32-bit value or checkType fails.
-				LuaObject.checkType(l, 4, out uint num1);
-				LuaObject.checkType(l, 5, out LuaFunction luaFunction);
-				KTween.BeginSpriteColor(gameObject, single, single1, num1, luaFunction);
+				LuaObject.checkType(l, 4, out value);
+				LuaObject.checkType(l, 5, out LuaFunction callback);
+				KTween.BeginSpriteColor(gameObject, duration, delay, value, callback);
 				// Zero results: nothing was pushed.
 				return 0;
 			}
-			if (num != 4)
+			if (argc != 4)
 			{
 				LuaDLL.luaL_error(l, "No matched override function to call");
 				return 0;
 			}
-			LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject1);
-			LuaObject.checkType(l, 2, out float single2);
-			LuaObject.checkType(l, 3, out float single3);
-			LuaObject.checkType(l, 4, out uint num2);
-			KTween.BeginSpriteColor(gameObject1, single2, single3, num2);
+			LuaObject.checkType<GameObject>(l, 1, out gameObject);
+			LuaObject.checkType(l, 2, out duration);
+			LuaObject.checkType(l, 3, out delay);
+			LuaObject.checkType(l, 4, out value);
+			KTween.BeginSpriteColor(gameObject, duration, delay, value);
 			return 0;
 		}
 		catch (Exception exception)
@@ -618,33 +570,39 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			int num = LuaDLL.lua_gettop(l);
-			if (num == 7)
+			GameObject gameObject;
+			int loop;
+			float duration;
+			float delay;
+			uint origin;
+			uint dest;
+			int argc = LuaDLL.lua_gettop(l);
+			if (argc == 7)
 			{
-				LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject);
+				LuaObject.checkType<GameObject>(l, 1, out gameObject);
 				// Argument 2 is an int that comes before the two floats; the positions must stay
 				// in this order.
-				LuaObject.checkType(l, 2, out int num1);
-				LuaObject.checkType(l, 3, out float single);
-				LuaObject.checkType(l, 4, out float single1);
-				LuaObject.checkType(l, 5, out uint num2);
-				LuaObject.checkType(l, 6, out uint num3);
-				LuaObject.checkType(l, 7, out LuaFunction luaFunction);
-				KTween.SpriteColorFromTo(gameObject, num1, single, single1, num2, num3, luaFunction);
+				LuaObject.checkType(l, 2, out loop);
+				LuaObject.checkType(l, 3, out duration);
+				LuaObject.checkType(l, 4, out delay);
+				LuaObject.checkType(l, 5, out origin);
+				LuaObject.checkType(l, 6, out dest);
+				LuaObject.checkType(l, 7, out LuaFunction callback);
+				KTween.SpriteColorFromTo(gameObject, loop, duration, delay, origin, dest, callback);
 				return 0;
 			}
-			if (num != 6)
+			if (argc != 6)
 			{
 				LuaDLL.luaL_error(l, "No matched override function to call");
 				return 0;
 			}
-			LuaObject.checkType<GameObject>(l, 1, out GameObject gameObject1);
-			LuaObject.checkType(l, 2, out int num4);
-			LuaObject.checkType(l, 3, out float single2);
-			LuaObject.checkType(l, 4, out float single3);
-			LuaObject.checkType(l, 5, out uint num5);
-			LuaObject.checkType(l, 6, out uint num6);
-			KTween.SpriteColorFromTo(gameObject1, num4, single2, single3, num5, num6);
+			LuaObject.checkType<GameObject>(l, 1, out gameObject);
+			LuaObject.checkType(l, 2, out loop);
+			LuaObject.checkType(l, 3, out duration);
+			LuaObject.checkType(l, 4, out delay);
+			LuaObject.checkType(l, 5, out origin);
+			LuaObject.checkType(l, 6, out dest);
+			KTween.SpriteColorFromTo(gameObject, loop, duration, delay, origin, dest);
 			return 0;
 		}
 		catch (Exception exception)
@@ -655,9 +613,8 @@ public class Lua_Jalledex_KTween : LuaObject
 	}
 
 	/// <summary>
-	/// The loop and ease constants below are pushed as integer literals rather than read from
-	/// KTween. They only work if these numbers match what the int parameters of Begin, Chain and
-	/// NewConfig expect.
+	/// The loop and ease getters below push KTween's own constants, which are the ints that the
+	/// loopType and easeType parameters of Begin, Chain and NewConfig expect.
 	/// </summary>
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_DefaultLoop(IntPtr l)
@@ -665,7 +622,7 @@ public class Lua_Jalledex_KTween : LuaObject
 		try
 		{
 			// DefaultLoop and LoopFromBegin both push 0, so scripts cannot tell them apart.
-			LuaObject.pushValue(l, 0);
+			LuaObject.pushValue(l, KTween.DefaultLoop);
 			// One value was pushed, so one result is returned.
 			return 1;
 		}
@@ -682,7 +639,7 @@ public class Lua_Jalledex_KTween : LuaObject
 		try
 		{
 			// DefaultEase and Linear both push 0.
-			LuaObject.pushValue(l, 0);
+			LuaObject.pushValue(l, KTween.DefaultEase);
 			return 1;
 		}
 		catch (Exception exception)
@@ -699,7 +656,7 @@ public class Lua_Jalledex_KTween : LuaObject
 		{
 			// LoopNone is the only negative constant, at -1. LoopFromBegin is 0 and LoopPingPong
 			// is 1.
-			LuaObject.pushValue(l, -1);
+			LuaObject.pushValue(l, KTween.LoopNone);
 			return 1;
 		}
 		catch (Exception exception)
@@ -714,7 +671,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 0);
+			LuaObject.pushValue(l, KTween.LoopFromBegin);
 			return 1;
 		}
 		catch (Exception exception)
@@ -729,7 +686,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 1);
+			LuaObject.pushValue(l, KTween.LoopPingPong);
 			return 1;
 		}
 		catch (Exception exception)
@@ -745,8 +702,8 @@ public class Lua_Jalledex_KTween : LuaObject
 		try
 		{
 			// Ease codes run without gaps from Linear at 0 to BounceInOut at 31. Inserting a curve
-			// means renumbering every later getter.
-			LuaObject.pushValue(l, 0);
+			// means renumbering every later ease constant in KTween.
+			LuaObject.pushValue(l, KTween.Linear);
 			return 1;
 		}
 		catch (Exception exception)
@@ -761,7 +718,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 1);
+			LuaObject.pushValue(l, KTween.SineIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -776,7 +733,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 2);
+			LuaObject.pushValue(l, KTween.SineOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -791,7 +748,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 3);
+			LuaObject.pushValue(l, KTween.SineInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -806,7 +763,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 4);
+			LuaObject.pushValue(l, KTween.QuadIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -821,7 +778,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 5);
+			LuaObject.pushValue(l, KTween.QuadOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -836,7 +793,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 6);
+			LuaObject.pushValue(l, KTween.QuadInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -851,7 +808,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 7);
+			LuaObject.pushValue(l, KTween.CubicIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -866,7 +823,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 8);
+			LuaObject.pushValue(l, KTween.CubicOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -881,7 +838,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 9);
+			LuaObject.pushValue(l, KTween.CubicInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -896,7 +853,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 10);
+			LuaObject.pushValue(l, KTween.QuartIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -911,7 +868,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 11);
+			LuaObject.pushValue(l, KTween.QuartOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -926,7 +883,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 12);
+			LuaObject.pushValue(l, KTween.QuartInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -941,7 +898,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 13);
+			LuaObject.pushValue(l, KTween.QuintIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -956,7 +913,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 14);
+			LuaObject.pushValue(l, KTween.QuintOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -971,7 +928,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 15);
+			LuaObject.pushValue(l, KTween.QuintInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -986,7 +943,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 16);
+			LuaObject.pushValue(l, KTween.ExpoIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1001,7 +958,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 17);
+			LuaObject.pushValue(l, KTween.ExpoOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1016,7 +973,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 18);
+			LuaObject.pushValue(l, KTween.ExpoInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1031,7 +988,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 19);
+			LuaObject.pushValue(l, KTween.CircIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1046,7 +1003,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 20);
+			LuaObject.pushValue(l, KTween.CircOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1061,7 +1018,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 21);
+			LuaObject.pushValue(l, KTween.CircInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1076,7 +1033,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 22);
+			LuaObject.pushValue(l, KTween.ElasticIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1091,7 +1048,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 23);
+			LuaObject.pushValue(l, KTween.ElasticOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1106,7 +1063,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 24);
+			LuaObject.pushValue(l, KTween.ElasticInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1122,7 +1079,7 @@ public class Lua_Jalledex_KTween : LuaObject
 		try
 		{
 			// Punch sits between the Elastic and Back groups at 25, and has no In/Out variants.
-			LuaObject.pushValue(l, 25);
+			LuaObject.pushValue(l, KTween.Punch);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1137,7 +1094,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 26);
+			LuaObject.pushValue(l, KTween.BackIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1152,7 +1109,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 27);
+			LuaObject.pushValue(l, KTween.BackOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1167,7 +1124,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 28);
+			LuaObject.pushValue(l, KTween.BackInOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1182,7 +1139,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 29);
+			LuaObject.pushValue(l, KTween.BounceIn);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1197,7 +1154,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 30);
+			LuaObject.pushValue(l, KTween.BounceOut);
 			return 1;
 		}
 		catch (Exception exception)
@@ -1212,7 +1169,7 @@ public class Lua_Jalledex_KTween : LuaObject
 	{
 		try
 		{
-			LuaObject.pushValue(l, 31);
+			LuaObject.pushValue(l, KTween.BounceInOut);
 			return 1;
 		}
 		catch (Exception exception)
