@@ -79,7 +79,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			}
 			else if (matchType(l, count, 2, typeof(System.Int32))) {
 				Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-				System.Int32 arg0 = (System.Int32)0;
+				System.Int32 arg0 = 0;
 				checkType(l, 2, out arg0);
 				self.AddOppoBodyColliderLayer(arg0);
 				return 0;
@@ -181,7 +181,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			// string reaches the String overload.
 			if (matchType(l, count, 2, typeof(System.Int32))) {
 				Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-				System.Int32 arg0 = (System.Int32)0;
+				System.Int32 arg0 = 0;
 				checkType(l, 2, out arg0);
 				LuaInterface.LuaTable o = self.GetAnimateStateTable(arg0);
 				pushValue(l, o);
@@ -320,7 +320,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
 			// A Lua number is a double and is narrowed to float here. Very large magnitudes become
 			// infinity, and fine fractional precision is lost.
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
 			self.Shake(arg0);
 			return 0;
@@ -406,7 +406,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			checkType<UnityEngine.GameObject>(l, 2, out arg0);
 			LuaInterface.LuaTable arg1 = null;
 			checkType(l, 3, out arg1);
-			System.Single arg2 = (System.Single)0;
+			System.Single arg2 = 0;
 			checkType(l, 4, out arg2);
 			// Slot 5 is converted with checkEnum. The script passes the numeric value of a
 			// CatchType member, and the 0 here is only the initial value of the out variable.
@@ -424,7 +424,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetAnimatorSpeed(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
 			self.SetAnimatorSpeed(arg0);
 			return 0;
@@ -438,9 +438,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int BreakAnimation(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.BreakAnimation(arg0,arg1);
 			return 0;
@@ -514,7 +514,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			// The Hash variants take the integer hash of an animator parameter or state instead of
 			// its name. They must be given the same kind of hash that the string variants would
 			// look up, for example a value returned by GetCurrentAnimateStateNameHash for states.
-			System.Int32 arg0 = (System.Int32)0;
+			System.Int32 arg0 = 0;
 			checkType(l, 2, out arg0);
 			System.Boolean arg1 = false;
 			checkType(l, 3, out arg1);
@@ -532,7 +532,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
 			System.String arg0 = null;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.SetFloat(arg0,arg1);
 			return 0;
@@ -546,9 +546,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetHashFloat(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Int32 arg0 = (System.Int32)0;
+			System.Int32 arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.SetHashFloat(arg0,arg1);
 			return 0;
@@ -564,7 +564,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
 			System.String arg0 = null;
 			checkType(l, 2, out arg0);
-			System.Int32 arg1 = (System.Int32)0;
+			System.Int32 arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.SetInteger(arg0,arg1);
 			return 0;
@@ -578,9 +578,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetHashInteger(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Int32 arg0 = (System.Int32)0;
+			System.Int32 arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Int32 arg1 = (System.Int32)0;
+			System.Int32 arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.SetHashInteger(arg0,arg1);
 			return 0;
@@ -608,7 +608,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetHashTrigger(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Int32 arg0 = (System.Int32)0;
+			System.Int32 arg0 = 0;
 			checkType(l, 2, out arg0);
 			self.SetHashTrigger(arg0);
 			return 0;
@@ -636,7 +636,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int PlayHash(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Int32 arg0 = (System.Int32)0;
+			System.Int32 arg0 = 0;
 			checkType(l, 2, out arg0);
 			self.PlayHash(arg0);
 			return 0;
@@ -730,9 +730,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetMoveSpeed(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.SetMoveSpeed(arg0,arg1);
 			return 0;
@@ -773,9 +773,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int AddForce(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.AddForce(arg0,arg1);
 			return 0;
@@ -789,9 +789,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetVelocity(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.SetVelocity(arg0,arg1);
 			return 0;
@@ -805,7 +805,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetVelocityX(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
 			self.SetVelocityX(arg0);
 			return 0;
@@ -819,7 +819,7 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int SetVelocityY(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
 			self.SetVelocityY(arg0);
 			return 0;
@@ -833,9 +833,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int Move(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.Move(arg0,arg1);
 			return 0;
@@ -862,9 +862,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int MoveToPos(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			self.MoveToPos(arg0,arg1);
 			return 0;
@@ -878,9 +878,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int MoveToEx(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			System.Boolean arg2 = false;
 			checkType(l, 4, out arg2);
@@ -900,9 +900,9 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int MoveTo(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
 			LuaInterface.LuaFunction arg2 = null;
 			checkType(l, 4, out arg2);
@@ -955,11 +955,11 @@ public class Lua_Jalledex_KLuaReferenceBehavior : LuaObject {
 	public static int Jump(IntPtr l) {
 		try {
 			Jalledex.KLuaReferenceBehavior self = (Jalledex.KLuaReferenceBehavior)checkSelf(l);
-			System.Single arg0 = (System.Single)0;
+			System.Single arg0 = 0;
 			checkType(l, 2, out arg0);
-			System.Single arg1 = (System.Single)0;
+			System.Single arg1 = 0;
 			checkType(l, 3, out arg1);
-			System.Single arg2 = (System.Single)0;
+			System.Single arg2 = 0;
 			checkType(l, 4, out arg2);
 			self.Jump(arg0,arg1,arg2);
 			return 0;
