@@ -78,9 +78,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            bool b0;
-            checkType(l, 2, out b0);
-            self.SetGrounded(b0);
+            bool grounded;
+            checkType(l, 2, out grounded);
+            self.SetGrounded(grounded);
             return 0;
         }
         catch (Exception e)
@@ -95,11 +95,11 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            LuaTable lt0;
+            LuaTable module;
             // The table argument is handed to the behaviour as its module, the same field
             // set_module writes.
-            checkType(l, 2, out lt0);
-            self.SetModule(lt0);
+            checkType(l, 2, out module);
+            self.SetModule(module);
             return 0;
         }
         catch (Exception e)
@@ -114,9 +114,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            bool b0;
-            checkType(l, 2, out b0);
-            self.EnableFlip(b0);
+            bool enable;
+            checkType(l, 2, out enable);
+            self.EnableFlip(enable);
             return 0;
         }
         catch (Exception e)
@@ -146,11 +146,11 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            UnityEngine.GameObject go0;
+            UnityEngine.GameObject go;
             // Slot 2 must hold a GameObject; SameFacingTo and OppoFacingTo both take the facing
             // reference from it.
-            checkType<UnityEngine.GameObject>(l, 2, out go0);
-            self.SameFacingTo(go0);
+            checkType<UnityEngine.GameObject>(l, 2, out go);
+            self.SameFacingTo(go);
             return 0;
         }
         catch (Exception e)
@@ -165,9 +165,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            UnityEngine.GameObject go0;
-            checkType<UnityEngine.GameObject>(l, 2, out go0);
-            self.OppoFacingTo(go0);
+            UnityEngine.GameObject go;
+            checkType<UnityEngine.GameObject>(l, 2, out go);
+            self.OppoFacingTo(go);
             return 0;
         }
         catch (Exception e)
@@ -182,13 +182,13 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
+            float x;
             // The two floats are passed in stack order, slot 2 first, so scripts must give them in
             // the same order as the C# parameters.
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            self.SetMoveSpeed(f0, f1);
+            checkType(l, 2, out x);
+            float y;
+            checkType(l, 3, out y);
+            self.SetMoveSpeed(x, y);
             return 0;
         }
         catch (Exception e)
@@ -203,9 +203,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            bool b0;
-            checkType(l, 2, out b0);
-            self.SetEnableMove(b0);
+            bool isAble;
+            checkType(l, 2, out isAble);
+            self.SetEnableMove(isAble);
             return 0;
         }
         catch (Exception e)
@@ -220,11 +220,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            bool b;
             // Returns the value from IsEnableMove rather than reading the enableMove field, so any
             // logic inside that method applies here but not in the enableMove getter.
-            b = self.IsEnableMove();
-            pushValue(l, b);
+            pushValue(l, self.IsEnableMove());
             return 1;
         }
         catch (Exception e)
@@ -239,11 +237,11 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            self.AddForce(f0, f1);
+            float x;
+            checkType(l, 2, out x);
+            float y;
+            checkType(l, 3, out y);
+            self.AddForce(x, y);
             return 0;
         }
         catch (Exception e)
@@ -258,11 +256,11 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            self.SetVelocity(f0, f1);
+            float x;
+            checkType(l, 2, out x);
+            float y;
+            checkType(l, 3, out y);
+            self.SetVelocity(x, y);
             return 0;
         }
         catch (Exception e)
@@ -277,9 +275,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            self.SetVelocityX(f0);
+            float x;
+            checkType(l, 2, out x);
+            self.SetVelocityX(x);
             return 0;
         }
         catch (Exception e)
@@ -294,9 +292,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            self.SetVelocityY(f0);
+            float y;
+            checkType(l, 2, out y);
+            self.SetVelocityY(y);
             return 0;
         }
         catch (Exception e)
@@ -311,11 +309,11 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            self.Move(f0, f1);
+            float axisX;
+            checkType(l, 2, out axisX);
+            float axisY;
+            checkType(l, 3, out axisY);
+            self.Move(axisX, axisY);
             return 0;
         }
         catch (Exception e)
@@ -330,10 +328,8 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            bool b;
             // A query with one boolean result; returning 1 tells Lua one value was pushed.
-            b = self.HasManualMove();
-            pushValue(l, b);
+            pushValue(l, self.HasManualMove());
             return 1;
         }
         catch (Exception e)
@@ -348,11 +344,11 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            self.MoveToPos(f0, f1);
+            float x;
+            checkType(l, 2, out x);
+            float y;
+            checkType(l, 3, out y);
+            self.MoveToPos(x, y);
             return 0;
         }
         catch (Exception e)
@@ -367,19 +363,19 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            bool b2;
+            float x;
+            checkType(l, 2, out x);
+            float y;
+            checkType(l, 3, out y);
+            bool fixTarget;
             // MoveToEx takes four arguments in slots 2 to 5: two floats, a bool and a Lua
             // function; MoveTo takes the same without the bool.
-            checkType(l, 4, out b2);
-            LuaFunction lf3;
+            checkType(l, 4, out fixTarget);
+            LuaFunction callback;
             // The LuaFunction is handed to the behaviour, so the callback stays referenced after
             // this wrapper returns.
-            checkType(l, 5, out lf3);
-            self.MoveToEx(f0, f1, b2, lf3);
+            checkType(l, 5, out callback);
+            self.MoveToEx(x, y, fixTarget, callback);
             return 0;
         }
         catch (Exception e)
@@ -394,13 +390,13 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            LuaFunction lf2;
-            checkType(l, 4, out lf2);
-            self.MoveTo(f0, f1, lf2);
+            float x;
+            checkType(l, 2, out x);
+            float y;
+            checkType(l, 3, out y);
+            LuaFunction callback;
+            checkType(l, 4, out callback);
+            self.MoveTo(x, y, callback);
             return 0;
         }
         catch (Exception e)
@@ -430,9 +426,7 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            bool b;
-            b = self.IsMoving();
-            pushValue(l, b);
+            pushValue(l, self.IsMoving());
             return 1;
         }
         catch (Exception e)
@@ -462,14 +456,14 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
+            float x;
             // Jump reads three floats from slots 2, 3 and 4, in parameter order.
-            checkType(l, 2, out f0);
-            float f1;
-            checkType(l, 3, out f1);
-            float f2;
-            checkType(l, 4, out f2);
-            self.Jump(f0, f1, f2);
+            checkType(l, 2, out x);
+            float y;
+            checkType(l, 3, out y);
+            float gScale;
+            checkType(l, 4, out gScale);
+            self.Jump(x, y, gScale);
             return 0;
         }
         catch (Exception e)
@@ -499,11 +493,11 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
         try
         {
             Jalledex.KMoveBehavior self = (Jalledex.KMoveBehavior)checkSelf(l);
-            float f0;
+            float gravityScale;
             // UnFixed takes a float, while Fixed takes none; scripts must pass it even though
             // Fixed does not.
-            checkType(l, 2, out f0);
-            self.UnFixed(f0);
+            checkType(l, 2, out gravityScale);
+            self.UnFixed(gravityScale);
             return 0;
         }
         catch (Exception e)
@@ -517,9 +511,9 @@ public class Lua_Jalledex_KMoveBehavior : LuaObject
     {
         try
         {
-            // Pushes a constant 0.1 instead of reading from the object, so scripts always see this
-            // value and it needs no receiver.
-            pushValue(l, 0.1f);
+            // Pushes the constant AxisMinThreadHold instead of reading from an object, so it needs
+            // no receiver.
+            pushValue(l, Jalledex.KMoveBehavior.AxisMinThreadHold);
             return 1;
         }
         catch (Exception e)
