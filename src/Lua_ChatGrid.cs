@@ -319,16 +319,16 @@ public class Lua_ChatGrid : LuaObject
 			ChatGrid.OnReposition d;
 			// checkDelegate reports how the Lua side gave the callback: 0 replaces every handler,
 			// 1 adds one, 2 removes one. Any other result leaves onReposition as it was.
-			int num = LuaDelegation.checkDelegate(l, 2, out d);
-			if (num == 0)
+			int op = LuaDelegation.checkDelegate(l, 2, out d);
+			if (op == 0)
 			{
                 chatGrid.onReposition = d;
 			}
-			else if (num == 1)
+			else if (op == 1)
 			{
                 chatGrid.onReposition += d;
 			}
-			else if (num == 2)
+			else if (op == 2)
 			{
                 chatGrid.onReposition -= d;
 			}

@@ -18,8 +18,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
             // checkSelf takes slot 1, the object the script called the method on with colon
             // syntax. If it is not a ChatPanel, the cast throws and the catch reports it as a Lua
             // error.
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            obj.Init();
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            self.Init();
             return 0;
         }
         catch(System.Exception e) {
@@ -30,8 +30,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int OnKeyUpArrow(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            obj.OnKeyUpArrow();
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            self.OnKeyUpArrow();
             return 0;
         }
         catch(System.Exception e) {
@@ -42,8 +42,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int OnKeyDownArrow(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            obj.OnKeyDownArrow();
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            self.OnKeyDownArrow();
             return 0;
         }
         catch(System.Exception e) {
@@ -54,8 +54,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int Clear(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            obj.Clear();
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            self.Clear();
             return 0;
         }
         catch(System.Exception e) {
@@ -66,7 +66,7 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int AddLeftMessages(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             string arg0;
             LuaInterface.LuaObject.checkType(l, 2, out arg0);
             string arg1;
@@ -82,7 +82,7 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
             LuaInterface.LuaObject.checkType(l, 7, out arg5);
             // All six slots are checked before the call, so a wrong type in any slot raises a Lua
             // error and no message is added.
-            obj.AddLeftMessages(arg0, arg1, arg2, arg3, arg4, arg5);
+            self.AddLeftMessages(arg0, arg1, arg2, arg3, arg4, arg5);
             return 0;
         }
         catch(System.Exception e) {
@@ -93,7 +93,7 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int AddRightMessage(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             string arg0;
             LuaInterface.LuaObject.checkType(l, 2, out arg0);
             string arg1;
@@ -106,7 +106,7 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
             LuaInterface.LuaObject.checkType(l, 6, out arg4);
             bool arg5;
             LuaInterface.LuaObject.checkType(l, 7, out arg5);
-            obj.AddRightMessage(arg0, arg1, arg2, arg3, arg4, arg5);
+            self.AddRightMessage(arg0, arg1, arg2, arg3, arg4, arg5);
             return 0;
         }
         catch(System.Exception e) {
@@ -117,10 +117,10 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int AddHistorys(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             string arg0;
             LuaInterface.LuaObject.checkType(l, 2, out arg0);
-            obj.AddHistorys(arg0);
+            self.AddHistorys(arg0);
             return 0;
         }
         catch(System.Exception e) {
@@ -131,10 +131,10 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int GetHistoryUp(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             // Returns one value to Lua, the string the history lookup produced, so the function
             // returns 1.
-            string o = obj.GetHistoryUp();
+            string o = self.GetHistoryUp();
             LuaInterface.LuaObject.pushValue(l, o);
             return 1;
         }
@@ -146,8 +146,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int GetHistoryDown(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            string o = obj.GetHistoryDown();
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            string o = self.GetHistoryDown();
             LuaInterface.LuaObject.pushValue(l, o);
             return 1;
         }
@@ -159,8 +159,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int RepositionGrid(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            obj.RepositionGrid();
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            self.RepositionGrid();
             return 0;
         }
         catch(System.Exception e) {
@@ -171,10 +171,10 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_ChatCell(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             // A getter reads only slot 1 and pushes one value. A setter reads the new value from
             // slot 2 and pushes nothing.
-            LuaInterface.LuaObject.pushValue(l, obj.ChatCell);
+            LuaInterface.LuaObject.pushValue(l, self.ChatCell);
             return 1;
         }
         catch(System.Exception e) {
@@ -185,12 +185,12 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_ChatCell(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             UnityEngine.GameObject v;
             // The value must already be a GameObject, or a type error is raised before the field
             // is touched.
             LuaInterface.LuaObject.checkType<UnityEngine.GameObject>(l, 2, out v);
-            obj.ChatCell = v;
+            self.ChatCell = v;
             return 0;
         }
         catch(System.Exception e) {
@@ -201,8 +201,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_scrollBar(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.scrollBar);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.scrollBar);
             return 1;
         }
         catch(System.Exception e) {
@@ -213,10 +213,10 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_scrollBar(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             UIScrollBar v;
             LuaInterface.LuaObject.checkType<UIScrollBar>(l, 2, out v);
-            obj.scrollBar = v;
+            self.scrollBar = v;
             return 0;
         }
         catch(System.Exception e) {
@@ -227,8 +227,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_input(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.input);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.input);
             return 1;
         }
         catch(System.Exception e) {
@@ -239,10 +239,10 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_input(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             UIInput v;
             LuaInterface.LuaObject.checkType<UIInput>(l, 2, out v);
-            obj.input = v;
+            self.input = v;
             return 0;
         }
         catch(System.Exception e) {
@@ -253,8 +253,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_scrollPanel(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.scrollPanel);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.scrollPanel);
             return 1;
         }
         catch(System.Exception e) {
@@ -265,10 +265,10 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_scrollPanel(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             UIPanel v;
             LuaInterface.LuaObject.checkType<UIPanel>(l, 2, out v);
-            obj.scrollPanel = v;
+            self.scrollPanel = v;
             return 0;
         }
         catch(System.Exception e) {
@@ -279,8 +279,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_MaxCount(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.MaxCount);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.MaxCount);
             return 1;
         }
         catch(System.Exception e) {
@@ -291,11 +291,11 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_MaxCount(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             int v;
             // The value is converted to int and assigned with no range check here.
             LuaInterface.LuaObject.checkType(l, 2, out v);
-            obj.MaxCount = v;
+            self.MaxCount = v;
             return 0;
         }
         catch(System.Exception e) {
@@ -306,8 +306,8 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_autoScrollEnd(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.autoScrollEnd);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.autoScrollEnd);
             return 1;
         }
         catch(System.Exception e) {
@@ -318,10 +318,10 @@ public class Lua_ChatPanel : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_autoScrollEnd(System.IntPtr l) {
         try {
-            ChatPanel obj = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
+            ChatPanel self = (ChatPanel)LuaInterface.LuaObject.checkSelf(l);
             bool v;
             LuaInterface.LuaObject.checkType(l, 2, out v);
-            obj.autoScrollEnd = v;
+            self.autoScrollEnd = v;
             return 0;
         }
         catch(System.Exception e) {
