@@ -65,9 +65,9 @@ public class Lua_Jalledex_KJoystick : LuaObject
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
-			LuaTable obj;
-			LuaObject.checkType(l, 2, out obj);
-			self.SetPlayerControl(obj);
+			LuaTable control;
+			LuaObject.checkType(l, 2, out control);
+			self.SetPlayerControl(control);
 			result = 0;
 		}
 		catch (Exception ex)

@@ -13,8 +13,8 @@ public class Lua_Jalledex_KLuaBehavior : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int constructor(IntPtr l) {
 		try {
-			Jalledex.KLuaBehavior obj = new Jalledex.KLuaBehavior();
-			pushValue(l, obj);
+			Jalledex.KLuaBehavior o = new Jalledex.KLuaBehavior();
+			pushValue(l, o);
 			return 1;
 		}
 		catch(Exception e) {

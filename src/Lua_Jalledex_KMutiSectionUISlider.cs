@@ -31,12 +31,12 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int AddColorInt(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             System.Int32 a1;
             // The colour arrives as one Lua number read into an Int32. A value that does not fit
             // or fails the type check raises a Lua error through the catch.
             LuaInterface.LuaObject.checkType(l, 2, out a1);
-            obj.AddColorInt(a1);
+            self.AddColorInt(a1);
             return 0;
         }
         catch (System.Exception e) {
@@ -48,10 +48,10 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int AddColor(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             UnityEngine.Color a1;
             LuaInterface.LuaObject.checkType(l, 2, out a1);
-            obj.AddColor(a1);
+            self.AddColor(a1);
             return 0;
         }
         catch (System.Exception e) {
@@ -63,10 +63,10 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int SetSectionNum(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             System.Int32 a1;
             LuaInterface.LuaObject.checkType(l, 2, out a1);
-            obj.SetSectionNum(a1);
+            self.SetSectionNum(a1);
             return 0;
         }
         catch (System.Exception e) {
@@ -78,10 +78,10 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_Colors(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             // Pushes the slider's colour list as a value. Whether Lua then gets a live reference
             // or a copy depends on how SLua converts a List.
-            LuaInterface.LuaObject.pushValue(l, obj.Colors);
+            LuaInterface.LuaObject.pushValue(l, self.Colors);
             return 1;
         }
         catch (System.Exception e) {
@@ -93,12 +93,12 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_Colors(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             System.Collections.Generic.List<UnityEngine.Color> v;
             // Reads a whole List<Color> from argument 2 and assigns it as is, which replaces the
             // current colour list instead of appending to it as AddColor does.
             LuaInterface.LuaObject.checkType<System.Collections.Generic.List<UnityEngine.Color>>(l, 2, out v);
-            obj.Colors = v;
+            self.Colors = v;
             return 0;
         }
         catch (System.Exception e) {
@@ -110,8 +110,8 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_mSectionNum(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.mSectionNum);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.mSectionNum);
             return 1;
         }
         catch (System.Exception e) {
@@ -123,12 +123,12 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_mSectionNum(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             System.Int32 v;
             LuaInterface.LuaObject.checkType(l, 2, out v);
             // Writes the field directly, without going through SetSectionNum. Any extra work that
             // method does is skipped here.
-            obj.mSectionNum = v;
+            self.mSectionNum = v;
             return 0;
         }
         catch (System.Exception e) {
@@ -140,8 +140,8 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_mCurSectionIndex(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.mCurSectionIndex);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.mCurSectionIndex);
             return 1;
         }
         catch (System.Exception e) {
@@ -153,12 +153,12 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_mCurSectionIndex(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             System.Int32 v;
             LuaInterface.LuaObject.checkType(l, 2, out v);
             // No range check is done here, so the index is stored exactly as Lua passed it,
             // including negative numbers or numbers past the section count.
-            obj.mCurSectionIndex = v;
+            self.mCurSectionIndex = v;
             return 0;
         }
         catch (System.Exception e) {
@@ -170,8 +170,8 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int get_value(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
-            LuaInterface.LuaObject.pushValue(l, obj.value);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            LuaInterface.LuaObject.pushValue(l, self.value);
             return 1;
         }
         catch (System.Exception e) {
@@ -183,12 +183,12 @@ public class Lua_Jalledex_KMutiSectionUISlider : LuaInterface.LuaObject {
     [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
     public static int set_value(System.IntPtr l) {
         try {
-            Jalledex.KMutiSectionUISlider obj = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
+            Jalledex.KMutiSectionUISlider self = (Jalledex.KMutiSectionUISlider)LuaInterface.LuaObject.checkSelf(l);
             System.Single v;
             // Lua numbers are doubles, and this narrows the value to Single before it is assigned
             // to the slider value.
             LuaInterface.LuaObject.checkType(l, 2, out v);
-            obj.value = v;
+            self.value = v;
             return 0;
         }
         catch (System.Exception e) {
