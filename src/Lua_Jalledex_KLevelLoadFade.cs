@@ -19,8 +19,8 @@ public class Lua_Jalledex_KLevelLoadFade : LuaObject
 		{
 			// The argument count and the type of argument 2 decide which overload is called, a
 			// Texture2D or a Color.
-			int num = LuaDLL.lua_gettop(l);
-			if (LuaObject.matchType(l, num, 1, new Type[]
+			int argc = LuaDLL.lua_gettop(l);
+			if (LuaObject.matchType(l, argc, 1, new Type[]
 			{
 				typeof(string),
 				typeof(Texture2D),
@@ -36,20 +36,20 @@ public class Lua_Jalledex_KLevelLoadFade : LuaObject
 				Jalledex.KLevelLoadFade.FadeAndLoadLevel(levelName, texture, fadeDuration);
 				result = 0;
 			}
-			else if (LuaObject.matchType(l, num, 1, new Type[]
+			else if (LuaObject.matchType(l, argc, 1, new Type[]
 			{
 				typeof(string),
 				typeof(Color),
 				typeof(float)
 			}))
 			{
-				string levelName2;
-				LuaObject.checkType(l, 1, out levelName2);
+				string levelName;
+				LuaObject.checkType(l, 1, out levelName);
 				Color color;
 				LuaObject.checkType(l, 2, out color);
-				float fadeDuration2;
-				LuaObject.checkType(l, 3, out fadeDuration2);
-				Jalledex.KLevelLoadFade.FadeAndLoadLevel(levelName2, color, fadeDuration2);
+				float fadeDuration;
+				LuaObject.checkType(l, 3, out fadeDuration);
+				Jalledex.KLevelLoadFade.FadeAndLoadLevel(levelName, color, fadeDuration);
 				result = 0;
 			}
 			else
