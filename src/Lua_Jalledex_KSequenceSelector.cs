@@ -17,7 +17,7 @@ public class Lua_Jalledex_KSequenceSelector : LuaObject
             // the constructor as Type(name).
             checkType(l, 2, out name);
             Jalledex.KSequenceSelector selector = new Jalledex.KSequenceSelector(name);
-            pushValue(l, (object)selector);
+            pushValue(l, selector);
             return 1;
         }
         catch (Exception e)

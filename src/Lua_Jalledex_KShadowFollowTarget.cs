@@ -16,7 +16,7 @@ public class Lua_Jalledex_KShadowFollowTarget : LuaObject
             // The component is created with new rather than AddComponent, so the object exists
             // without being attached to any GameObject.
             Jalledex.KShadowFollowTarget follower = new Jalledex.KShadowFollowTarget();
-            pushValue(l, (UnityEngine.Object)follower);
+            pushValue(l, follower);
             return 1;
         }
         catch (Exception e)
@@ -54,7 +54,7 @@ public class Lua_Jalledex_KShadowFollowTarget : LuaObject
         try
         {
             Jalledex.KShadowFollowTarget self = (Jalledex.KShadowFollowTarget)checkSelf(l);
-            pushValue(l, (UnityEngine.Object)self.mTarget);
+            pushValue(l, self.mTarget);
             return 1;
         }
         catch (Exception e)
@@ -90,7 +90,7 @@ public class Lua_Jalledex_KShadowFollowTarget : LuaObject
             Jalledex.KShadowFollowTarget self = (Jalledex.KShadowFollowTarget)checkSelf(l);
             // The sorting layer is pushed as a UnityEngine.Object, so a destroyed component
             // reaches Lua the way Unity represents destroyed objects.
-            pushValue(l, (UnityEngine.Object)self.mSortingLayer);
+            pushValue(l, self.mSortingLayer);
             return 1;
         }
         catch (Exception e)

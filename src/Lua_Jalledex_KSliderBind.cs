@@ -13,7 +13,7 @@ public class Lua_Jalledex_KSliderBind : LuaObject
         try
         {
             Jalledex.KSliderBind bind = new Jalledex.KSliderBind();
-            pushValue(l, (UnityEngine.Object)bind);
+            pushValue(l, bind);
             return 1;
         }
         catch (Exception e)

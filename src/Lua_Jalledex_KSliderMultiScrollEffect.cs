@@ -36,7 +36,7 @@ public class Lua_Jalledex_KSliderMultiScrollEffect : LuaObject
         try
         {
             Jalledex.KSliderMultiScrollEffect self = (Jalledex.KSliderMultiScrollEffect)checkSelf(l);
-            pushValue(l, (UnityEngine.Object)self.slider);
+            pushValue(l, self.slider);
             return 1;
         }
         catch (Exception e)
@@ -140,7 +140,7 @@ public class Lua_Jalledex_KSliderMultiScrollEffect : LuaObject
             Jalledex.KSliderMultiScrollEffect self = (Jalledex.KSliderMultiScrollEffect)checkSelf(l);
             // The stored callback goes back to Lua as the same LuaFunction object that was
             // assigned, or nil if none was set.
-            pushValue(l, (object)self.OnFinished);
+            pushValue(l, self.OnFinished);
             return 1;
         }
         catch (Exception e)

@@ -1,7 +1,6 @@
 using System;
 using LuaInterface;
 using UnityEngine;
-using Object = UnityEngine.Object;
 
 /// <summary>
 /// Script wrapper for Jalledex.KVisibleBind; each entry point returns how many values it left on the
@@ -19,7 +18,7 @@ public class Lua_Jalledex_KVisibleBind : LuaObject
 		try
 		{
 			Jalledex.KVisibleBind o = new Jalledex.KVisibleBind();
-			LuaObject.pushValue(l,(Object)o);
+			LuaObject.pushValue(l,o);
 			return 1;
 		}
 		catch(System.Exception e)
