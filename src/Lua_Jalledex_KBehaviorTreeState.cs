@@ -17,11 +17,10 @@ public class Lua_Jalledex_KBehaviorTreeState : LuaObject
     {
         try
         {
-            KBehaviorTreeState o;
             System.String arg0;
             // The single string argument is read from slot 2, after the type table in slot 1.
             checkType(l,2,out arg0);
-            o=new KBehaviorTreeState(arg0);
+            KBehaviorTreeState o=new KBehaviorTreeState(arg0);
             LuaObject.pushValue(l,o);
             return 1;
         }

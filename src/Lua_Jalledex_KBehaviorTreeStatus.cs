@@ -17,11 +17,10 @@ public class Lua_Jalledex_KBehaviorTreeStatus : LuaObject
     {
         try
         {
-            KBehaviorTreeStatus o;
             KBehaviorTree arg0;
             // The tree comes from slot 2 and must be a KBehaviorTree, otherwise checkType throws.
             checkType(l, 2,out arg0);
-            o=new KBehaviorTreeStatus(arg0);
+            KBehaviorTreeStatus o=new KBehaviorTreeStatus(arg0);
             LuaObject.pushValue(l,o);
             return 1;
         }

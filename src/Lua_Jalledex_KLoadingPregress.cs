@@ -13,8 +13,7 @@ public class Lua_Jalledex_KLoadingPregress : LuaObject
 	{
 		try
 		{
-			KLoadingPregress o;
-			o=new KLoadingPregress();
+			KLoadingPregress o=new KLoadingPregress();
 			LuaObject.pushValue(l,o);
 			return 1;
 		}

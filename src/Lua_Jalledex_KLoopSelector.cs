@@ -13,12 +13,11 @@ public class Lua_Jalledex_KLoopSelector : LuaObject
 	{
 		try
 		{
-			KLoopSelector o;
 			string a1;
 			// Slot 1 holds the class table when Lua calls the constructor, so the name string is
 			// read from slot 2.
 			checkType(l,2,out a1);
-			o=new KLoopSelector(a1);
+			KLoopSelector o=new KLoopSelector(a1);
 			pushValue(l,o);
 			return 1;
 		}

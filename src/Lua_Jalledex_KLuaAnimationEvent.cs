@@ -14,8 +14,7 @@ public class Lua_Jalledex_KLuaAnimationEvent : LuaObject
 	{
 		try
 		{
-			KLuaAnimationEvent o;
-			o=new KLuaAnimationEvent();
+			KLuaAnimationEvent o=new KLuaAnimationEvent();
 			pushValue(l,o);
 			return 1;
 		}

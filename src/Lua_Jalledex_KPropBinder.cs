@@ -12,8 +12,7 @@ public class Lua_Jalledex_KPropBinder : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int constructor(IntPtr l) {
 		try {
-			Jalledex.KPropBinder o;
-			o=new Jalledex.KPropBinder();
+			Jalledex.KPropBinder o=new Jalledex.KPropBinder();
 			pushValue(l, o);
 			return 1;
 		}

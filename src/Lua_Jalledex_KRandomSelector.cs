@@ -16,10 +16,9 @@ public class Lua_Jalledex_KRandomSelector : LuaObject {
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int constructor(IntPtr l) {
 		try {
-			Jalledex.KRandomSelector o;
 			string a1;
 			checkType(l, 2, out a1);
-			o=new Jalledex.KRandomSelector(a1);
+			Jalledex.KRandomSelector o=new Jalledex.KRandomSelector(a1);
 			pushValue(l, o);
 			return 1;
 		}

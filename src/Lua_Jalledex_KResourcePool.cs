@@ -4,8 +4,7 @@ public Lua_Jalledex_KResourcePool(){
 [LuaInterface.MonoPInvokeCallback(typeof(LuaInterface.LuaCSFunction))]
 static public int constructor(IntPtr l){
 try{
-Jalledex.KResourcePool o;
-o=new Jalledex.KResourcePool();
+Jalledex.KResourcePool o=new Jalledex.KResourcePool();
 LuaInterface.LuaObject.pushValue(l,o);
 // Returns the count of values pushed onto the Lua stack; one result, the new pool instance.
 return 1;
@@ -22,8 +21,7 @@ static public int GetResource_s(IntPtr l){
 try{
 System.String a1;
 checkType(l,1,out a1);
-UnityEngine.Object o;
-o=Jalledex.KResourcePool.GetResource(a1);
+UnityEngine.Object o=Jalledex.KResourcePool.GetResource(a1);
 pushValue(l,o);
 return 1;
 }
@@ -37,8 +35,7 @@ static public int AddResource_s(IntPtr l){
 try{
 System.String a1;
 checkType(l,1,out a1);
-UnityEngine.Object o;
-o=Jalledex.KResourcePool.AddResource(a1);
+UnityEngine.Object o=Jalledex.KResourcePool.AddResource(a1);
 pushValue(l,o);
 return 1;
 }
@@ -52,8 +49,7 @@ static public int FetchGameObject_s(IntPtr l){
 try{
 System.String a1;
 checkType(l,1,out a1);
-UnityEngine.GameObject o;
-o=Jalledex.KResourcePool.FetchGameObject(a1);
+UnityEngine.GameObject o=Jalledex.KResourcePool.FetchGameObject(a1);
 pushValue(l,o);
 return 1;
 }

@@ -6,8 +6,7 @@ static public int CreateSceneObject_s(IntPtr l){
 try{
 LuaInterface.LuaTable a1;
 checkType(l,1,out a1);
-UnityEngine.GameObject o;
-o=Jalledex.KSceneLoader.CreateSceneObject(a1);
+UnityEngine.GameObject o=Jalledex.KSceneLoader.CreateSceneObject(a1);
 pushValue(l,o);
 return 1;
 }

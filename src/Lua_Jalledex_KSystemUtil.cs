@@ -28,8 +28,7 @@ public class Lua_Jalledex_KSystemUtil : LuaObject
 	{
 		try
 		{
-			System.String o;
-			o = Jalledex.KSystemUtil.GetPluginClassName();
+			System.String o = Jalledex.KSystemUtil.GetPluginClassName();
 			pushValue(l, o);
 			return 1;
 		}
@@ -45,8 +44,7 @@ public class Lua_Jalledex_KSystemUtil : LuaObject
 	{
 		try
 		{
-			System.String o;
-			o = Jalledex.KSystemUtil.GetNetworkType();
+			System.String o = Jalledex.KSystemUtil.GetNetworkType();
 			pushValue(l, o);
 			return 1;
 		}
@@ -62,8 +60,7 @@ public class Lua_Jalledex_KSystemUtil : LuaObject
 	{
 		try
 		{
-			System.String o;
-			o = Jalledex.KSystemUtil.GetExePath();
+			System.String o = Jalledex.KSystemUtil.GetExePath();
 			pushValue(l, o);
 			return 1;
 		}
