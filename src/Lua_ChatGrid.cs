@@ -16,47 +16,42 @@ public class Lua_ChatGrid : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int constructor(IntPtr l)
 	{
-		int result;
 		try
 		{
 			// A ChatGrid made with new here is not attached to any GameObject, so it has no
 			// children to lay out until something else places it.
 			ChatGrid o = new ChatGrid();
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int Reposition(IntPtr l)
 	{
-		int result;
 		try
 		{
 			// checkSelf reads the receiver from stack slot 1; a value of another type makes the
 			// cast throw, which turns into a Lua error.
 			ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
 			chatGrid.Reposition();
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int SortByName_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Transform left;
@@ -69,40 +64,36 @@ public class Lua_ChatGrid : LuaObject
 			// The comparison result goes back to Lua as one integer, in the usual negative, zero
 			// or positive form.
 			LuaObject.pushValue(l, d);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_arrangement(IntPtr l)
 	{
-		int result;
 		try
 		{
 			ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
 			// The enum crosses to Lua as its integer value, so Lua code must compare against
 			// numbers, not names.
 			LuaObject.pushEnum(l, (int)chatGrid.arrangement);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_arrangement(IntPtr l)
 	{
-		int result;
 		try
 		{
 			ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
@@ -110,209 +101,187 @@ public class Lua_ChatGrid : LuaObject
 			// The new value sits in slot 2 because slot 1 holds the grid itself.
 			LuaObject.checkEnum<ChatGrid.Arrangement>(l, 2, out arrangement);
 			chatGrid.arrangement = arrangement;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_PADDING(IntPtr l)
 	{
-		int result;
 		try
 		{
 			// PADDING is static, so a value set through one grid is seen by every grid.
 			LuaObject.pushValue(l, ChatGrid.PADDING);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_PADDING(IntPtr l)
 	{
-		int result;
 		try
 		{
 			int padding;
 			LuaObject.checkType(l, 2, out padding);
 			ChatGrid.PADDING = padding;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_maxPerLine(IntPtr l)
 	{
-		int result;
 		try
 		{
 			ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, chatGrid.maxPerLine);
-			result = 1;
+			return 1;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_maxPerLine(IntPtr l)
 	{
-		int result;
 		try
 		{
 			ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
 			int maxPerLine;
 			LuaObject.checkType(l, 2, out maxPerLine);
 			chatGrid.maxPerLine = maxPerLine;
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int get_animateSmoothly(IntPtr l)
     {
-        int result;
         try
         {
             ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
             LuaObject.pushValue(l, chatGrid.animateSmoothly);
-            result = 1;
+            return 1;
         }
         catch (Exception e)
         {
             LuaDLL.luaL_error(l, e.ToString());
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int set_animateSmoothly(IntPtr l)
     {
-        int result;
         try
         {
             ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
             bool animateSmoothly;
             LuaObject.checkType(l, 2, out animateSmoothly);
             chatGrid.animateSmoothly = animateSmoothly;
-            result = 0;
+            return 0;
         }
         catch (Exception e)
         {
             LuaDLL.luaL_error(l, e.ToString());
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int get_sorted(IntPtr l)
     {
-        int result;
         try
         {
             ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
             LuaObject.pushValue(l, chatGrid.sorted);
-            result = 1;
+            return 1;
         }
         catch (Exception e)
         {
             LuaDLL.luaL_error(l, e.ToString());
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int set_sorted(IntPtr l)
     {
-        int result;
         try
         {
             ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
             bool sorted;
             LuaObject.checkType(l, 2, out sorted);
             chatGrid.sorted = sorted;
-            result = 0;
+            return 0;
         }
         catch (Exception e)
         {
             LuaDLL.luaL_error(l, e.ToString());
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int get_hideInactive(IntPtr l)
     {
-        int result;
         try
         {
             ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
             LuaObject.pushValue(l, chatGrid.hideInactive);
-            result = 1;
+            return 1;
         }
         catch (Exception e)
         {
             LuaDLL.luaL_error(l, e.ToString());
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int set_hideInactive(IntPtr l)
     {
-        int result;
         try
         {
             ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
             bool hideInactive;
             LuaObject.checkType(l, 2, out hideInactive);
             chatGrid.hideInactive = hideInactive;
-            result = 0;
+            return 0;
         }
         catch (Exception e)
         {
             LuaDLL.luaL_error(l, e.ToString());
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_onReposition(IntPtr l)
 	{
-		int result;
 		try
 		{
 			ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
@@ -332,20 +301,18 @@ public class Lua_ChatGrid : LuaObject
 			{
                 chatGrid.onReposition -= d;
 			}
-			result = 0;
+			return 0;
 		}
 		catch (Exception e)
 		{
 			LuaDLL.luaL_error(l, e.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
     [MonoPInvokeCallback(typeof(LuaCSFunction))]
     public static int set_repositionNow(IntPtr l)
     {
-        int result;
         try
         {
             ChatGrid chatGrid = (ChatGrid)LuaObject.checkSelf(l);
@@ -354,35 +321,34 @@ public class Lua_ChatGrid : LuaObject
             // This member has a setter only, so Lua can ask for a reposition but cannot read the
             // flag back.
             chatGrid.repositionNow = repositionNow;
-            result = 0;
+            return 0;
         }
         catch (Exception e)
         {
             LuaDLL.luaL_error(l, e.ToString());
-            result = 0;
+            return 0;
         }
-        return result;
     }
 
 	public static void reg(IntPtr l)
 	{
 		LuaObject.getTypeTable(l, "ChatGrid");
 		// Registered without a name, so the method name is used as the Lua key.
-		LuaObject.addMember(l, new LuaCSFunction(Lua_ChatGrid.Reposition));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_ChatGrid.SortByName_s));
+		LuaObject.addMember(l, Reposition);
+		LuaObject.addMember(l, SortByName_s);
 		// The last argument marks an instance member; false, as for PADDING, registers a static
 		// one.
-		LuaObject.addMember(l, "arrangement", new LuaCSFunction(Lua_ChatGrid.get_arrangement), new LuaCSFunction(Lua_ChatGrid.set_arrangement), true);
-		LuaObject.addMember(l, "PADDING", new LuaCSFunction(Lua_ChatGrid.get_PADDING), new LuaCSFunction(Lua_ChatGrid.set_PADDING), false);
-		LuaObject.addMember(l, "maxPerLine", new LuaCSFunction(Lua_ChatGrid.get_maxPerLine), new LuaCSFunction(Lua_ChatGrid.set_maxPerLine), true);
-		LuaObject.addMember(l, "animateSmoothly", new LuaCSFunction(Lua_ChatGrid.get_animateSmoothly), new LuaCSFunction(Lua_ChatGrid.set_animateSmoothly), true);
-		LuaObject.addMember(l, "sorted", new LuaCSFunction(Lua_ChatGrid.get_sorted), new LuaCSFunction(Lua_ChatGrid.set_sorted), true);
-		LuaObject.addMember(l, "hideInactive", new LuaCSFunction(Lua_ChatGrid.get_hideInactive), new LuaCSFunction(Lua_ChatGrid.set_hideInactive), true);
+		LuaObject.addMember(l, "arrangement", get_arrangement, set_arrangement, true);
+		LuaObject.addMember(l, "PADDING", get_PADDING, set_PADDING, false);
+		LuaObject.addMember(l, "maxPerLine", get_maxPerLine, set_maxPerLine, true);
+		LuaObject.addMember(l, "animateSmoothly", get_animateSmoothly, set_animateSmoothly, true);
+		LuaObject.addMember(l, "sorted", get_sorted, set_sorted, true);
+		LuaObject.addMember(l, "hideInactive", get_hideInactive, set_hideInactive, true);
 		// A null getter makes the member write-only from Lua.
-		LuaObject.addMember(l, "onReposition", null, new LuaCSFunction(Lua_ChatGrid.set_onReposition), true);
-        LuaObject.addMember(l, "repositionNow", null, new LuaCSFunction(Lua_ChatGrid.set_repositionNow), true);
+		LuaObject.addMember(l, "onReposition", null, set_onReposition, true);
+        LuaObject.addMember(l, "repositionNow", null, set_repositionNow, true);
 		// The constructor is exposed, and ChatGrid inherits the members already bound for
 		// UIWidgetContainer.
-		LuaObject.createTypeMetatable(l, new LuaCSFunction(Lua_ChatGrid.constructor), typeof(ChatGrid), typeof(UIWidgetContainer));
+		LuaObject.createTypeMetatable(l, constructor, typeof(ChatGrid), typeof(UIWidgetContainer));
 	}
 }

@@ -16,21 +16,19 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int constructor(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KIOUtil o = new Jalledex.KIOUtil();
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
-			// luaL_error raises a Lua error and does not return normally, so the result assigned
+			// luaL_error raises a Lua error and does not return normally, so the return
 			// after it is only there to satisfy the compiler.
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -40,7 +38,6 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int ExtractZipFile_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string zipFile;
@@ -59,14 +56,13 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			// enumerator is driven, typically as a Unity coroutine.
 			System.Collections.IEnumerator o = Jalledex.KIOUtil.ExtractZipFile(zipFile, folderPath, zipPassword, progressListener, failedListener);
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -76,7 +72,6 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int StreamWriteDict_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KDataOutputStream outStream;
@@ -84,20 +79,18 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			Dictionary<string, string> dict;
 			LuaObject.checkType<Dictionary<string, string>>(l, 2, out dict);
 			Jalledex.KIOUtil.StreamWriteDict(outStream, dict);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int StreamReadDict_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KDataInputStream inStream;
@@ -107,14 +100,13 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			// returned, which is why this returns 0.
 			LuaObject.checkType<Dictionary<string, string>>(l, 2, out outDict);
 			Jalledex.KIOUtil.StreamReadDict(inStream, outDict);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -124,7 +116,6 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int Zip_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			byte[] data;
@@ -135,20 +126,18 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			LuaObject.checkType(l, 3, out length);
 			Jalledex.KMemoryOutputStream o = Jalledex.KIOUtil.Zip(data, offset, length);
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int Unzip_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			byte[] data;
@@ -159,39 +148,35 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			LuaObject.checkType(l, 3, out length);
 			Jalledex.KMemoryInputStream o = Jalledex.KIOUtil.Unzip(data, offset, length);
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int DeleteFolder_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string folderPath;
 			LuaObject.checkType(l, 1, out folderPath);
 			Jalledex.KIOUtil.DeleteFolder(folderPath);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int CopyFolder_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string sourceFolderPath;
@@ -199,39 +184,35 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			string destFolderPath;
 			LuaObject.checkType(l, 2, out destFolderPath);
 			Jalledex.KIOUtil.CopyFolder(sourceFolderPath, destFolderPath);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int DeleteFile_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string filePath;
 			LuaObject.checkType(l, 1, out filePath);
 			Jalledex.KIOUtil.DeleteFile(filePath);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int MoveFile_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string sourceFilePath;
@@ -239,20 +220,18 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			string destFilePath;
 			LuaObject.checkType(l, 2, out destFilePath);
 			Jalledex.KIOUtil.MoveFile(sourceFilePath, destFilePath);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int CopyFile_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			string sourceFilePath;
@@ -260,14 +239,13 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			string destFilePath;
 			LuaObject.checkType(l, 2, out destFilePath);
 			Jalledex.KIOUtil.CopyFile(sourceFilePath, destFilePath);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -277,7 +255,6 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int CompressZlib_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			byte[] srcData;
@@ -290,20 +267,18 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			LuaObject.checkType(l, 4, out dstBufCapacity);
 			byte[] o = Jalledex.KIOUtil.CompressZlib(srcData, srcOffset, srcLen, dstBufCapacity);
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int DecompressZlib_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			byte[] srcData;
@@ -316,14 +291,13 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 			LuaObject.checkType(l, 4, out dstBufCapacity);
 			byte[] o = Jalledex.KIOUtil.DecompressZlib(srcData, srcOffset, srcLen, dstBufCapacity);
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -333,18 +307,18 @@ public class Lua_Jalledex_KIOUtil : LuaObject
 	public static void reg(IntPtr l)
 	{
 		LuaObject.getTypeTable(l, "Jalledex.KIOUtil");
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.ExtractZipFile_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.StreamWriteDict_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.StreamReadDict_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.Zip_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.Unzip_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.DeleteFolder_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.CopyFolder_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.DeleteFile_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.MoveFile_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.CopyFile_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.CompressZlib_s));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.DecompressZlib_s));
-		LuaObject.createTypeMetatable(l, new LuaCSFunction(Lua_Jalledex_KIOUtil.constructor), typeof(Jalledex.KIOUtil));
+		LuaObject.addMember(l, ExtractZipFile_s);
+		LuaObject.addMember(l, StreamWriteDict_s);
+		LuaObject.addMember(l, StreamReadDict_s);
+		LuaObject.addMember(l, Zip_s);
+		LuaObject.addMember(l, Unzip_s);
+		LuaObject.addMember(l, DeleteFolder_s);
+		LuaObject.addMember(l, CopyFolder_s);
+		LuaObject.addMember(l, DeleteFile_s);
+		LuaObject.addMember(l, MoveFile_s);
+		LuaObject.addMember(l, CopyFile_s);
+		LuaObject.addMember(l, CompressZlib_s);
+		LuaObject.addMember(l, DecompressZlib_s);
+		LuaObject.createTypeMetatable(l, constructor, typeof(Jalledex.KIOUtil));
 	}
 }

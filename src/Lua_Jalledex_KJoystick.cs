@@ -15,19 +15,17 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int constructor(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick o = new Jalledex.KJoystick();
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -37,21 +35,19 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int SetPlayer(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			GameObject playerObj;
 			LuaObject.checkType<GameObject>(l, 2, out playerObj);
 			self.SetPlayer(playerObj);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -61,21 +57,19 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int SetPlayerControl(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaTable control;
 			LuaObject.checkType(l, 2, out control);
 			self.SetPlayerControl(control);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -84,7 +78,6 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int Attach(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
@@ -93,14 +86,13 @@ public class Lua_Jalledex_KJoystick : LuaObject
 			GameObject playerObj;
 			LuaObject.checkType<GameObject>(l, 3, out playerObj);
 			self.Attach(owner, playerObj);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -110,75 +102,67 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int OnDrawGizmos(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			self.OnDrawGizmos();
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_playerMove(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.playerMove);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_playerMove(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			Jalledex.KMoveBehavior v;
 			LuaObject.checkType<Jalledex.KMoveBehavior>(l, 2, out v);
 			self.playerMove = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_playerControlSetInputFunc(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.playerControlSetInputFunc);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -188,115 +172,103 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_playerControlSetInputFunc(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaFunction v;
 			LuaObject.checkType(l, 2, out v);
 			self.playerControlSetInputFunc = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_playerControl(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.playerControl);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_playerControl(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaTable v;
 			LuaObject.checkType(l, 2, out v);
 			self.playerControl = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_bgObject(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.bgObject);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_bgObject(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			UIRect v;
 			LuaObject.checkType<UIRect>(l, 2, out v);
 			self.bgObject = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_pressAlpha(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.pressAlpha);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -306,59 +278,53 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_pressAlpha(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			float v;
 			LuaObject.checkType(l, 2, out v);
 			self.pressAlpha = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_FollowPressPosition(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.FollowPressPosition);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_FollowPressPosition(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KJoystick self = (Jalledex.KJoystick)LuaObject.checkSelf(l);
 			bool v;
 			LuaObject.checkType(l, 2, out v);
 			self.FollowPressPosition = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -368,18 +334,18 @@ public class Lua_Jalledex_KJoystick : LuaObject
 	public static void reg(IntPtr l)
 	{
 		LuaObject.getTypeTable(l, "Jalledex.KJoystick");
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KJoystick.SetPlayer));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KJoystick.SetPlayerControl));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KJoystick.Attach));
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KJoystick.OnDrawGizmos));
-		LuaObject.addMember(l, "playerMove", new LuaCSFunction(Lua_Jalledex_KJoystick.get_playerMove), new LuaCSFunction(Lua_Jalledex_KJoystick.set_playerMove), true);
-		LuaObject.addMember(l, "playerControlSetInputFunc", new LuaCSFunction(Lua_Jalledex_KJoystick.get_playerControlSetInputFunc), new LuaCSFunction(Lua_Jalledex_KJoystick.set_playerControlSetInputFunc), true);
-		LuaObject.addMember(l, "playerControl", new LuaCSFunction(Lua_Jalledex_KJoystick.get_playerControl), new LuaCSFunction(Lua_Jalledex_KJoystick.set_playerControl), true);
-		LuaObject.addMember(l, "bgObject", new LuaCSFunction(Lua_Jalledex_KJoystick.get_bgObject), new LuaCSFunction(Lua_Jalledex_KJoystick.set_bgObject), true);
-		LuaObject.addMember(l, "pressAlpha", new LuaCSFunction(Lua_Jalledex_KJoystick.get_pressAlpha), new LuaCSFunction(Lua_Jalledex_KJoystick.set_pressAlpha), true);
-		LuaObject.addMember(l, "FollowPressPosition", new LuaCSFunction(Lua_Jalledex_KJoystick.get_FollowPressPosition), new LuaCSFunction(Lua_Jalledex_KJoystick.set_FollowPressPosition), true);
+		LuaObject.addMember(l, SetPlayer);
+		LuaObject.addMember(l, SetPlayerControl);
+		LuaObject.addMember(l, Attach);
+		LuaObject.addMember(l, OnDrawGizmos);
+		LuaObject.addMember(l, "playerMove", get_playerMove, set_playerMove, true);
+		LuaObject.addMember(l, "playerControlSetInputFunc", get_playerControlSetInputFunc, set_playerControlSetInputFunc, true);
+		LuaObject.addMember(l, "playerControl", get_playerControl, set_playerControl, true);
+		LuaObject.addMember(l, "bgObject", get_bgObject, set_bgObject, true);
+		LuaObject.addMember(l, "pressAlpha", get_pressAlpha, set_pressAlpha, true);
+		LuaObject.addMember(l, "FollowPressPosition", get_FollowPressPosition, set_FollowPressPosition, true);
 		// Passing NGUIJoystick as the base type lets Lua reach inherited members through the
 		// parent metatable.
-		LuaObject.createTypeMetatable(l, new LuaCSFunction(Lua_Jalledex_KJoystick.constructor), typeof(Jalledex.KJoystick), typeof(NGUIJoystick));
+		LuaObject.createTypeMetatable(l, constructor, typeof(Jalledex.KJoystick), typeof(NGUIJoystick));
 	}
 }

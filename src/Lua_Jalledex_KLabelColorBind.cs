@@ -13,24 +13,22 @@ public class Lua_Jalledex_KLabelColorBind : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int constructor(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KLabelColorBind o = new Jalledex.KLabelColorBind();
 			LuaObject.pushValue(l, o);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	public static void reg(IntPtr l)
 	{
 		LuaObject.getTypeTable(l, "Jalledex.KLabelColorBind");
-		LuaObject.createTypeMetatable(l, new LuaCSFunction(Lua_Jalledex_KLabelColorBind.constructor), typeof(Jalledex.KLabelColorBind), typeof(Jalledex.KControlBind));
+		LuaObject.createTypeMetatable(l, constructor, typeof(Jalledex.KLabelColorBind), typeof(Jalledex.KControlBind));
 	}
 }

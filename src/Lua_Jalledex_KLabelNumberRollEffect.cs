@@ -19,7 +19,6 @@ public class Lua_Jalledex_KLabelNumberRollEffect : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int SetValue(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KLabelNumberRollEffect self = (Jalledex.KLabelNumberRollEffect)LuaObject.checkSelf(l);
@@ -28,70 +27,63 @@ public class Lua_Jalledex_KLabelNumberRollEffect : LuaObject
 			int end;
 			LuaObject.checkType(l, 3, out end);
 			self.SetValue(begin, end);
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_Duration(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KLabelNumberRollEffect self = (Jalledex.KLabelNumberRollEffect)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.Duration);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_Duration(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KLabelNumberRollEffect self = (Jalledex.KLabelNumberRollEffect)LuaObject.checkSelf(l);
 			float v;
 			LuaObject.checkType(l, 2, out v);
 			self.Duration = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int get_OnEnd(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KLabelNumberRollEffect self = (Jalledex.KLabelNumberRollEffect)LuaObject.checkSelf(l);
 			LuaObject.pushValue(l, self.OnEnd);
-			result = 1;
+			return 1;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	/// <summary>
@@ -101,29 +93,27 @@ public class Lua_Jalledex_KLabelNumberRollEffect : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int set_OnEnd(IntPtr l)
 	{
-		int result;
 		try
 		{
 			Jalledex.KLabelNumberRollEffect self = (Jalledex.KLabelNumberRollEffect)LuaObject.checkSelf(l);
 			LuaFunction v;
 			LuaObject.checkType(l, 2, out v);
 			self.OnEnd = v;
-			result = 0;
+			return 0;
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	public static void reg(IntPtr l)
 	{
 		LuaObject.getTypeTable(l, "Jalledex.KLabelNumberRollEffect");
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KLabelNumberRollEffect.SetValue));
-		LuaObject.addMember(l, "Duration", new LuaCSFunction(Lua_Jalledex_KLabelNumberRollEffect.get_Duration), new LuaCSFunction(Lua_Jalledex_KLabelNumberRollEffect.set_Duration), true);
-		LuaObject.addMember(l, "OnEnd", new LuaCSFunction(Lua_Jalledex_KLabelNumberRollEffect.get_OnEnd), new LuaCSFunction(Lua_Jalledex_KLabelNumberRollEffect.set_OnEnd), true);
+		LuaObject.addMember(l, SetValue);
+		LuaObject.addMember(l, "Duration", get_Duration, set_Duration, true);
+		LuaObject.addMember(l, "OnEnd", get_OnEnd, set_OnEnd, true);
 		// A null constructor means Lua cannot create this type directly; it has to come from a
 		// component on a GameObject.
 		LuaObject.createTypeMetatable(l, null, typeof(Jalledex.KLabelNumberRollEffect), typeof(MonoBehaviour));

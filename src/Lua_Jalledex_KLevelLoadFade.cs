@@ -14,7 +14,6 @@ public class Lua_Jalledex_KLevelLoadFade : LuaObject
 	[MonoPInvokeCallback(typeof(LuaCSFunction))]
 	public static int FadeAndLoadLevel_s(IntPtr l)
 	{
-		int result;
 		try
 		{
 			// The argument count and the type of argument 2 decide which overload is called, a
@@ -34,7 +33,7 @@ public class Lua_Jalledex_KLevelLoadFade : LuaObject
 				float fadeDuration;
 				LuaObject.checkType(l, 3, out fadeDuration);
 				Jalledex.KLevelLoadFade.FadeAndLoadLevel(levelName, texture, fadeDuration);
-				result = 0;
+				return 0;
 			}
 			else if (LuaObject.matchType(l, argc, 1, new Type[]
 			{
@@ -50,28 +49,27 @@ public class Lua_Jalledex_KLevelLoadFade : LuaObject
 				float fadeDuration;
 				LuaObject.checkType(l, 3, out fadeDuration);
 				Jalledex.KLevelLoadFade.FadeAndLoadLevel(levelName, color, fadeDuration);
-				result = 0;
+				return 0;
 			}
 			else
 			{
 				// This is reached when neither signature fits, such as a wrong argument count or a
 				// second argument that is neither a texture nor a color.
 				LuaDLL.luaL_error(l, "No matched override function to call");
-				result = 0;
+				return 0;
 			}
 		}
 		catch (Exception ex)
 		{
 			LuaDLL.luaL_error(l, ex.ToString());
-			result = 0;
+			return 0;
 		}
-		return result;
 	}
 
 	public static void reg(IntPtr l)
 	{
 		LuaObject.getTypeTable(l, "Jalledex.KLevelLoadFade");
-		LuaObject.addMember(l, new LuaCSFunction(Lua_Jalledex_KLevelLoadFade.FadeAndLoadLevel_s));
+		LuaObject.addMember(l, FadeAndLoadLevel_s);
 		LuaObject.createTypeMetatable(l, null, typeof(Jalledex.KLevelLoadFade), typeof(MonoBehaviour));
 	}
 }
