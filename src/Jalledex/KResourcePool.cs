@@ -26,11 +26,11 @@ namespace Jalledex
                 InstanceObject = new GameObject();
                 InstanceObject.name = "InstancePool";
 
-                GameObject gameObject = KEngine.Instance.GetObject();
-                if (gameObject != null)
+                GameObject engineObject = KEngine.Instance.GetObject();
+                if (engineObject != null)
                 {
-                    PoolObject.transform.parent = gameObject.transform;
-                    InstanceObject.transform.parent = gameObject.transform;
+                    PoolObject.transform.parent = engineObject.transform;
+                    InstanceObject.transform.parent = engineObject.transform;
                 }
             }
             UnityEngine.Object item = null;
@@ -47,15 +47,15 @@ namespace Jalledex
             // pool holder and cached as that copy; other types are cached as the loaded asset.
             if (res.GetType() == typeof(GameObject))
             {
-                GameObject gameObject = UnityEngine.Object.Instantiate(res) as GameObject;
-                if (gameObject != null)
+                GameObject copy = UnityEngine.Object.Instantiate(res) as GameObject;
+                if (copy != null)
                 {
-                    gameObject.transform.parent = PoolObject.transform;
-                    gameObject.SetActive(false);
-                    prefabPool[path] = gameObject;
+                    copy.transform.parent = PoolObject.transform;
+                    copy.SetActive(false);
+                    prefabPool[path] = copy;
                 }
 
-                return gameObject;
+                return copy;
             }
             // A failed load returns before this point, so a null is never cached and the next call
             // retries the load.
@@ -66,9 +66,7 @@ namespace Jalledex
 
         public static UnityEngine.Object AddResource(string path)
         {
-            UnityEngine.Object res = GetResource(path);
-
-            return res;
+            return GetResource(path);
         }
 
         /// <summary>
@@ -134,8 +132,7 @@ namespace Jalledex
             while (iter.MoveNext())
             {
                 GameObjectCache objCache = iter.Current.Value;
-                bool isReturn = objCache.DestroyOnClear(gameObject, isClear);
-                if (isReturn)
+                if (objCache.DestroyOnClear(gameObject, isClear))
                 {
                     return;
                 }
