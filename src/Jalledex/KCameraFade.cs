@@ -45,8 +45,8 @@ namespace Jalledex
             {
                 if (mInstance == null)
                 {
-                    GameObject gameObject = new GameObject("KCameraFade");
-                    mInstance = gameObject.AddComponent<KCameraFade>();
+                    GameObject go = new GameObject("KCameraFade");
+                    mInstance = go.AddComponent<KCameraFade>();
                 }
                 return mInstance;
             }

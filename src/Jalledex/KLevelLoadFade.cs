@@ -16,9 +16,9 @@ namespace Jalledex
 
         public static void FadeAndLoadLevel(string levelName, Texture2D fadeTexture, float fadeDuration)
         {
-            GameObject gameObject = new GameObject("KLevelLoadFade");
-            DontDestroyOnLoad(gameObject);
-            KLevelLoadFade fade = gameObject.AddComponent<KLevelLoadFade>();
+            GameObject go = new GameObject("KLevelLoadFade");
+            DontDestroyOnLoad(go);
+            KLevelLoadFade fade = go.AddComponent<KLevelLoadFade>();
             fade.mLevelName = levelName;
             fade.mFadeTexture = fadeTexture;
             fade.mFadeDuration = fadeDuration;
