@@ -17,12 +17,12 @@ namespace Jalledex
             LuaTable data = null;
             try
             {
-                string xmlpath = System.Text.Encoding.UTF8.GetString(bytes);
+                string xml = System.Text.Encoding.UTF8.GetString(bytes);
 
                 XmlDocument docu = new XmlDocument();
                 // External entities and DTDs are not resolved.
                 docu.XmlResolver = null;
-                docu.LoadXml(xmlpath);
+                docu.LoadXml(xml);
 
                 data = KSingleton<KLuaManager>.Instance.CreateTable();
                 XmlNodeList nodes = docu.SelectSingleNode("Story").ChildNodes;
