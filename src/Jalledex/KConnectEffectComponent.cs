@@ -62,26 +62,26 @@ namespace Jalledex
 				return;
 			}
 			Vector3 fromPos = fromTransform.position;
-			Vector3 tovec3 = toTransform.position;
-			tovec3.x += toBodyCollider.center.x;
-			tovec3.y += toBodyCollider.center.y;
+			Vector3 toPos = toTransform.position;
+			toPos.x += toBodyCollider.center.x;
+			toPos.y += toBodyCollider.center.y;
 			if (warningEffect != null) {
 				warningEffect.transform.position = toTarget.transform.position;
 			}
 
 			transform.position = fromPos;
-			distance = Vector3.Distance(fromPos,tovec3);
+			distance = Vector3.Distance(fromPos,toPos);
 			// Atan gives only -90 to 90 degrees, so the 180 degree turns below pick the side from
 			// the facing and the relative x.
-			angle = Mathf.Rad2Deg * Mathf.Atan((fromPos.y-tovec3.y)/(fromPos.x-tovec3.x));
+			angle = Mathf.Rad2Deg * Mathf.Atan((fromPos.y-toPos.y)/(fromPos.x-toPos.x));
 
 			bool isHorizontalFlip = KUtil.IsHorizontalFlip(fromTarget);
 			/*direct is right*/
-			if(!isHorizontalFlip  && ( fromPos.x - tovec3.x ) < 0 )
+			if(!isHorizontalFlip  && ( fromPos.x - toPos.x ) < 0 )
 			{
 				angle = angle - 180.0f;
 			}
-			else if(isHorizontalFlip && (fromPos.x - tovec3.x ) > 0 )
+			else if(isHorizontalFlip && (fromPos.x - toPos.x ) > 0 )
 			{
 				angle = angle + 180.0f;
 			}
