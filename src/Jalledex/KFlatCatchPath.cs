@@ -21,15 +21,15 @@ namespace Jalledex
 
         internal override bool Forward()
         {
-            bool b = base.Forward();
+            bool timeUp = base.Forward();
 
-            if(b)
+            if(timeUp)
             {
                 // The base has already turned back, so only the speed changes to BackSpeed.
                 speedVec = backSpeedVec;
             }
 
-            return b;
+            return timeUp;
         }
 
         public void OnCollider(GameObject self, LuaTable sender, Collider2D coll)

@@ -14,16 +14,16 @@ namespace Jalledex
 
         internal override bool Forward()
         {
-            bool b = base.Forward();
+            bool timeUp = base.Forward();
 
-            if (b)
+            if (timeUp)
             {
                 // Turning around restarts the timer for the return leg.
                 leftTime = projectile.MoveTime;
                 forward = false;
             }
 
-            return b;
+            return timeUp;
         }
 
         private void Backward()
