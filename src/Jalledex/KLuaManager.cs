@@ -28,8 +28,7 @@ public class KLuaManager : KSingleton<KLuaManager >
     public static byte[] LuaLoader(string path)
     {
         string fullpath = Application.dataPath + '/' + path + ".lua";
-        byte[] bytes = System.IO.File.ReadAllBytes(fullpath);
-        return bytes;
+        return System.IO.File.ReadAllBytes(fullpath);
     }
 
 
