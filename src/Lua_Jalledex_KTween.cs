@@ -207,7 +207,7 @@ public class Lua_Jalledex_KTween : LuaObject
 			int times;
 			int loopType;
 			int easeType;
-			// Same scheme as Begin_s but with three floats in place of one value: 11 arguments for
+			// Same scheme as Begin_s but with two floats in place of one value: 11 arguments for
 			// the full form, 7 with a callback and a float, 5 for the bare form.
 			int argc = LuaDLL.lua_gettop(l);
 			if (argc == 11)
