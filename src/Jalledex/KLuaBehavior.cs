@@ -262,15 +262,7 @@ public class KLuaBehavior : KBehaviour
         }
 
         // The previous module's handlers are released before they are looked up again.
-        foreach (LuaFunction f in new LuaFunction[] { mOnCreateFunc, mAwakeFunc, mStartFunc, mUpdateFunc, mLateUpdateFunc,
-            mFixedUpdateFunc, mOnEnableFunc, mOnDisableFunc, mOnDestroyFunc, mStandaloneUpdateFunc, mOnCollisionExit2DFunc,
-            mOnCollisionStay2DFunc, mOnCollisionEnter2DFunc, mOnTriggerExit2DFunc, mOnTriggerStay2DFunc, mOnTriggerEnter2DFunc, mOnAnimationEventFunc })
-        {
-            if (f != null)
-            {
-                f.Dispose();
-            }
-        }
+        DisposeHandlers();
 
         mOnCreateFunc = GetFunction(mModule, "OnCreate");
         mAwakeFunc = GetFunction(mModule, "OnAwake");
@@ -398,6 +390,11 @@ public class KLuaBehavior : KBehaviour
             mModule.Dispose();
             mModule = null;
         }
+        DisposeHandlers();
+    }
+
+    private void DisposeHandlers()
+    {
         if (mOnCreateFunc != null)
         {
             mOnCreateFunc.Dispose();
